@@ -1,0 +1,74 @@
+using UnityEngine;
+
+public class CT_TargetPractice : MonoBehaviour
+{
+	private const float LENGTH=3.5f;
+
+	public static Vector3 target;
+	public static float trueDis;
+	public static bool isReach;
+	public static int score;
+	public static int getStar;
+	public static int difficulty;//0=easy 1=normal 2=difficult
+	public ModeMaster modeMaster;
+
+	public static float[] dis=new float[3];
+
+	public void setObj(ModeMaster modeMaster){
+		this.modeMaster=modeMaster;
+	}
+
+	void Start () {
+		dis [0] = 1.4f;
+		dis [1] = 2.45f;
+		dis [2] = LENGTH;
+	}
+	void Update () {
+		
+	}
+
+	/// <summary>
+	/// Same level pick as CT_ParabolaMaster.init, so at least one of bits 0-3 in netLoadGame must
+	/// be set.
+	/// </summary>
+	public void init(int index){
+
+		isReach = false;
+		int testnumber=0;
+		for(int i=0;i<4;i++){
+			int abc=1<<i;
+			if((abc & AchievementName.netLoadGame)!=0){
+				testnumber++;
+			}
+		}
+		int[] test=new int[testnumber];
+		int index_1=Random.Range (0, testnumber);
+		testnumber=0;
+		for(int i=0;i<4;i++){
+			int abc=1<<i;
+			if((abc & AchievementName.netLoadGame)!=0){
+				test[testnumber]=i;
+				testnumber++;
+			}
+		}
+
+		int bigIndex =test[index_1];
+		int smallIndex = Random.Range (0, 17);
+
+		SceneMessage.sceneBigIndex = bigIndex+1;
+		SceneMessage.sceneSmallIndex = smallIndex+1;
+
+		startLoadMap ();
+
+		// These are set after startLoadMap, so anything startDownLoad reads at once still sees the
+		// previous round's difficulty and getStar.
+		difficulty = index;
+
+		getStar = index + 1;
+		
+	}
+
+	public void startLoadMap(){
+		modeMaster.startDownLoad ();
+	}
+}
