@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine: KeyCode (the keys the game reads).
+namespace UnityEngine {
+	public enum KeyCode {
+		None = 0,
+		Escape = 27,
+		Menu = 319
+	}
+}

@@ -1,0 +1,22 @@
+// Stand-in for the Unity engine: Rect (x, y from the bottom left of the screen).
+namespace UnityEngine {
+	public struct Rect {
+		public float x;
+		public float y;
+		public float width;
+		public float height;
+
+		public Rect(float x, float y, float width, float height) {
+			this.x = x; this.y = y; this.width = width; this.height = height;
+		}
+
+		public float xMin { get { return x; } set { width += x - value; x = value; } }
+		public float yMin { get { return y; } set { height += y - value; y = value; } }
+		public float xMax { get { return x + width; } set { width = value - x; } }
+		public float yMax { get { return y + height; } set { height = value - y; } }
+
+		public override string ToString() {
+			return "(" + x.ToString("F0") + ", " + y.ToString("F0") + ", " + width.ToString("F0") + ", " + height.ToString("F0") + ")";
+		}
+	}
+}
