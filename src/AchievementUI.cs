@@ -466,7 +466,7 @@ public class AchievementUI : MonoBehaviour
             return;
         }
 
-        if (commonMaster.upMessage.GetComponent<UpMessageDisplay>().g_state != UpMessageDisplay.GameState.normal)
+        if (commonMaster.upMessage.GetComponent<UpMessageDisplay>().g_state != UpMessageDisplay.State.wait)
         {
             return;
         }

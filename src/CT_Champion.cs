@@ -305,7 +305,7 @@ public class CT_Champion : MonoBehaviour
             return;
         }
         // Input and countdown refresh both pause while the message panel is open.
-        if (modeMaster.upMessage.GetComponent<UpMessageDisplay>().g_state != UpMessageDisplay.UpMessageState.close)
+        if (modeMaster.upMessage.GetComponent<UpMessageDisplay>().g_state != UpMessageDisplay.State.wait)
         {
             return;
         }

@@ -74,12 +74,12 @@ public class ChestListen : MonoBehaviour
     }
     void Update()
     {
-        if (commonMaster.n_gState == CommonMaster.GameState.clear)
+        if (commonMaster.n_gState == CommonMaster.GameState.wait)
         {
             return;
         }
 
-        if (commonMaster.upMessage.GetComponent<UpMessageDisplay>().g_state != UpMessageDisplay.GameState.normal)
+        if (commonMaster.upMessage.GetComponent<UpMessageDisplay>().g_state != UpMessageDisplay.State.wait)
         {
             return;
         }

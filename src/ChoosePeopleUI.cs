@@ -291,7 +291,7 @@ public class ChoosePeopleUI : MonoBehaviour {
 			return;
 		}
 
-		if (commonMaster.upMessage.GetComponent<UpMessageDisplay>().g_state != UpMessageDisplay.gameState.none) {
+		if (commonMaster.upMessage.GetComponent<UpMessageDisplay>().g_state != UpMessageDisplay.State.wait) {
 			return;
 		}
 

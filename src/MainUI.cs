@@ -254,7 +254,7 @@ public class MainUI : MonoBehaviour
 			return;
 		}
 		
-		if (upMessage!=null&&upMessage.GetComponent<UpMessageDisplay>().g_state != UpMessageDisplay.gameState.normal) {
+		if (upMessage!=null&&upMessage.GetComponent<UpMessageDisplay>().g_state != UpMessageDisplay.State.wait) {
 			return;
 		}
 		

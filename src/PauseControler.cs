@@ -215,7 +215,7 @@ public class PauseControler : MonoBehaviour
 		}
 		
 		//touch behavious
-		if ( commonUIBackgrond.GetComponent<UpMessageDisplay>().g_state != UpMessageDisplay.GameState.wait ) return;
+		if ( commonUIBackgrond.GetComponent<UpMessageDisplay>().g_state != UpMessageDisplay.State.wait ) return;
 		
 		// GetMouseButton is also true on the down and up frames, so those are checked first to get
 		// phases 0 and 2.

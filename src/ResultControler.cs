@@ -699,7 +699,7 @@ public class ResultControler : MonoBehaviour {
 		}
 		
 		// Button input is ignored until the top bar's g_state is wait.
-		if (commonUIBackgrond.GetComponent <UpMessageDisplay> ().g_state != UpMessageDisplay.GameState.wait) {
+		if (commonUIBackgrond.GetComponent <UpMessageDisplay> ().g_state != UpMessageDisplay.State.wait) {
 			return;
 		}
 		

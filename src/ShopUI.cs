@@ -423,7 +423,7 @@ public class ShopUI : MonoBehaviour
 		{
 			return;
 		}
-		if (this.master.upMessage.GetComponent<UpMessageDisplay>().g_state != UpMessageDisplay.State_up.wait)
+		if (this.master.upMessage.GetComponent<UpMessageDisplay>().g_state != UpMessageDisplay.State.wait)
 		{
 			return;
 		}

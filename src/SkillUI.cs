@@ -201,7 +201,7 @@ public class SkillUI : MonoBehaviour {
 		
 		// Input is ignored while the message panel at the top is busy, so a message raised by a
 		// purchase cannot also trigger a button here.
-		if(commonMaster.upMessage.GetComponent<UpMessageDisplay>().g_state!=UpMessageDisplay.DisplayState.wait)
+		if(commonMaster.upMessage.GetComponent<UpMessageDisplay>().g_state!=UpMessageDisplay.State.wait)
 			return;
 
 		switch(n_disState)
