@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks the water of a course (SceneBuild adds it).
+/// </summary>
+public class River : MonoBehaviour {
+}

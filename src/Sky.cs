@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Marks the sky of a course (SceneBuild adds it).
+/// </summary>
+public class Sky : MonoBehaviour {
+}
