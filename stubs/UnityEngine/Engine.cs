@@ -46,6 +46,7 @@ namespace UnityEngine {
 			invokes.Clear();
 			routines.Clear();
 			errors.Clear();
+			empty.Clear();
 			fixedTime = 0;
 			Time.Reset();
 			Input.Reset();
@@ -75,7 +76,7 @@ namespace UnityEngine {
 			Send("Update");
 			foreach (Routine r in routines.ToArray()) {
 				if (!routines.Contains(r) || r.frame == Time.frameCount) continue;
-				if (r.owner.destroyed || !r.owner.gameObject.m_active) { routines.Remove(r); continue; }
+				if (r.owner.destroyed || !r.owner.gameObject.activeInHierarchy) { routines.Remove(r); continue; }
 				if (Time.time < r.until || (r.waitOn != null && !r.waitOn.done)) continue;
 				Step(r);
 			}
@@ -108,6 +109,13 @@ namespace UnityEngine {
 			return go;
 		}
 
+		// Fields that the scene leaves empty (the code fills them itself): the filling skips them.
+		static Dictionary<Component, List<string>> empty = new Dictionary<Component, List<string>>();
+
+		public static void LeaveEmpty(Component c, params string[] fields) {
+			empty[c] = new List<string>(fields);
+		}
+
 		// The live component of that type in the loaded scenes (the first made), or null.
 		public static Component Find(Type type) {
 			foreach (GameObject go in objects) {
@@ -119,15 +127,17 @@ namespace UnityEngine {
 
 		internal static void Added(MonoBehaviour b) {
 			if (building != null && b.gameObject.inScene) { building.Add(b); return; }
-			if (b.gameObject.m_active && b.gameObject.inScene) Awake(b);
+			if (b.gameObject.activeInHierarchy && b.gameObject.inScene) Awake(b);
 		}
 
+		// An object and its children that have become active in the hierarchy get Awake.
 		internal static void Wake(GameObject go) {
-			if (building != null || !go.inScene) return;
+			if (building != null || !go.inScene || !go.activeInHierarchy) return;
 			foreach (Component c in go.components.ToArray()) {
 				MonoBehaviour b = c as MonoBehaviour;
 				if (b != null && !b.awoken) Awake(b);
 			}
+			foreach (Transform child in go.transform.children.ToArray()) Wake(child.gameObject);
 		}
 
 		static void Awake(MonoBehaviour b) {
@@ -138,7 +148,7 @@ namespace UnityEngine {
 
 		static void StartPending() {
 			foreach (MonoBehaviour b in behaviours.ToArray()) {
-				if (b.started || b.destroyed || !b.enabled || !b.gameObject.m_active) continue;
+				if (b.started || b.destroyed || !b.enabled || !b.gameObject.activeInHierarchy) continue;
 				Awake(b);
 				b.started = true;
 				Call(b, "Start");
@@ -147,7 +157,7 @@ namespace UnityEngine {
 
 		static void Send(string message) {
 			foreach (MonoBehaviour b in behaviours.ToArray()) {
-				if (!b.started || b.destroyed || !b.enabled || !b.gameObject.m_active) continue;
+				if (!b.started || b.destroyed || !b.enabled || !b.gameObject.activeInHierarchy) continue;
 				Call(b, message);
 			}
 		}
@@ -156,7 +166,7 @@ namespace UnityEngine {
 		internal static void SendTo(GameObject go, string message, object arg) {
 			foreach (Component c in go.components.ToArray()) {
 				MonoBehaviour b = c as MonoBehaviour;
-				if (b != null && b.started && !b.destroyed && b.enabled && go.m_active) Call(b, message, arg);
+				if (b != null && b.started && !b.destroyed && b.enabled && go.activeInHierarchy) Call(b, message, arg);
 			}
 		}
 
@@ -178,7 +188,7 @@ namespace UnityEngine {
 			} catch (TargetInvocationException e) {
 				Exception inner = e.InnerException;
 				errors.Add(type.Name + "." + name + ": " + inner);
-				Console.Error.WriteLine(type.Name + "." + name + ": " + inner.GetType().Name + ": " + inner.Message);
+				Console.Error.WriteLine(type.Name + "." + name + ": " + inner);
 				return null;
 			}
 		}
@@ -337,10 +347,13 @@ namespace UnityEngine {
 		}
 
 		// Inspector values: public fields still null get blank assets, placeholder objects or the live game component.
+		// Placeholders are children of the component's object, so an inactive object's references stay inactive.
 		internal static void Fill(Component c) {
 			if (!IsGameType(c.GetType())) return;
+			List<string> skip;
+			empty.TryGetValue(c, out skip);
 			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
-				if (f.IsNotSerialized || f.IsInitOnly) continue;
+				if (f.IsNotSerialized || f.IsInitOnly || (skip != null && skip.Contains(f.Name))) continue;
 				Type t = f.FieldType;
 				object value = f.GetValue(c);
 				if (t.IsArray && t.GetArrayRank() == 1) {
@@ -367,7 +380,7 @@ namespace UnityEngine {
 				if (IsGameType(t) && t != typeof(MonoBehaviour)) {
 					Component live = Find(t);
 					if (live != null) return live;
-					return Placeholder(t.Name, null, false).AddComponent(t, true);
+					return Placeholder(t.Name, owner.transform, false).AddComponent(t, true);
 				}
 				return Placeholder(name, owner.transform, false).GetComponent(t);
 			}

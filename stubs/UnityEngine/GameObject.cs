@@ -86,14 +86,16 @@ namespace UnityEngine {
 			return all.Length > 0 ? all[0] : null;
 		}
 
+		// Components of the object and its children that are active in the hierarchy.
 		public T[] GetComponentsInChildren<T>() where T : Component {
 			List<T> found = new List<T>();
-			Collect(found);
+			if (activeInHierarchy) Collect(found);
 			return found.ToArray();
 		}
 
 		void Collect<T>(List<T> found) where T : Component {
-			if (m_active) foreach (Component c in components) if (c is T) found.Add((T)c);
+			if (!m_active) return;
+			foreach (Component c in components) if (c is T) found.Add((T)c);
 			foreach (Transform child in m_transform.children) child.gameObject.Collect(found);
 		}
 	}

@@ -1,0 +1,93 @@
+// The player's assets: the game's resource folders by kind, each answered with a blank placeholder
+// named after its path. No art is here.
+using System.Collections.Generic;
+using UnityEngine;
+
+public static class Assets {
+	static Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+
+	public static void Reset() {
+		loaded.Clear();
+	}
+
+	static bool under(string path, params string[] folders) {
+		foreach (string f in folders) if (path.StartsWith(f)) return true;
+		return false;
+	}
+
+	public static Object Load(string path) {
+		Object asset;
+		if (loaded.TryGetValue(path, out asset)) return asset;
+		asset = Make(path);
+		if (asset != null) loaded[path] = asset;
+		return asset;
+	}
+
+	static Object Make(string path) {
+		if (under(path, "Gaming/Prefab/", "Gaming/prefab/", "Gaming/model/prefabs")) {
+			return Engine.Placeholder(path, null, true);
+		}
+		if (under(path, "Gaming/Texture/", "Gaming/Map/", "Gaming/model/texture")) {
+			return Blank(path, under(path, "Gaming/Map/") ? 200 : 64);
+		}
+		if (under(path, "Gaming/Audio/")) {
+			AudioClip clip = new AudioClip();
+			clip.name = path;
+			return clip;
+		}
+		if (under(path, "Gaming/Model/infos/")) {
+			TextAsset text = new TextAsset("0");
+			text.name = path;
+			return text;
+		}
+		if (under(path, "Gaming/Metarial/")) {
+			Material m = new Material();
+			m.name = path;
+			return m;
+		}
+		return null;
+	}
+
+	// The golfer model's parts, by the names PeoplePrefab looks them up under "boy" and "girl".
+	static readonly string[] boyParts = {
+		"boy_A_body", "boy_A_DuanKu", "boy_B_leg_L", "boy_B_leg_R", "boy_B_shose_L", "boy_B_shose_R", "boy_A_hair",
+		"boy_A_head", "boy_B_head", "boy_body 1", "boy_BoZi", "boy_hand", "boy_DuanKu", "boy_KuZi", "boy_leg_L",
+		"boy_leg_R", "boy_shose_L", "boy_shose_R", "boy_HuangZhuang_vampire", "boy_HuangZhuang_XiaoChou",
+		"boy_HuanZhuang_SputerMan_PiFeng", "boy_B_YanJin"
+	};
+	static readonly string[] girlParts = {
+		"girl_body", "girl_A_YuanJian_Duanku", "girl_A_YuanJian_hair1", "girl_A_YuanJian_hair2", "girl_A_YuanJian_hair3",
+		"girl_A_YuanJian_hair4", "girl_A_YuanJian_TouShi", "girl_B_YuanJian_body", "girl_B_YuanJian_Kuzi",
+		"girl_B_YuanJian_hair", "girl_B_YuanJian_shose_L", "girl_B_YuanJian_shose_R", "girl_clothes_1", "girl_clothes_3",
+		"girl_clothes_4", "girl_clothes_6", "girl_clothes_7", "girl_clothes_10", "girl_A_head", "girl_B_head",
+		"girl_DuaiKu", "girl_hand", "girl_HuDieJie_01", "girl_HuDieJie_02", "girl_HuDieJie_03", "girl_KuZi",
+		"girl_leg_L", "girl_leg_R", "girl_QunZi", "girl_shoes_L", "girl_shoes_R", "girl_XueZi_L", "girl_XueZi_R",
+		"gloves_1", "girl_A_YuanJian", "girl_B_YuanJian", "girl_HuanZhuang_clothes"
+	};
+
+	/// <summary>
+	/// The golfer model's prefab: a blank placeholder with the parts that PeoplePrefab finds by name.
+	/// </summary>
+	public static GameObject Golfer() {
+		GameObject golfer = (GameObject)Load("Gaming/Prefab/People");
+		if (golfer.transform.childCount == 0) {
+			parts(Engine.Placeholder("boy", golfer.transform, true), boyParts);
+			parts(Engine.Placeholder("girl", golfer.transform, true), girlParts);
+		}
+		return golfer;
+	}
+
+	static void parts(GameObject parent, string[] names) {
+		foreach (string name in names) Engine.Placeholder(name, parent.transform, true);
+	}
+
+	// An opaque white texture.
+	public static Texture2D Blank(string name, int size) {
+		Texture2D t = new Texture2D(size, size);
+		Color[] white = new Color[size * size];
+		for (int i = 0; i < white.Length; i++) white[i] = new Color(1, 1, 1, 1);
+		t.SetPixels(white);
+		t.name = name;
+		return t;
+	}
+}
