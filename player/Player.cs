@@ -16,11 +16,30 @@ public class Player {
 	bool down;
 	public bool quit;
 
+	static Dictionary<FieldInfo, object> initial = new Dictionary<FieldInfo, object>();
+
+	// The game's statics as the process starts, before any game code has run.
+	static Player() {
+		foreach (Type t in game.GetTypes()) {
+			if (t.ContainsGenericParameters) continue;
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
+				if (!f.IsLiteral && !f.IsInitOnly) initial[f] = copy(f.GetValue(null));
+			}
+		}
+	}
+
+	// Arrays are copied, and collections start empty, as they do at the start.
+	static object copy(object value) {
+		if (value is Array) return ((Array)value).Clone();
+		if (value is ICollection && value.GetType().GetConstructor(Type.EmptyTypes) != null) return Activator.CreateInstance(value.GetType());
+		return value;
+	}
+
 	public Player(string saveFolder) {
 		Engine.Reset();
-		foreach (Type t in game.GetTypes()) {
-			if (t.TypeInitializer != null && !t.ContainsGenericParameters) t.TypeInitializer.Invoke(null, null);
-		}
+		// A fresh process: every static of the game back to its initial value.
+		foreach (KeyValuePair<FieldInfo, object> pair in initial) pair.Key.SetValue(null, copy(pair.Value));
 		Assets.Reset();
 		Application.persistentDataPath = saveFolder;
 		Resources.loader = Assets.Load;

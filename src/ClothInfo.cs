@@ -21,10 +21,10 @@ public static class ClothInfo {
 			int k = i % 11;
 			clothInfo[i].power = k * 2;
 			clothInfo[i].accury = k + k / 2;
-			clothInfo[i].level = 1 + k * 3;
+			clothInfo[i].level = k <= 1 ? 1 : 3 * (k - 1);
 			// Every fourth cloth costs money; the others gold.
 			clothInfo[i].sellType = k % 4 == 3 ? 1 : 0;
-			clothInfo[i].money = clothInfo[i].sellType == 1 ? 15 * k : 800 * k;
+			clothInfo[i].money = clothInfo[i].sellType == 1 ? 15 * k : 500 * k;
 		}
 	}
 }

@@ -27,7 +27,7 @@ public class CueInfo : MonoBehaviour {
 		for (int i = 0; i < CUE_COUNT; i++) {
 			cueProperty[i].power = 4 + i * 4;
 			cueProperty[i].accury = 3 + i * 3;
-			cueProperty[i].level = 2 + i * 5;
+			cueProperty[i].level = 1 + i * 5;
 			cueProperty[i].sellType = i % 2;
 			cueProperty[i].money = i % 2 == 1 ? 20 + 20 * i : 1000 + 1500 * i;
 		}

@@ -19,10 +19,10 @@ public static class GloveInfo {
 		for (int i = 0; i < GLOVE_COUNT; i++) {
 			gloveInfo[i].power = i;
 			gloveInfo[i].acc = i + i / 2;
-			gloveInfo[i].level = 1 + i * 3;
+			gloveInfo[i].level = i <= 1 ? 1 : 3 * (i - 1);
 			// Every third glove costs money; the others gold.
 			gloveInfo[i].sellType = i % 3 == 2 ? 1 : 0;
-			gloveInfo[i].sellNum = gloveInfo[i].sellType == 1 ? 10 * i : 500 * i;
+			gloveInfo[i].sellNum = gloveInfo[i].sellType == 1 ? 10 * i : 300 * i;
 		}
 	}
 }

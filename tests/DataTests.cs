@@ -5,7 +5,7 @@ using Xunit;
 public class DataTests : GameTest {
 	[Fact]
 	public void FirstLaunchGetsTheDefaults() {
-		startData();
+		start();
 		DateTime.Parse(AchievementName.sendLottery);
 		Assert.Equal(1 << 2, AchievementName.netLoadGame);
 		Assert.Equal(7, AchievementName.courtLock[0]);
@@ -17,11 +17,10 @@ public class DataTests : GameTest {
 
 	[Fact]
 	public void AValueSavedIsBackAtTheNextStart() {
-		startData();
+		start();
 		FileStorage.setInt("nowGold", 4321);
 		FileStorage.setInt(AchievementName.courtLockStr[2], 15);
-		AchievementName.nowGold = 0;
-		startData();
+		start();
 		Assert.Equal(4321, AchievementName.nowGold);
 		Assert.Equal(15, AchievementName.courtLock[2]);
 	}
@@ -41,7 +40,7 @@ public class DataTests : GameTest {
 
 	[Fact]
 	public void TheWornClothIsReadFromTheSavedChoice() {
-		startData();
+		start();
 		AchievementName.propertyNowSet = GameData.setCount(1 << 2, AchievementName.propertyNowSet, 4, 0);
 		AchievementName.clothNowSet[2] = 1 << 4;
 		Assert.Equal(11 + 4, GameData.getNowClothIndex());
@@ -51,20 +50,20 @@ public class DataTests : GameTest {
 
 	[Fact]
 	public void ASkillPointIsGrantedForEachLevelCrossedAndSaved() {
-		startData();
+		start();
 		int points = AchievementName.skillCount;
 		// Levels 1 and 2 need 100 and 120: 230 experience crosses two levels.
 		GameData.getSkillPoint(0, 230);
 		Assert.Equal(points + 2, AchievementName.skillCount);
 		GameData.getSkillPoint(230, 240);
 		Assert.Equal(points + 2, AchievementName.skillCount);
-		startData();
+		start();
 		Assert.Equal(points + 2, AchievementName.skillCount);
 	}
 
 	[Fact]
 	public void ScratchPrizesAreDrawnByTheirWeights() {
-		startData();
+		start();
 		CT_Random ct_random = new GameObject().AddComponent<CT_Random>();
 		int[] count = new int[9];
 		for (int i = 0; i < 10000; i++) count[ct_random.random()]++;
@@ -80,7 +79,7 @@ public class DataTests : GameTest {
 
 	[Fact]
 	public void AChampionshipRecordSurvivesSavingAndLoading() {
-		startData();
+		start();
 		ChampionshipInfo info = new GameObject().AddComponent<ChampionshipInfo>();
 		ChampionshipInfo.ChampionMessage m = info.create(ChampionshipInfo.ChampionShipType.normal);
 		Assert.Equal(5 * 3, m.completeDetail.Split(ChampionshipInfo.splitDetail).Length);
@@ -89,7 +88,7 @@ public class DataTests : GameTest {
 		AchievementName.normalChampion[1] = info.serialize(m);
 		AchievementName.lastTimeFreshNormal[1] = new DateTime(2026, 1, 2).ToString();
 		info.setStorage(ChampionshipInfo.ChampionShipType.normal);
-		startData();
+		start();
 		Assert.False(info.check(0, ChampionshipInfo.ChampionShipType.normal));
 		Assert.True(info.check(1, ChampionshipInfo.ChampionShipType.normal));
 		ChampionshipInfo.ChampionMessage back = info.deserialize(1, ChampionshipInfo.ChampionShipType.normal);

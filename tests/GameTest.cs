@@ -2,29 +2,26 @@ using System;
 using System.IO;
 using UnityEngine;
 
-// Each test starts the engine afresh with an empty save folder of its own.
+// Each test starts the game through the player, with an empty save folder of its own.
 public class GameTest : IDisposable {
-	protected string saveFolder;
+	protected string saveFolder = Path.Combine(Path.GetTempPath(), "golf-test-" + Guid.NewGuid().ToString("N"));
+	protected Player player;
 
-	public GameTest() {
-		Engine.Reset();
-		saveFolder = Path.Combine(Path.GetTempPath(), "golf-test-" + Guid.NewGuid().ToString("N"));
-		Application.persistentDataPath = saveFolder;
+	// Starts the game and waits for the main menu.
+	protected Player start() {
+		player = new Player(saveFolder);
+		player.Wait(2);
+		return player;
 	}
 
-	// What MainUI.dataInit loads at a start.
-	protected static void startData() {
-		AchievementName.init();
-		RandomMessage.init();
-		SceneMessage.init();
-		FileStorage.init();
-		PowerUp.init();
-		CueInfo.init();
-		BallInfo.init();
-		ClothInfo.init();
-		GameData.setOtherSkill();
-		PurchaseInfo.init();
-		GloveInfo.init();
+	// Saved data from an earlier run, written before the game starts.
+	protected void saved(string key, int value) {
+		Application.persistentDataPath = saveFolder;
+		FileStorage.setInt(key, value);
+	}
+
+	protected void run(params string[] commands) {
+		foreach (string c in commands) player.Run(c);
 	}
 
 	public void Dispose() {

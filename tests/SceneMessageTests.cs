@@ -2,10 +2,10 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class SceneMessageTests {
+public class SceneMessageTests : GameTest {
 	[Fact]
 	public void InitGivesEveryHoleOfTheFourCoursesAParOfThreeToFive() {
-		SceneMessage.init();
+		start();
 		Assert.Equal(4, SceneMessage.sceneStandardBar.GetLength(0));
 		Assert.Equal(18, SceneMessage.sceneStandardBar.GetLength(1));
 		foreach (int par in SceneMessage.sceneStandardBar) Assert.InRange(par, 3, 5);
