@@ -49,7 +49,7 @@ public class Player {
 	}
 
 	public void Frame() {
-		if (over.Count > 0) Input.SetPointerOn(over, down); else Input.SetPointer(pointer, down);
+		if (over.Count > 0) Input.SetPointerOn(over, pointer, down); else Input.SetPointer(pointer, down);
 		Engine.Frame();
 	}
 
@@ -66,6 +66,7 @@ public class Player {
 	public void Down(params string[] paths) {
 		over.Clear();
 		foreach (string p in paths) over.Add(Find(p));
+		pointer = Vector3.zero;
 		down = true;
 		Frame();
 	}
@@ -77,9 +78,8 @@ public class Player {
 		Frame();
 	}
 
-	// Moves the finger by dx, dy over 10 frames.
+	// Moves the finger by dx, dy over 10 frames (over named objects too).
 	public void Move(float dx, float dy) {
-		over.Clear();
 		for (int i = 0; i < 10; i++) {
 			pointer = pointer + new Vector3(dx / 10f, dy / 10f, 0);
 			Frame();

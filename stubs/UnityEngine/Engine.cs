@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Reflection.Emit;
 
 namespace UnityEngine {
 	public static class Engine {
@@ -147,12 +148,14 @@ namespace UnityEngine {
 		}
 
 		static void StartPending() {
-			foreach (MonoBehaviour b in behaviours.ToArray()) {
-				if (b.started || b.destroyed || !b.enabled || !b.gameObject.activeInHierarchy) continue;
-				Awake(b);
-				b.started = true;
-				Call(b, "Start");
-			}
+			foreach (MonoBehaviour b in behaviours.ToArray()) StartNow(b);
+		}
+
+		internal static void StartNow(MonoBehaviour b) {
+			if (building != null || b.started || b.destroyed || !b.enabled || !b.gameObject.inScene || !b.gameObject.activeInHierarchy) return;
+			Awake(b);
+			b.started = true;
+			Call(b, "Start");
 		}
 
 		static void Send(string message) {
@@ -346,6 +349,51 @@ namespace UnityEngine {
 			return typeof(MonoBehaviour).IsAssignableFrom(t) && t.Assembly != typeof(Engine).Assembly;
 		}
 
+		// Fields that the game's own code writes (outside constructors): it sets them itself, so they are
+		// not inspector values.
+		static HashSet<FieldInfo> written;
+
+		static HashSet<FieldInfo> writtenByCode(Assembly game) {
+			if (written != null) return written;
+			written = new HashSet<FieldInfo>();
+			Dictionary<short, OpCode> codes = new Dictionary<short, OpCode>();
+			foreach (FieldInfo f in typeof(OpCodes).GetFields(BindingFlags.Public | BindingFlags.Static)) {
+				OpCode c = (OpCode)f.GetValue(null);
+				codes[c.Value] = c;
+			}
+			BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+			foreach (Type t in game.GetTypes()) {
+				foreach (MethodInfo m in t.GetMethods(all)) {
+					MethodBody body = m.GetMethodBody();
+					if (body == null) continue;
+					byte[] il = body.GetILAsByteArray();
+					int i = 0;
+					while (i < il.Length) {
+						short value = il[i] == 0xFE ? (short)(0xFE00 | il[i + 1]) : il[i];
+						i += il[i] == 0xFE ? 2 : 1;
+						OpCode op = codes[value];
+						if (op == OpCodes.Stfld) written.Add(m.Module.ResolveField(BitConverter.ToInt32(il, i), t.IsGenericType ? t.GetGenericArguments() : null, null));
+						i += operandSize(op.OperandType, il, i);
+					}
+				}
+			}
+			return written;
+		}
+
+		static int operandSize(OperandType type, byte[] il, int i) {
+			switch (type) {
+			case OperandType.InlineNone: return 0;
+			case OperandType.ShortInlineBrTarget:
+			case OperandType.ShortInlineI:
+			case OperandType.ShortInlineVar: return 1;
+			case OperandType.InlineVar: return 2;
+			case OperandType.InlineI8:
+			case OperandType.InlineR: return 8;
+			case OperandType.InlineSwitch: return 4 + 4 * BitConverter.ToInt32(il, i);
+			default: return 4;
+			}
+		}
+
 		// Inspector values: public fields still null get blank assets, placeholder objects or the live game component.
 		// Placeholders are children of the component's object, so an inactive object's references stay inactive.
 		internal static void Fill(Component c) {
@@ -353,7 +401,7 @@ namespace UnityEngine {
 			List<string> skip;
 			empty.TryGetValue(c, out skip);
 			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
-				if (f.IsNotSerialized || f.IsInitOnly || (skip != null && skip.Contains(f.Name))) continue;
+				if (f.IsNotSerialized || f.IsInitOnly || (skip != null && skip.Contains(f.Name)) || writtenByCode(c.GetType().Assembly).Contains(f)) continue;
 				Type t = f.FieldType;
 				object value = f.GetValue(c);
 				if (t.IsArray && t.GetArrayRank() == 1) {

@@ -65,7 +65,11 @@ namespace UnityEngine {
 			else if (type == typeof(Collider)) type = typeof(BoxCollider);
 			else if (type == typeof(GUIElement)) type = typeof(GUITexture);
 			else if (type == typeof(Component) || type == typeof(Behaviour)) type = typeof(MonoBehaviour);
-			return AddComponent(type, true);
+			// A grown component stands for one the object always had: it has already started.
+			Component c = AddComponent(type, true);
+			MonoBehaviour b = c as MonoBehaviour;
+			if (b != null) Engine.StartNow(b);
+			return c;
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T), false); }

@@ -26,8 +26,9 @@ namespace UnityEngine {
 			over.Clear();
 		}
 
-		public static void SetPointerOn(IEnumerable<GameObject> objects, bool down) {
-			SetPointer(offScreen, down);
+		// The pointer stands outside the screen, offset by how far the finger has moved.
+		public static void SetPointerOn(IEnumerable<GameObject> objects, Vector3 moved, bool down) {
+			SetPointer(offScreen + moved, down);
 			over.AddRange(objects);
 		}
 
