@@ -4,7 +4,8 @@ using UnityEngine;
 /// The controller of scene 1. By GameData.PLAY_MODE it shows the course and hole choice (1), the
 /// championships (2) or the challenge menu (3 and up): the hole series and the mini-games air drop,
 /// parabola and target practice, each with its difficulty. A chosen hole is played in scene 2,
-/// reached through the middle scene; the back button returns to scene 0.
+/// reached through the middle scene; the back button returns to scene 0, the play button enters
+/// the championship shown.
 /// </summary>
 public class ModeMaster : MonoBehaviour {
 	public enum gameState {
@@ -20,6 +21,7 @@ public class ModeMaster : MonoBehaviour {
 		difficulty,
 	}
 	public const int BACK_BUTTON = -1;
+	public const int PLAY_BUTTON = -2;
 	// The challenge menu's modes, in button order: series, air drop, parabola, target practice.
 	public static int[] challengeMode = new int[4] {3, 5, 6, 7};
 
@@ -28,6 +30,8 @@ public class ModeMaster : MonoBehaviour {
 	public GameObject upMessage;
 	public GameObject left;
 	public GameObject back;
+	// Enters the championship shown (mode 2).
+	public GameObject playButton;
 	public GameObject loading;
 	public GameObject mapSign;
 	// The chosen course pack's name on the left panel, 4 when none is chosen.
@@ -55,6 +59,7 @@ public class ModeMaster : MonoBehaviour {
 		chooseBigMapUI.gameObject.SetActiveRecursively(GameData.PLAY_MODE == 1);
 		ct_champion.gameObject.SetActiveRecursively(GameData.PLAY_MODE == 2);
 		challenge.SetActiveRecursively(false);
+		playButton.active = GameData.PLAY_MODE == 2;
 		if (GameData.PLAY_MODE == 1) {
 			chooseBigMapUI.setObj(this, back);
 			chooseBigMapUI.setAudio(ct_audio);
@@ -64,11 +69,13 @@ public class ModeMaster : MonoBehaviour {
 				chooseBigMapUI.smallMapInit();
 			} else {
 				chooseBigMapUI.init();
+				setState(ChooseState.chooseBigMap);
 			}
 		} else if (GameData.PLAY_MODE == 2) {
 			ct_champion.setObj(this);
 			ct_champion.setAudio(ct_audio);
 			ct_champion.init();
+			setState(ChooseState.cham);
 		} else {
 			challengeInit();
 		}
@@ -153,7 +160,9 @@ public class ModeMaster : MonoBehaviour {
 		}
 		int index = -100;
 		if (inArea(Input.mousePosition, back)) index = BACK_BUTTON;
-		if (chooseState == ChooseState.challenge) {
+		if (chooseState == ChooseState.cham) {
+			if (inArea(Input.mousePosition, playButton)) index = PLAY_BUTTON;
+		} else if (chooseState == ChooseState.challenge) {
 			for (int i = 0; i < modeButton.Length; i++) {
 				if (inArea(Input.mousePosition, modeButton[i])) index = i;
 			}
@@ -188,6 +197,8 @@ public class ModeMaster : MonoBehaviour {
 			GameData.lastSceneIndex = 1;
 			GameData.mustToSceneIndex = 0;
 			Application.LoadLevel(GameData.middelSceneIndex);
+		} else if (index == PLAY_BUTTON) {
+			ct_champion.playGame();
 		} else if (chooseState == ChooseState.challenge) {
 			chooseMode = challengeMode[index];
 			for (int i = 0; i < difficultyButton.Length; i++) {

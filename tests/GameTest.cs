@@ -14,9 +14,10 @@ public class GameTest : IDisposable {
 		return player;
 	}
 
-	// Saved data from an earlier run, written before the game starts.
+	// Saved data from an earlier run, written before the game starts (by a game that has just
+	// been started, so nothing else of an earlier test is saved with it).
 	protected void saved(string key, int value) {
-		Application.persistentDataPath = saveFolder;
+		if (player == null) player = new Player(saveFolder);
 		FileStorage.setInt(key, value);
 	}
 

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +13,82 @@ public class MenuTests : GameTest {
 		Assert.Contains("goldNumDisplayParent/New Game Object  Gaming/Texture/CommonFunc/10 ", screen);
 		Assert.Equal(1000, AchievementName.nowGold);
 		Assert.Equal(10, AchievementName.nowMoney);
+	}
+
+	[Fact]
+	public void AScratchCardPaysItsPrizeAndIsSaved() {
+		start();
+		run("tap MainUI.lottery", "wait 2",
+			"down ChestUI.background ChestUI.chestObj[4].ChestSinglePrefab.back", "move 30 0", "up", "wait 4");
+		start();
+		Assert.Equal(0, AchievementName.hasLotteryCount);
+		Assert.Equal(1, AchievementName.lotteryCount);
+		// The fixed seed draws prize 0: 200 gold.
+		Assert.Equal(1200, AchievementName.nowGold);
+	}
+
+	[Fact]
+	public void MusicOffIsSavedAndStopsTheMusic() {
+		start();
+		CT_Audio audio = (CT_Audio)Engine.Find(typeof(CT_Audio));
+		Assert.True(audio.OBJ_background.audio.isPlaying);
+		run("tap UpMessageDisplay.setting", "wait 1", "tap SettingUI.music", "wait 1");
+		Assert.False(audio.OBJ_background.audio.isPlaying);
+		start();
+		Assert.Equal(0, AchievementName.music);
+	}
+
+	[Fact]
+	public void TheStoreCreditsNothingUnpaidAndSellsExperienceForMoney() {
+		saved(AchievementName.NOW_MONEY, 100);
+		start();
+		run("tap UpMessageDisplay.addMoney", "wait 1", "tap Purchase.purchaseUint[0].PurchasePrefab.back", "wait 1");
+		Assert.Equal(100, AchievementName.nowMoney);
+		Assert.Equal(0, AchievementName.addFree);
+		run("tap Purchase.exp", "wait 1", "tap Purchase.purchaseUint[1].PurchasePrefab.back", "wait 1", "tap Purchase.ok", "wait 2");
+		start();
+		Assert.Equal(100 - PurchaseInfo.payCrash[1], AchievementName.nowMoney);
+		Assert.Equal(PurchaseInfo.getExp[1], AchievementName.nowExperience);
+	}
+
+	[Fact]
+	public void APaidMoneyPackIsCreditedAndCountsAsSpent() {
+		start();
+		BillingStore.answerPaidForTest(true);
+		run("tap UpMessageDisplay.addMoney", "wait 1", "tap Purchase.purchaseUint[2].PurchasePrefab.back", "wait 1");
+		BillingStore.answerPaidForTest(false);
+		start();
+		Assert.Equal(10 + PurchaseInfo.getCrash[2], AchievementName.nowMoney);
+		Assert.Equal(1, AchievementName.addFree);
+		Assert.Equal((PurchaseInfo.payMoney[2] + 1) / 100, AchievementName.spendMoney);
+	}
+
+	[Fact]
+	public void RateAndMoreGamesGoToThePlatform() {
+		StringWriter output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetOut(output);
+		try {
+			start();
+			run("tap MainUI.rate", "tap MainUI.moregame");
+		} finally {
+			Console.SetOut(console);
+		}
+		Assert.Contains("Platform: rate", output.ToString());
+		Assert.Contains("Platform: more games", output.ToString());
+	}
+
+	[Fact]
+	public void AGolferIsUnlockedEarlyWithMoney() {
+		saved(AchievementName.NOW_MONEY, 200);
+		start();
+		// Golfer 2, shown second, opens at level 3: two levels early cost 100 money.
+		run("tap MainUI.shop", "wait 3", "tap ChoosePeopleUI.peopleObj[1].AllPeoplePrefab.back", "wait 1", "tap ChoosePeopleUI.buyOk", "wait 1");
+		start();
+		Assert.Equal(100, AchievementName.nowMoney);
+		Assert.True(GameData.isLock(2));
+		GameData.getNowClothIndex();
+		Assert.Equal(2, GameData.nowSexIndex);
 	}
 
 	[Fact]
@@ -39,5 +116,84 @@ public class MenuTests : GameTest {
 		GameData.getClothCount(0);
 		Assert.Equal(1, AchievementName.clothCount);
 		Assert.Equal(UpMessageDisplay.State.purchase, ((CommonMaster)Engine.Find(typeof(CommonMaster))).upMessage.GetComponent<UpMessageDisplay>().g_state);
+	}
+
+	[Fact]
+	public void ASkillIsRaisedWithAPoint() {
+		start();
+		run("tap MainUI.shop", "wait 3", "tap CommonMaster.sign1", "wait 3",
+			"tap SkillUI.backgouundObj[0]", "wait 1", "tap SkillUI.destribeUpgrade", "wait 1");
+		start();
+		Assert.Equal(1, GameData.getCount(AchievementName.powerSkill, 4, 0));
+		Assert.Equal(0, AchievementName.skillCount);
+	}
+
+	[Fact]
+	public void AnAchievementRewardIsReceivedOnce() {
+		// Ten pars reach the first tier of the par achievement.
+		saved(AchievementName.HIT_BALL_TYPE, 1);
+		start();
+		run("tap MainUI.shop", "wait 3", "tap CommonMaster.sign2", "wait 3",
+			"tap AchievementUI.achievementObj[0].AchievementPrefab.back", "wait 1", "tap AchievementUI.receiveButton", "wait 2");
+		start();
+		Assert.Equal(1000 + AchievementName.achievementAll[0].addGold, AchievementName.nowGold);
+		Assert.False(AchievementName.checkThisAchNew(0));
+	}
+
+	[Fact]
+	public void AHoleOfTheBuiltInPackIsChosenAndPlayed() {
+		saved(AchievementName.TEACH, 1);
+		start();
+		run("tap MainUI.tourism", "wait 3", "tap ChooseBigMapUI.bigMapObj[0]", "wait 2",
+			"tap ChooseBigMapUI.smallMapObj[2].SmallMapPrefab.background", "wait 3");
+		Assert.Equal(2, Application.loadedLevel);
+		Assert.Equal(3, SceneMessage.sceneBigIndex);
+		Assert.Equal(3, SceneMessage.sceneSmallIndex);
+	}
+
+	[Fact]
+	public void AChampionshipIsEnteredWithStars() {
+		saved(AchievementName.TEACH, 1);
+		saved(AchievementName.STAR_COUNT, 20);
+		start();
+		run("tap MainUI.cupClub", "wait 3", "tap ModeMaster.playButton", "wait 3");
+		Assert.Equal(2, Application.loadedLevel);
+		start();
+		Assert.Equal(20 - 3, AchievementName.starCount);
+	}
+
+	[Fact]
+	public void TheSeriesPlaysThreeHolesOfAnOwnedPackWithinAStrokeBudget() {
+		saved(AchievementName.TEACH, 1);
+		saved(AchievementName.STAR_COUNT, 5);
+		start();
+		run("tap MainUI.chanllge", "wait 3", "tap ModeMaster.modeButton[0]", "wait 1", "tap ModeMaster.difficultyButton[0]", "wait 3");
+		// Only the built-in pack 2 is owned.
+		Assert.Equal(2, CT_Aerial.holeIndex);
+		Assert.Equal(3, CT_Aerial.allHoleIndex);
+		Assert.Equal(1, CT_Aerial.nowHoleIndex);
+		int par = 0;
+		for (int i = 0; i < 3; i++) {
+			for (int j = 0; j < i; j++) Assert.NotEqual(CT_Aerial.hole[j], CT_Aerial.hole[i]);
+			par += SceneMessage.sceneStandardBar[2, CT_Aerial.hole[i]];
+		}
+		// Easy allows three strokes over the holes' par.
+		Assert.Equal(par + 3, CT_Aerial.allHitCount);
+		Assert.Equal(CT_Aerial.hole[0] + 1, SceneMessage.sceneSmallIndex);
+	}
+
+	[Theory]
+	[InlineData(0, 3)]
+	[InlineData(1, 5)]
+	[InlineData(2, 6)]
+	[InlineData(3, 7)]
+	public void EachChallengeModeStartsAHole(int button, int mode) {
+		saved(AchievementName.TEACH, 1);
+		saved(AchievementName.STAR_COUNT, 5);
+		start();
+		run("tap MainUI.chanllge", "wait 3", "tap ModeMaster.modeButton[" + button + "]", "wait 1",
+			"tap ModeMaster.difficultyButton[2]", "wait 3");
+		Assert.Equal(2, Application.loadedLevel);
+		Assert.Equal(mode, GameData.PLAY_MODE);
 	}
 }
