@@ -143,11 +143,16 @@ public class ModeMaster : MonoBehaviour {
 
 	// The hole is chosen: play it in scene 2.
 	public void startDownLoad(){
+		loadScene(2);
+	}
+
+	// Leaves through the middle scene.
+	void loadScene(int scene){
 		setState(ChooseState.wait);
 		ct_audio.stopSound(STATE_AUDIO_NAME.ALL_SOUND);
 		loading.SetActiveRecursively(true);
 		GameData.lastSceneIndex = 1;
-		GameData.mustToSceneIndex = 2;
+		GameData.mustToSceneIndex = scene;
 		Application.LoadLevel(GameData.middelSceneIndex);
 	}
 
@@ -191,12 +196,7 @@ public class ModeMaster : MonoBehaviour {
 			}
 			// Only the menus' first screens go back to the main menu.
 			if (chooseState != ChooseState.chooseBigMap && chooseState != ChooseState.cham && chooseState != ChooseState.challenge) return;
-			setState(ChooseState.wait);
-			ct_audio.stopSound(STATE_AUDIO_NAME.ALL_SOUND);
-			loading.SetActiveRecursively(true);
-			GameData.lastSceneIndex = 1;
-			GameData.mustToSceneIndex = 0;
-			Application.LoadLevel(GameData.middelSceneIndex);
+			loadScene(0);
 		} else if (index == PLAY_BUTTON) {
 			ct_champion.playGame();
 		} else if (chooseState == ChooseState.challenge) {
