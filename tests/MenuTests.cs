@@ -195,5 +195,8 @@ public class MenuTests : GameTest {
 			"tap ModeMaster.difficultyButton[2]", "wait 3");
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.Equal(mode, GameData.PLAY_MODE);
+		// Hard: three stars to win, and the hole of an owned pack.
+		Assert.Equal(3, SceneMessage.sceneBigIndex);
+		if (mode == 5) Assert.Equal(3, CT_AirDrop.getStar);
 	}
 }
