@@ -24,6 +24,9 @@ public static class Assets {
 	}
 
 	static Object Make(string path) {
+		if (under(path, "Gaming/model/prefabs") && path.Contains("/ch")) {
+			return Course(path);
+		}
 		if (under(path, "Gaming/Prefab/", "Gaming/prefab/", "Gaming/model/prefabs")) {
 			return Engine.Placeholder(path, null, true);
 		}
@@ -46,6 +49,52 @@ public static class Assets {
 			return m;
 		}
 		return null;
+	}
+
+	// Hole lengths by par.
+	public static float HoleLength(int par) {
+		return par == 3 ? 140 : (par == 4 ? 320 : 470);
+	}
+	public const float GreenHalf = 10f;
+	// Half the width of the hole's gap in the green.
+	public const float CupHalf = 0.075f;
+
+	/// <summary>
+	/// A blank placeholder course "Gaming/model/prefabs{b}/ch{b}_{s}": flat ground, fairway around and green
+	/// at the hole, with the tee (start) at the origin and the hole (end) straight ahead by the par's length;
+	/// sign1 (the aim) at the hole, shape1–shape4 the minimap's corners; out of bounds all around.
+	/// </summary>
+	static GameObject Course(string path) {
+		string[] name = path.Substring(path.LastIndexOf("/ch") + 3).Split('_');
+		int par = SceneMessage.sceneStandardBar[int.Parse(name[0]) - 1, int.Parse(name[1]) - 1];
+		float length = HoleLength(par);
+		GameObject course = Engine.Placeholder(path, null, true);
+		Vector3 hole = new Vector3(0, 0, length);
+		Engine.Placeholder("start", course.transform, true);
+		Engine.Placeholder("end", course.transform, true).transform.position = hole;
+		Engine.Placeholder("sign1", course.transform, true).transform.position = hole;
+		float half = length + 50;
+		Vector3[] corners = { new Vector3(-half, 0, -50), new Vector3(half, 0, -50), new Vector3(half, 0, length + 50), new Vector3(-half, 0, length + 50) };
+		for (int i = 0; i < 4; i++) Engine.Placeholder("shape" + (i + 1), course.transform, true).transform.position = corners[i];
+		Ring(course, "collider_fairway", "fairway", hole, half, GreenHalf, 0);
+		Ring(course, "collider_green", "green", hole, GreenHalf, CupHalf, 0.001f);
+		// Beyond the course: out of bounds.
+		Ring(course, "collider_inbound", "inbound", hole, half + 1000, half, 0);
+		return course;
+	}
+
+	// Four boxes a unit deep, their tops at top, covering the square of half-width outer around center but
+	// for the square gap of half-width inner.
+	static void Ring(GameObject course, string name, string material, Vector3 center, float outer, float inner, float top) {
+		float a = (outer + inner) / 2, b = (outer - inner) / 2;
+		Vector3[] offsets = { new Vector3(-a, 0, -b), new Vector3(a, 0, b), new Vector3(b, 0, -a), new Vector3(-b, 0, a) };
+		Vector3 tall = new Vector3(outer - inner, 1, outer + inner), wide = new Vector3(outer + inner, 1, outer - inner);
+		for (int i = 0; i < 4; i++) {
+			GameObject box = Engine.Placeholder(name, course.transform, true);
+			box.transform.position = center + offsets[i] + new Vector3(0, top - 0.5f, 0);
+			box.transform.localScale = i < 2 ? tall : wide;
+			box.AddComponent<BoxCollider>().sharedMaterial = new PhysicMaterial(material);
+		}
 	}
 
 	// The golfer model's parts, by the names PeoplePrefab looks them up under "boy" and "girl".

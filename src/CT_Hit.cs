@@ -42,6 +42,8 @@ public class CT_Hit : MonoBehaviour {
 		ui_hitControler.needleDisplay(true);
 		ui_hitControler.freshPos(0);
 		ui_hitControler.freshNeedle(0);
+		// The flight of the club in hand.
+		ct_changeCue.freshBallPath();
 		ballPathControler.freshPath();
 		ballPathControler.display(true);
 		ct_player.hitPrepare();

@@ -2,6 +2,8 @@
 namespace UnityEngine {
 	public class Component : Object {
 		internal GameObject m_go;
+		// Grown by a placeholder: it stands for art that isn't here.
+		internal bool grown;
 
 		public GameObject gameObject { get { return m_go; } }
 		public Transform transform { get { return m_go.transform; } }

@@ -51,6 +51,7 @@ namespace UnityEngine {
 			fixedTime = 0;
 			Time.Reset();
 			Input.Reset();
+			Physics.Reset();
 			Random.Seed(1);
 			Application.pendingLevel = -1;
 		}

@@ -67,6 +67,7 @@ namespace UnityEngine {
 			else if (type == typeof(Component) || type == typeof(Behaviour)) type = typeof(MonoBehaviour);
 			// A grown component stands for one the object always had: it has already started.
 			Component c = AddComponent(type, true);
+			c.grown = true;
 			MonoBehaviour b = c as MonoBehaviour;
 			if (b != null) Engine.StartNow(b);
 			return c;

@@ -12,10 +12,14 @@ namespace UnityEngine {
 
 		public Material[] materials {
 			get {
+				// A blank renderer has two blank materials: the art's own count isn't here, and the game
+				// reads up to the second.
 				if (m_materials == null || m_materials.Length == 0) {
-					Material m = new Material();
-					m.name = name;
-					m_materials = new Material[] { m };
+					m_materials = new Material[2];
+					for (int i = 0; i < m_materials.Length; i++) {
+						m_materials[i] = new Material();
+						m_materials[i].name = name + " " + i;
+					}
 				}
 				return m_materials;
 			}

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Rigidbody, moved by Physics in FixedUpdate steps.
+// Stand-in for the Unity engine: Rigidbody, moved by Physics in FixedUpdate steps (a grown one stays still).
 namespace UnityEngine {
 	public class Rigidbody : Component {
 		internal Vector3 force;
