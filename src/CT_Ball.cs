@@ -41,10 +41,10 @@ public class CT_Ball : MonoBehaviour {
 	public void init(){
 		m_isEnd = 0;
 		isFlying = false;
-		placeBall(ct_start.transform.position);
+		placeBall(ct_start.transform.position + new Vector3(0, TEE_HEIGHT, 0));
 	}
 
-	// The ball ready at the lie for a putt.
+	// The ball ready at the lie (where it stopped) for a putt.
 	public void freshBall(){
 		placeBall(ct_start.transform.position);
 	}
@@ -54,7 +54,7 @@ public class CT_Ball : MonoBehaviour {
 		ball.rigidbody.velocity = Vector3.zero;
 		ball.rigidbody.isKinematic = true;
 		ball.rigidbody.useGravity = false;
-		ball.transform.position = position + new Vector3(0, TEE_HEIGHT, 0);
+		ball.transform.position = position;
 		ballShadow.SetActiveRecursively(true);
 	}
 

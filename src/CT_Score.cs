@@ -37,31 +37,37 @@ public class CT_Score : MonoBehaviour {
 		return hitCount < par + MAX_OVER_PAR;
 	}
 
+	/// <summary>
+	/// Records where the ball stopped. The lie it was hit from stays in oldHitMaterial while the
+	/// ball may still go back there (water, out of bounds); otherwise both hold the new lie.
+	/// </summary>
 	public void setDropArea(string area){
-		GameData.oldHitMaterial = GameData.hitMaterial;
+		int lie;
 		switch (area) {
 		case "bunker":
-			GameData.hitMaterial = BUNKER;
+			lie = BUNKER;
 			break;
 		case "green":
-			GameData.hitMaterial = GREEN;
+			lie = GREEN;
 			break;
 		case "greenEdge":
-			GameData.hitMaterial = GREEN_EDGE;
+			lie = GREEN_EDGE;
 			break;
 		case "fairway":
-			GameData.hitMaterial = FAIRWAY;
+			lie = FAIRWAY;
 			break;
 		case "rough":
 			// The fairway ball never lies in the rough.
-			GameData.hitMaterial = GameData.ballType == 6 ? FAIRWAY : ROUGH;
+			lie = GameData.ballType == 6 ? FAIRWAY : ROUGH;
 			break;
 		case "water":
-			GameData.hitMaterial = WATER;
+			lie = WATER;
 			break;
 		default:
-			GameData.hitMaterial = OUT;
+			lie = OUT;
 			break;
 		}
+		GameData.hitMaterial = lie;
+		if (lie != WATER && lie != OUT) GameData.oldHitMaterial = lie;
 	}
 }

@@ -350,8 +350,8 @@ namespace UnityEngine {
 			return typeof(MonoBehaviour).IsAssignableFrom(t) && t.Assembly != typeof(Engine).Assembly;
 		}
 
-		// Fields that the game's own code writes (outside constructors): it sets them itself, so they are
-		// not inspector values.
+		// Fields that the game's own code sets to a value (clearing one to null doesn't count): it sets them
+		// itself, so they are not inspector values.
 		static HashSet<FieldInfo> written;
 
 		static HashSet<FieldInfo> writtenByCode(Assembly game) {
@@ -369,12 +369,14 @@ namespace UnityEngine {
 					if (body == null) continue;
 					byte[] il = body.GetILAsByteArray();
 					int i = 0;
+					OpCode last = OpCodes.Nop;
 					while (i < il.Length) {
 						short value = il[i] == 0xFE ? (short)(0xFE00 | il[i + 1]) : il[i];
 						i += il[i] == 0xFE ? 2 : 1;
 						OpCode op = codes[value];
-						if (op == OpCodes.Stfld) written.Add(m.Module.ResolveField(BitConverter.ToInt32(il, i), t.IsGenericType ? t.GetGenericArguments() : null, null));
+						if (op == OpCodes.Stfld && last != OpCodes.Ldnull) written.Add(m.Module.ResolveField(BitConverter.ToInt32(il, i), t.IsGenericType ? t.GetGenericArguments() : null, null));
 						i += operandSize(op.OperandType, il, i);
+						last = op;
 					}
 				}
 			}
