@@ -26,6 +26,7 @@ public class CT_Hit : MonoBehaviour {
 	public CT_ChangeCue ct_changeCue;
 	public BallPathControler ballPathControler;
 	public CameraGUI cameraGui;
+	public CT_Achievement ct_ach;
 	private HitState n_hState = HitState.wait;
 	private int m_isEnd;
 	private float needle;
@@ -118,6 +119,7 @@ public class CT_Hit : MonoBehaviour {
 		if (miss <= zone) {
 			GameData.accTrueData = 0;
 			GameData.niceShotCount++;
+			ct_ach.niceShotAdd();
 			ct_camera.niceShotHit();
 		} else {
 			GameData.accTrueData = Mathf.Clamp((miss - zone) * 2f, 0, MAX_MISS);

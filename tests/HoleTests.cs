@@ -1,0 +1,62 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+// Playing a hole of the built-in pack 2 through the player. The in-game gesture areas: 0 aiming
+// (400, 240), 2 the swing (715, 84).
+public class HoleTests : GameTest {
+	const float needleStep = 0.8f / 30f;
+
+	// Enters hole (0-based) of the built-in pack and waits for the first stroke.
+	void enterHole(int hole) {
+		saved(AchievementName.TEACH, 1);
+		// Holes 1 and 2 of the pack open: playing the last one opens the next.
+		saved(AchievementName.BASE_COURT + 2, 3);
+		start();
+		run("tap MainUI.tourism", "wait 3", "tap ChooseBigMapUI.bigMapObj[0]", "wait 2",
+			"tap ChooseBigMapUI.smallMapObj[" + hole + "].SmallMapPrefab.background", "wait 5",
+			"down 400 240", "up", "wait 2", "down 400 240", "up", "wait 6");
+	}
+
+	// A full swing: the needle held up to this power, then stopped at the centre of the accuracy zone.
+	void swing(float power) {
+		run("down 715 84", "up");
+		int up = (int)Math.Round((1f / 3f + power / 1.5f) / needleStep) - 1;
+		int back = (int)Math.Round(((up + 1) * needleStep - 1f / 6f) / needleStep) - 1;
+		run("down 715 84", "wait " + (up / 30f), "up", "wait " + (back / 30f), "down 715 84", "up", "wait 12");
+	}
+
+	// A putt that rolls the distance to the hole.
+	void putt(float distance) {
+		float power = distance <= 4 ? 0.3f * distance / 4 : 0.3f + (distance - 4) / 8 * 0.6f;
+		run("down 715 84", "up", "wait 0.2", "down 715 84", "wait " + ((Math.Round(power / 0.02f) - 1) / 30f), "up", "wait 6");
+	}
+
+	static Vector3 ball() {
+		return ((Component)Engine.Find(typeof(Ball))).transform.position;
+	}
+
+	static float toHole() {
+		Vector3 d = ball() - ((CT_Goal)Engine.Find(typeof(CT_Goal))).goalTran.position;
+		return new Vector2(d.x, d.z).magnitude;
+	}
+
+	[Fact]
+	public void AHoleIsPlayedToTheResultAndItsRewardsAreSaved() {
+		// Hole 2 is a par 3 of 140.
+		enterHole(1);
+		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+		Assert.Equal(2, GameData.hitState);
+		Assert.InRange(toHole(), 0, Assets.GreenHalf);
+		for (int i = 0; i < 3 && GameData.hitState == 2; i++) putt(toHole());
+		CT_Score score = (CT_Score)Engine.Find(typeof(CT_Score));
+		Assert.Equal(3, score.hitCount);
+		run("wait 3");
+		start();
+		// Par: two stars, gold and experience, and hole 3 open.
+		Assert.Equal(2, AchievementName.starCount);
+		Assert.True(AchievementName.nowGold > 1000);
+		Assert.True(AchievementName.nowExperience > 0);
+		Assert.Equal(7, AchievementName.courtLock[2]);
+	}
+}
