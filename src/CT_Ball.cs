@@ -37,10 +37,12 @@ public class CT_Ball : MonoBehaviour {
 	private Vector3 hitPosition;
 	private Vector3 landPosition;
 
-	// The ball on the tee.
+	// The ball on the tee, no splash or smoke showing.
 	public void init(){
 		m_isEnd = 0;
 		isFlying = false;
+		water.gameObject.SetActiveRecursively(false);
+		smokeTail.SetActiveRecursively(false);
 		placeBall(ct_start.transform.position + new Vector3(0, TEE_HEIGHT, 0));
 	}
 

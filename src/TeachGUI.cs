@@ -15,11 +15,15 @@ public class TeachGUI : MonoBehaviour {
 	public GameObject loading;
 	private CommonFunc commonFunc;
 	private bool isShow;
+	private bool isPress;
 	private bool isEnd;
+
+	void Start () {
+		teachObj.active = false;
+	}
 
 	public void init(CommonFunc commonFunc){
 		this.commonFunc = commonFunc;
-		teachObj.active = false;
 	}
 
 	public bool isInTeach(){
@@ -45,12 +49,16 @@ public class TeachGUI : MonoBehaviour {
 
 	void show(int page){
 		isShow = true;
+		isPress = false;
 		teachObj.active = true;
 		teachObj.guiTexture.texture = Resources.Load("Gaming/Texture/Teach/" + page) as Texture;
 	}
 
+	// A tap that begins on the page closes it.
 	void Update () {
-		if (!isShow || !Input.GetMouseButtonUp(0)) return;
+		if (!isShow) return;
+		if (Input.GetMouseButtonDown(0)) isPress = true;
+		if (!isPress || !Input.GetMouseButtonUp(0)) return;
 		isShow = false;
 		teachObj.active = false;
 		if (isEnd) {

@@ -51,12 +51,76 @@ public class HoleTests : GameTest {
 		for (int i = 0; i < 3 && GameData.hitState == 2; i++) putt(toHole());
 		CT_Score score = (CT_Score)Engine.Find(typeof(CT_Score));
 		Assert.Equal(3, score.hitCount);
-		run("wait 3");
+		// The next hole, from the result screen.
+		run("wait 5", "tap ResultControler.u_gObj[1]", "wait 3");
+		Assert.Equal(2, Application.loadedLevel);
+		Assert.Equal(3, SceneMessage.sceneSmallIndex);
 		start();
 		// Par: two stars, gold and experience, and hole 3 open.
 		Assert.Equal(2, AchievementName.starCount);
 		Assert.True(AchievementName.nowGold > 1000);
 		Assert.True(AchievementName.nowExperience > 0);
 		Assert.Equal(7, AchievementName.courtLock[2]);
+	}
+
+	// A ground of this material over where the first shot lands.
+	static void groundAtTheAim(string material, bool trigger) {
+		GameObject ground = new GameObject();
+		ground.transform.position = ((CT_Goal)Engine.Find(typeof(CT_Goal))).transform.position + new Vector3(0, -0.49f, 0);
+		ground.transform.localScale = new Vector3(40, 1, 40);
+		BoxCollider box = ground.AddComponent<BoxCollider>();
+		box.isTrigger = trigger;
+		box.sharedMaterial = new PhysicMaterial(material);
+	}
+
+	[Theory]
+	[InlineData("water", true)]
+	[InlineData("inbound", false)]
+	public void ABallInTheWaterOrOutOfBoundsGoesBackWithAPenaltyStroke(string material, bool trigger) {
+		enterHole(1);
+		groundAtTheAim(material, trigger);
+		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+		run("wait 5");
+		Assert.Equal(3, ((CT_Score)Engine.Find(typeof(CT_Score))).hitCount);
+		Assert.InRange(ball().z, -1, 1);
+		Assert.Equal(1, GameData.hitState);
+	}
+
+	[Fact]
+	public void ThePauseMenuResumesAndGoesBackToTheMenu() {
+		enterHole(1);
+		run("tap GUIControler.u_gPauseBackground", "wait 1");
+		Assert.True(Time.timeScale < 1);
+		// A special ball bought during the pause.
+		run("tap PauseControler.pause_ballMessage_obj[0].PauseBallMessagePrefab.button", "wait 1");
+		Assert.Equal(1000 - BallInfo.ballInfo[0].money, AchievementName.nowGold);
+		Assert.Equal(1, AchievementName.frameBallNum);
+		run("tap GUIControler.u_gObj[1]", "wait 1");
+		Assert.Equal(1, Time.timeScale);
+		run("tap GUIControler.u_gPauseBackground", "wait 1", "tap GUIControler.u_gObj[3]", "wait 3");
+		Assert.Equal(0, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void TheTutorialShowsItsPagesOverItsHoleAndEndsInTheMenu() {
+		start();
+		run("tap MainUI.tourism", "wait 5", "down 400 240", "up", "wait 2", "down 400 240", "up", "wait 6");
+		Assert.True(GameData.isTeachMode);
+		TeachGUI teach = (TeachGUI)Engine.Find(typeof(TeachGUI));
+		Assert.True(teach.teachObj.active);
+		Assert.Equal("Gaming/Texture/Teach/2", teach.teachObj.guiTexture.texture.name);
+		run("down 100 450", "up");
+		Assert.False(teach.teachObj.active);
+		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+		Assert.Equal("Gaming/Texture/Teach/4", teach.teachObj.guiTexture.texture.name);
+		run("down 100 450", "up");
+		for (int i = 0; i < 3 && GameData.hitState == 2; i++) putt(toHole());
+		Assert.Equal("Gaming/Texture/Teach/5", teach.teachObj.guiTexture.texture.name);
+		run("down 100 450", "up", "wait 3");
+		Assert.Equal(0, Application.loadedLevel);
+		Assert.False(GameData.isTeachMode);
+		// The tutorial earns no gold and no experience.
+		Assert.Equal(1000, AchievementName.nowGold);
+		Assert.Equal(0, AchievementName.nowExperience);
 	}
 }
