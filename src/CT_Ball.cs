@@ -36,6 +36,8 @@ public class CT_Ball : MonoBehaviour {
 	private bool isFlying;
 	private Vector3 hitPosition;
 	private Vector3 landPosition;
+	// The flight's closest pass to the parabola's ring.
+	private float closest;
 
 	// The ball on the tee, no splash or smoke showing.
 	public void init(){
@@ -104,6 +106,7 @@ public class CT_Ball : MonoBehaviour {
 		}
 		hitPosition = ball.transform.position;
 		landPosition = hitPosition;
+		closest = float.MaxValue;
 		m_isEnd = 0;
 		isFlying = true;
 		GameData.ballStop = false;
@@ -152,6 +155,8 @@ public class CT_Ball : MonoBehaviour {
 			}
 			landPosition = ball.transform.position;
 		}
+		float toRing = Vector3.Distance(ball.transform.position, CT_ParabolaMaster.target);
+		if (toRing < closest) closest = toRing;
 	}
 
 	public int checkIsEnd(){
@@ -168,12 +173,13 @@ public class CT_Ball : MonoBehaviour {
 			ball.transform.position = hitPosition;
 			ball.gameObject.SetActiveRecursively(true);
 		}
+		// The parabola scores the flight's pass by its ring, target practice where the ball lands.
 		if (GameData.PLAY_MODE == 6) {
 			CT_ParabolaMaster.isReach = GameData.hitScore == 1;
-			CT_ParabolaMaster.trueDis = Vector3.Distance(landPosition, ct_goal.goalTran.position);
+			CT_ParabolaMaster.trueDis = closest;
 		} else if (GameData.PLAY_MODE == 7) {
 			CT_TargetPractice.isReach = GameData.hitScore == 1;
-			CT_TargetPractice.trueDis = Vector3.Distance(ball.transform.position, ct_goal.goalTran.position);
+			CT_TargetPractice.trueDis = Vector3.Distance(landPosition, CT_TargetPractice.target);
 		}
 		m_isEnd = GameData.PLAY_MODE >= 5 ? 2 : 1;
 	}

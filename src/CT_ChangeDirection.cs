@@ -58,10 +58,12 @@ public class CT_ChangeDirection : MonoBehaviour {
 		return -1;
 	}
 
+	// The golfer takes the stance beside the ball, facing the aim.
 	public void startChangeDirection(){
 		m_isEnd = 0;
 		isStart = true;
 		pressArea = -1;
+		ct_player.changeDirection();
 		if (GameData.PLAY_MODE == 5) {
 			ct_camera.changeDirection();
 		}
@@ -81,11 +83,12 @@ public class CT_ChangeDirection : MonoBehaviour {
 		if (!isStart) return;
 		float dragX;
 		int tapped = gesture(cameraGui, ref pressArea, ref lastX, out dragX);
-		// Dragging left turns the aim left.
-		if (dragX < 0) {
-			turnLeft(-dragX * TURN_PER_PIXEL);
-		} else if (dragX > 0) {
-			turnRight(dragX * TURN_PER_PIXEL);
+		// The aim follows the finger. The ...Left forms turn by a positive angle: clockwise seen
+		// from above, to the right as the golfer looks down the line.
+		if (dragX > 0) {
+			turnLeft(dragX * TURN_PER_PIXEL);
+		} else if (dragX < 0) {
+			turnRight(-dragX * TURN_PER_PIXEL);
 		}
 		if (tapped == MAP_AREA) {
 			endChangeDirection(1);

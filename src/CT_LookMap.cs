@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Looking over the course before a full swing: a vertical drag over gesture area 0 pans the aim
-/// along the line of play (1 farther, 2 nearer), a sideways drag turns the view (3 left, 4 right).
+/// along the line of play (1 farther, 2 nearer), a sideways drag turns the view (3 clockwise, 4 back).
 /// A tap on area 1 goes back to aiming (isEnd 1), on area 2 to the swing (isEnd 2).
 /// </summary>
 public class CT_LookMap : MonoBehaviour {
@@ -67,7 +67,8 @@ public class CT_LookMap : MonoBehaviour {
 				int direction = dy > 0 ? 1 : 2;
 				if (ct_goal.lookAtMap(direction)) ct_camera.lookAtMap(direction);
 			} else if (dragX != 0) {
-				int direction = dragX < 0 ? 3 : 4;
+				// As in CT_ChangeDirection, the view follows the finger: 3 turns clockwise.
+				int direction = dragX > 0 ? 3 : 4;
 				ct_camera.lookAtMap(direction);
 				ct_goal.lookAtMap(direction);
 			}

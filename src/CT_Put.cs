@@ -31,13 +31,14 @@ public class CT_Put : MonoBehaviour {
 		if (!isStart) return;
 		float dragX;
 		int tapped = CT_ChangeDirection.gesture(cameraGui, ref pressArea, ref lastX, out dragX);
-		if (dragX < 0) {
-			float angle = -dragX * CT_ChangeDirection.TURN_PER_PIXEL;
+		// The line follows the finger, as in CT_ChangeDirection.
+		if (dragX > 0) {
+			float angle = dragX * CT_ChangeDirection.TURN_PER_PIXEL;
 			ct_goal.changeDirectionLeftTrue(angle);
 			ct_player.changeDirectionLeftTrue(angle);
 			ct_camera.putHitChangeDirectionLeft(angle);
-		} else if (dragX > 0) {
-			float angle = dragX * CT_ChangeDirection.TURN_PER_PIXEL;
+		} else if (dragX < 0) {
+			float angle = -dragX * CT_ChangeDirection.TURN_PER_PIXEL;
 			ct_goal.changeDirectionRightTrue(angle);
 			ct_player.changeDirectionRightTrue(angle);
 			ct_camera.putHitChangeDirectionRight(angle);

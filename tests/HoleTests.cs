@@ -32,6 +32,20 @@ public class HoleTests : GameTest {
 		run("down 715 84", "up", "wait 0.2", "down 715 84", "wait " + ((Math.Round(power / 0.02f) - 1) / 30f), "up", "wait 6");
 	}
 
+	static bool resulting() {
+		CT_Game game = (CT_Game)Engine.Find(typeof(CT_Game));
+		return game == null || (CT_Game.GameState)typeof(CT_Game).GetField("n_gState", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(game) == CT_Game.GameState.resulting;
+	}
+
+	// Swings with the recommended power until the green, then putts until the hole is over.
+	void playOut() {
+		for (int i = 0; i < 12 && !resulting(); i++) {
+			if (GameData.hitState == 1) swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+			else putt(toHole());
+		}
+		Assert.True(resulting());
+	}
+
 	static Vector3 ball() {
 		return ((Component)Engine.Find(typeof(Ball))).transform.position;
 	}
@@ -122,5 +136,57 @@ public class HoleTests : GameTest {
 		// The tutorial earns no gold and no experience.
 		Assert.Equal(1000, AchievementName.nowGold);
 		Assert.Equal(0, AchievementName.nowExperience);
+	}
+
+	[Fact]
+	public void AChampionshipHoleIsPlayedAgainstTheAIGolfers() {
+		saved(AchievementName.TEACH, 1);
+		saved(AchievementName.STAR_COUNT, 20);
+		start();
+		run("tap MainUI.cupClub", "wait 3", "tap ModeMaster.playButton", "wait 5",
+			"down 400 240", "up", "wait 2", "down 400 240", "up", "wait 6");
+		playOut();
+		int strokes = ((CT_Score)Engine.Find(typeof(CT_Score))).hitCount;
+		run("wait 5");
+		start();
+		ChampionshipInfo.ChampionMessage cup = ((ChampionshipInfo)Engine.Find(typeof(ChampionshipInfo))).deserialize(0, ChampionshipInfo.ChampionShipType.easy);
+		Assert.Equal(1, cup.complete);
+		string[] detail = cup.completeDetail.Split(ChampionshipInfo.splitDetail);
+		Assert.Equal(strokes, int.Parse(detail[0]));
+		Assert.True(int.Parse(detail[1]) > 0 && int.Parse(detail[2]) > 0);
+	}
+
+	[Fact]
+	public void TargetPracticeEndsWithItsOneShot() {
+		saved(AchievementName.TEACH, 1);
+		saved(AchievementName.STAR_COUNT, 5);
+		start();
+		run("tap MainUI.chanllge", "wait 3", "tap ModeMaster.modeButton[3]", "wait 1", "tap ModeMaster.difficultyButton[0]", "wait 5",
+			"down 400 240", "up", "wait 2", "down 400 240", "up", "wait 6");
+		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+		Assert.True(resulting());
+		Assert.True(CT_TargetPractice.isReach);
+		Assert.InRange(CT_TargetPractice.trueDis, 0, 30);
+		// The swing counts toward the swings achievement, and a perfect one toward nice shots.
+		run("wait 2");
+		start();
+		Assert.Equal(1, AchievementName.hitCount);
+		Assert.Equal(1, AchievementName.niceShotCount);
+	}
+
+	[Fact]
+	public void DraggingTurnsTheAimAndTheClubButtonTakesTheNextClub() {
+		enterHole(1);
+		CT_Goal goal = (CT_Goal)Engine.Find(typeof(CT_Goal));
+		Vector3 before = goal.transform.position;
+		// 50 pixels to the left: the aim turns 10 degrees left round the ball.
+		run("down 400 240", "move -50 0", "up");
+		Vector3 after = goal.transform.position;
+		Assert.InRange(Vector3.Angle(new Vector3(before.x, 0, before.z), new Vector3(after.x, 0, after.z)), 9, 11);
+		Assert.True(after.x < before.x);
+		CT_ChangeCue cue = (CT_ChangeCue)Engine.Find(typeof(CT_ChangeCue));
+		int club = cue.cueIndex;
+		run("tap StateControler.u_cue");
+		Assert.Equal(club + 1, cue.cueIndex);
 	}
 }

@@ -103,6 +103,8 @@ public class MenuTests : GameTest {
 		GameData.getClothCount(0);
 		Assert.Equal(3, AchievementName.clothCount);
 		Assert.Equal(1, GameData.getNowClothIndex());
+		// The first cloth bought reaches the first tier of the clothes achievement.
+		Assert.True(AchievementName.checkThisAchNew(AchievementName.CLOTH_INDEX));
 	}
 
 	[Fact]
