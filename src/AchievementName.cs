@@ -1107,7 +1107,7 @@ public class AchievementName : MonoBehaviour
     public static int[] lockAll = new int[4];
     static void setCourt()
     {
-        for (int i = 0; i < 3; i++) {
+        for (int i = 0; i < 4; i++) {
             courtLockStr[i] = BASE_COURT +i;
         }
     }

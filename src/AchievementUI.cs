@@ -738,7 +738,6 @@ public class AchievementUI : MonoBehaviour
         if (tmpr.gold != 0)
         {
             commonMaster.upMessage.GetComponent<UpMessageDisplay>().changNumberMessage(tmpr.gold, AchievementName.nowGold, "gold");
-            commonMaster.upMessage.GetComponent<UpMessageDisplay>().setNumberMessage("money");
         }
         else
         {
@@ -746,6 +745,8 @@ public class AchievementUI : MonoBehaviour
         }
         AchievementName.nowGold += tmpr.gold;
         AchievementName.nowMoney += tmpr.money;
+        // With a gold reward, the money shown is refreshed once the reward's money is added.
+        if (tmpr.gold != 0) commonMaster.upMessage.GetComponent<UpMessageDisplay>().setNumberMessage("money");
 
         GameData.checkGold();
         GameData.checkMoney();

@@ -506,7 +506,7 @@ public class BallGroundColider : MonoBehaviour {
 					}
 				}else
 				{
-					pushWater(this.name);
+					pushWater(collision.collider.sharedMaterial.name);
 				}
 			}else{//碰撞空平台
 				// Without a material, the velocity is scaled by 0.95 every third step.

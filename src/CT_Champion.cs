@@ -721,7 +721,7 @@ public class CT_Champion : MonoBehaviour
                     min = now.Minute;
                     sec = now.Second;
                     // Special slots ignore their stored time and count whole days left in the
-                    // week: 0 on Friday, 5 on Saturday, 6 on Sunday and 4 on Monday.
+                    // week: 0 on Friday, 6 on Saturday, 5 on Sunday and 4 on Monday.
                     int nowDay = 0;
                     if (now.DayOfWeek == DayOfWeek.Monday)
                     {
@@ -745,11 +745,11 @@ public class CT_Champion : MonoBehaviour
                     }
                     else if (now.DayOfWeek == DayOfWeek.Sunday)
                     {
-                        nowDay = 6;
+                        nowDay = 5;
                     }
                     else
                     {
-                        nowDay = 5;
+                        nowDay = 6;
                     }
                     // This computes the time left to midnight, borrowing an hour and a minute when
                     // needed. At Monday 10:15:30 the hours are 24*4 + 23 - 10 = 109, the minutes
@@ -884,11 +884,11 @@ public class CT_Champion : MonoBehaviour
                 }
                 else if (now.DayOfWeek == DayOfWeek.Sunday)
                 {
-                    nowDay = 6;
+                    nowDay = 5;
                 }
                 else
                 {
-                    nowDay = 5;
+                    nowDay = 6;
                 }
                 if (sec == 0 && min == 0)
                 {

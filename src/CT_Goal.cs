@@ -456,7 +456,7 @@ public class CT_Goal : MonoBehaviour {
 								// 0.15 to 0.7, where it meets the band above.
 								power = 0.15f + 0.54999995f * (distance - 5) / (minCueDistance - 5);
 						} else {
-								power = 0.15f * (5 - distance) / 5f;
+								power = 0.15f * distance / 5f;
 						}
 				} else {
 						float distance = Vector3.Distance (ct_start.transform.position, transform.position);
@@ -467,7 +467,7 @@ public class CT_Goal : MonoBehaviour {
 						} else if (distance <= 4f) {
 								power = 0.3f;
 						} else {
-								power = (distance - 4f) / 16f * 0.6f + 0.3f;
+								power = (distance - 4f) / 8f * 0.6f + 0.3f;
 								power = float.Parse (power.ToString ("#0.0"));
 						}
 				}

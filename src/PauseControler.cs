@@ -424,7 +424,7 @@ public class PauseControler : MonoBehaviour
 		{
 			if ( AchievementName.nowMoney-money >= 0 )
 			{
-				commonUIBackgrond.GetComponent<UpMessageDisplay>().changNumberMessage(-money,AchievementName.nowGold,
+				commonUIBackgrond.GetComponent<UpMessageDisplay>().changNumberMessage(-money,AchievementName.nowMoney,
 						"money");
 				AchievementName.nowMoney-=money;
 				FileStorage.setInt("nowMoney",AchievementName.nowMoney);
@@ -432,7 +432,7 @@ public class PauseControler : MonoBehaviour
 			}
 			else
 			{
-				commonUIBackgrond.GetComponent<UpMessageDisplay>().UI_Click(-3);
+				commonUIBackgrond.GetComponent<UpMessageDisplay>().UI_Click(-4);
 			}
 		}
 	}

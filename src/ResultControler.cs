@@ -1462,7 +1462,7 @@ public class ResultControler : MonoBehaviour {
 			res_star [3].active = true;
 			res_star [1].active = false;
 			res_star [4].active = true;
-			res_star [0].active = false;
+			res_star [2].active = false;
 			res_star [5].active = true;
 		}
 	}
@@ -1496,11 +1496,11 @@ public class ResultControler : MonoBehaviour {
 			
 			int[] tmpArray = new int[3];
 			tmpArray = ct_champion.getAllHoleMessage (GameData.championIndex);
-			if (tmpArray [0] <= tmpArray [1] && tmpArray [0] <= tmpArray [1]) {
+			if (tmpArray [0] <= tmpArray [1] && tmpArray [0] <= tmpArray [2]) {
 				championCup [0].guiTexture.texture = championCupPic [cupIndex];
 				championCup [1].active = false;
 				championCup [2].active = false;
-			} else if (tmpArray [0] > tmpArray [1] && tmpArray [0] > tmpArray [1]) {
+			} else if (tmpArray [0] > tmpArray [1] && tmpArray [0] > tmpArray [2]) {
 				championCup [1].guiTexture.texture = championCupPic [cupIndex];
 				championCup [0].active = false;
 				championCup [2].active = false;

@@ -103,7 +103,7 @@ public class Scratcher : MonoBehaviour {
                 negativeIndexI = indexI - i;
                 negativeIndexJ = indexJ + j;
                 if (negativeIndexI < 0 || negativeIndexI >= pic_height || negativeIndexJ < 0 || negativeIndexJ >= pic_width) {
-                    return;
+                    continue;
                 }
                 clearPixel(negativeIndexI, negativeIndexJ);
             }

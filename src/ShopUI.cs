@@ -989,6 +989,7 @@ public class ShopUI : MonoBehaviour
 							AchievementName.nowGold -= num;
 							FileStorage.setInt("nowGold", AchievementName.nowGold);
 							AchievementName.nowMoney -= (ClothInfo.clothInfo[this.nowSex / 2 * 11 + this.buyIndex].level - AchievementName.nowLevel) * 20;
+							FileStorage.setInt("nowMoney", AchievementName.nowMoney);
 							this.master.upMessage.GetComponent<UpMessageDisplay>().setNumberMessage("money");
 							this.ct_ach.lockType("cloth", this.nowSex, this.buyIndex, 0);
 							this.ct_ach.nowLockSet("cloth", this.nowSex, this.buyIndex, 0, false);
@@ -1088,6 +1089,7 @@ public class ShopUI : MonoBehaviour
 								AchievementName.nowGold -= num2;
 								FileStorage.setInt("nowGold", AchievementName.nowGold);
 								AchievementName.nowMoney -= (CueInfo.cueProperty[this.buyIndex].level - AchievementName.nowLevel) * 20;
+								FileStorage.setInt("nowMoney", AchievementName.nowMoney);
 								this.master.upMessage.GetComponent<UpMessageDisplay>().setNumberMessage("money");
 								this.ct_ach.lockType("cue", this.nowSex, this.buyIndex, this.buyIndex);
 								this.ct_ach.nowLockSet("cue", this.nowSex, this.buyIndex, this.buyIndex, false);
@@ -1180,6 +1182,7 @@ public class ShopUI : MonoBehaviour
 									AchievementName.nowGold -= sellNum;
 									FileStorage.setInt("nowGold", AchievementName.nowGold);
 									AchievementName.nowMoney -= (GloveInfo.gloveInfo[this.buyIndex].level - AchievementName.nowLevel) * 20;
+									FileStorage.setInt("nowMoney", AchievementName.nowMoney);
 									this.master.upMessage.GetComponent<UpMessageDisplay>().setNumberMessage("money");
 									this.ct_ach.lockGloveType(this.buyIndex);
 									this.ct_ach.setGloves(this.buyIndex);

@@ -628,9 +628,8 @@ public class SkillUI : MonoBehaviour {
 	public void buttonToClearPoint()
 	{
 		hideClearPointDisplay();;
-		// Requires strictly more than 300 cash, so a balance of exactly 300 is refused. The dialog
-		// was hidden first, so it closes whichever way this goes.
-		if(AchievementName.nowMoney>300)
+		// Requires 300 cash. The dialog was hidden first, so it closes whichever way this goes.
+		if(AchievementName.nowMoney>=300)
 		{
 			commonMaster.upMessage.GetComponent<UpMessageDisplay>().changNumberMessage(-300,AchievementName.nowMoney,"money");
 			AchievementName.nowMoney-=300;

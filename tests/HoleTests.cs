@@ -26,9 +26,9 @@ public class HoleTests : GameTest {
 		run("down 715 84", "wait " + (up / 30f), "up", "wait " + (back / 30f), "down 715 84", "up", "wait 12");
 	}
 
-	// A putt that rolls the distance to the hole.
+	// A putt that rolls the distance to the hole: the recommended power from 4 units on.
 	void putt(float distance) {
-		float power = distance <= 4 ? 0.3f * distance / 4 : 0.3f + (distance - 4) / 8 * 0.6f;
+		float power = distance <= 4 ? 0.3f * distance / 4 : ((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower();
 		run("down 715 84", "up", "wait 0.2", "down 715 84", "wait " + ((Math.Round(power / 0.02f) - 1) / 30f), "up", "wait 6");
 	}
 
@@ -63,15 +63,16 @@ public class HoleTests : GameTest {
 		Assert.Equal(2, GameData.hitState);
 		Assert.InRange(toHole(), 0, Assets.GreenHalf);
 		for (int i = 0; i < 3 && GameData.hitState == 2; i++) putt(toHole());
+		// On the green in one, holed with the recommended putt: a birdie.
 		CT_Score score = (CT_Score)Engine.Find(typeof(CT_Score));
-		Assert.Equal(3, score.hitCount);
+		Assert.Equal(2, score.hitCount);
 		// The next hole, from the result screen.
 		run("wait 5", "tap ResultControler.u_gObj[1]", "wait 3");
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.Equal(3, SceneMessage.sceneSmallIndex);
 		start();
-		// Par: two stars, gold and experience, and hole 3 open.
-		Assert.Equal(2, AchievementName.starCount);
+		// A birdie's stars, gold and experience, and hole 3 open.
+		Assert.Equal(3, AchievementName.starCount);
 		Assert.True(AchievementName.nowGold > 1000);
 		Assert.True(AchievementName.nowExperience > 0);
 		Assert.Equal(7, AchievementName.courtLock[2]);
@@ -105,10 +106,16 @@ public class HoleTests : GameTest {
 		enterHole(1);
 		run("tap GUIControler.u_gPauseBackground", "wait 1");
 		Assert.True(Time.timeScale < 1);
-		// A special ball bought during the pause.
+		// A special ball bought during the pause; one sold for money the player hasn't opens the
+		// money store.
 		run("tap PauseControler.pause_ballMessage_obj[0].PauseBallMessagePrefab.button", "wait 1");
 		Assert.Equal(1000 - BallInfo.ballInfo[0].money, AchievementName.nowGold);
 		Assert.Equal(1, AchievementName.frameBallNum);
+		AchievementName.nowMoney = 0;
+		run("tap PauseControler.pause_ballMessage_obj[2].PauseBallMessagePrefab.button", "wait 1");
+		Assert.Equal(0, AchievementName.exactBallNum);
+		Assert.Equal(-1, player.Resolve("Purchase.chooseIndex"));
+		run("tap Purchase.backButtonBackground", "wait 1");
 		run("tap GUIControler.u_gObj[1]", "wait 1");
 		Assert.Equal(1, Time.timeScale);
 		run("tap GUIControler.u_gPauseBackground", "wait 1", "tap GUIControler.u_gObj[3]", "wait 3");
@@ -188,5 +195,40 @@ public class HoleTests : GameTest {
 		int club = cue.cueIndex;
 		run("tap StateControler.u_cue");
 		Assert.Equal(club + 1, cue.cueIndex);
+	}
+
+	[Fact]
+	public void PlayingTheLastOpenHoleOfTheFourthPackOpensTheNext() {
+		saved(AchievementName.TEACH, 1);
+		// Packs 3 and 4 owned and open, holes 1 and 2 of pack 4 open.
+		saved(AchievementName.NET_LOAD_GAME, (1 << 2) | (1 << 3));
+		saved(AchievementName.MAP_LOCK, 1 << 3);
+		saved(AchievementName.BASE_COURT + 3, 3);
+		start();
+		run("tap MainUI.tourism", "wait 3", "tap ChooseBigMapUI.bigMapObj[1]", "wait 2",
+			"tap ChooseBigMapUI.smallMapObj[1].SmallMapPrefab.background", "wait 5",
+			"down 400 240", "up", "wait 2", "down 400 240", "up", "wait 6");
+		Assert.Equal(4, SceneMessage.sceneBigIndex);
+		playOut();
+		run("wait 3");
+		start();
+		Assert.Equal(7, AchievementName.courtLock[3]);
+	}
+
+	[Fact]
+	public void TheCupShownPlacesThePlayerBehindTheSecondAIGolfer() {
+		saved(AchievementName.TEACH, 1);
+		saved(AchievementName.LOCK_CHAMPION, 1);
+		// Easy cup 0 entered, two holes played: the second AI golfer four strokes ahead.
+		FileStorage.setStr(AchievementName.EASY_CHAMPION, "2,5|2|3|0|500|300|100|1,2|2,1,2,1,2,1|3,3,1,3,3,1,0,0,0|easy|1_" + AchievementName.DEFAULT_EASY_CHAMPION.Split('_')[1]);
+		FileStorage.setStr(AchievementName.LAST_TIME_FRESH_EASY_BASE + 0, DateTime.Now.ToString());
+		start();
+		run("tap MainUI.cupClub", "wait 3", "tap ModeMaster.playButton", "wait 5",
+			"down 400 240", "up", "wait 2", "down 400 240", "up", "wait 6");
+		playOut();
+		run("wait 5");
+		ResultControler result = (ResultControler)Engine.Find(typeof(ResultControler));
+		Assert.False(result.championCup[0].active);
+		Assert.True(result.championCup[2].active);
 	}
 }

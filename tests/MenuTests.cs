@@ -201,4 +201,29 @@ public class MenuTests : GameTest {
 		Assert.Equal(3, SceneMessage.sceneBigIndex);
 		if (mode == 5) Assert.Equal(3, CT_AirDrop.getStar);
 	}
+
+	[Fact]
+	public void AClothAboveTheLevelKeepsTheExtraMoneySpentAfterANewStart() {
+		saved(AchievementName.NOW_MONEY, 100);
+		start();
+		// Cloth 2 needs level 3: two levels early cost 40 money besides its gold.
+		run("tap MainUI.shopButton", "wait 3",
+			"tap ShopUI.clothDetail[2].ShopMessagePrefab.background", "wait 1",
+			"tap ShopUI.commonBuyYes", "wait 2");
+		start();
+		Assert.Equal(60, AchievementName.nowMoney);
+		Assert.Equal(1000 - ClothInfo.clothInfo[2].money, AchievementName.nowGold);
+	}
+
+	[Fact]
+	public void ResettingTheSkillsTakesABalanceOfExactly300() {
+		saved(AchievementName.NOW_MONEY, 300);
+		saved(AchievementName.POWER_SKILL, 1);
+		start();
+		run("tap MainUI.shop", "wait 3", "tap CommonMaster.sign1", "wait 3", "tap SkillUI.xidian", "wait 1", "tap SkillUI.okButton", "wait 1");
+		start();
+		Assert.Equal(0, AchievementName.nowMoney);
+		Assert.Equal(0, AchievementName.powerSkill);
+		Assert.Equal(AchievementName.nowLevel, AchievementName.skillCount);
+	}
 }
