@@ -48,7 +48,7 @@ public class StateControler : MonoBehaviour {
 	}
 
 	// Owned special balls of each type (1–6).
-	public static int ballCount(int type){
+	static int ballCount(int type){
 		if (type == 1) return AchievementName.frameBallNum;
 		if (type == 2) return AchievementName.jumpBallNum;
 		if (type == 3) return AchievementName.exactBallNum;

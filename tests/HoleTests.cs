@@ -14,8 +14,13 @@ public class HoleTests : GameTest {
 		saved(AchievementName.BASE_COURT + 2, 3);
 		start();
 		run("tap MainUI.tourism", "wait 3", "tap ChooseBigMapUI.bigMapObj[0]", "wait 2",
-			"tap ChooseBigMapUI.smallMapObj[" + hole + "].SmallMapPrefab.background", "wait 5",
-			"down 400 240", "up", "wait 2", "down 400 240", "up", "wait 6");
+			"tap ChooseBigMapUI.smallMapObj[" + hole + "].SmallMapPrefab.background", "wait 5");
+		walkIn();
+	}
+
+	// The fly-over, then the golfer walks in.
+	void walkIn() {
+		run("down 400 240", "up", "wait 2", "down 400 240", "up", "wait 6");
 	}
 
 	// A full swing: the needle held up to this power, then stopped at the centre of the accuracy zone.
@@ -125,7 +130,8 @@ public class HoleTests : GameTest {
 	[Fact]
 	public void TheTutorialShowsItsPagesOverItsHoleAndEndsInTheMenu() {
 		start();
-		run("tap MainUI.tourism", "wait 5", "down 400 240", "up", "wait 2", "down 400 240", "up", "wait 6");
+		run("tap MainUI.tourism", "wait 5");
+		walkIn();
 		Assert.True(GameData.isTeachMode);
 		TeachGUI teach = (TeachGUI)Engine.Find(typeof(TeachGUI));
 		Assert.True(teach.teachObj.active);
@@ -150,12 +156,14 @@ public class HoleTests : GameTest {
 		saved(AchievementName.TEACH, 1);
 		saved(AchievementName.STAR_COUNT, 20);
 		start();
-		run("tap MainUI.cupClub", "wait 3", "tap ModeMaster.playButton", "wait 5",
-			"down 400 240", "up", "wait 2", "down 400 240", "up", "wait 6");
+		run("tap MainUI.cupClub", "wait 3", "tap ModeMaster.playButton", "wait 5");
+		walkIn();
 		playOut();
 		int strokes = ((CT_Score)Engine.Find(typeof(CT_Score))).hitCount;
 		run("wait 5");
 		start();
+		// The easy cup cost three stars to enter.
+		Assert.Equal(20 - 3, AchievementName.starCount);
 		ChampionshipInfo.ChampionMessage cup = ((ChampionshipInfo)Engine.Find(typeof(ChampionshipInfo))).deserialize(0, ChampionshipInfo.ChampionShipType.easy);
 		Assert.Equal(1, cup.complete);
 		string[] detail = cup.completeDetail.Split(ChampionshipInfo.splitDetail);
@@ -168,8 +176,8 @@ public class HoleTests : GameTest {
 		saved(AchievementName.TEACH, 1);
 		saved(AchievementName.STAR_COUNT, 5);
 		start();
-		run("tap MainUI.chanllge", "wait 3", "tap ModeMaster.modeButton[3]", "wait 1", "tap ModeMaster.difficultyButton[0]", "wait 5",
-			"down 400 240", "up", "wait 2", "down 400 240", "up", "wait 6");
+		run("tap MainUI.chanllge", "wait 3", "tap ModeMaster.modeButton[3]", "wait 1", "tap ModeMaster.difficultyButton[0]", "wait 5");
+		walkIn();
 		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
 		Assert.True(resulting());
 		Assert.True(CT_TargetPractice.isReach);
@@ -206,8 +214,8 @@ public class HoleTests : GameTest {
 		saved(AchievementName.BASE_COURT + 3, 3);
 		start();
 		run("tap MainUI.tourism", "wait 3", "tap ChooseBigMapUI.bigMapObj[1]", "wait 2",
-			"tap ChooseBigMapUI.smallMapObj[1].SmallMapPrefab.background", "wait 5",
-			"down 400 240", "up", "wait 2", "down 400 240", "up", "wait 6");
+			"tap ChooseBigMapUI.smallMapObj[1].SmallMapPrefab.background", "wait 5");
+		walkIn();
 		Assert.Equal(4, SceneMessage.sceneBigIndex);
 		playOut();
 		run("wait 3");
@@ -223,8 +231,8 @@ public class HoleTests : GameTest {
 		FileStorage.setStr(AchievementName.EASY_CHAMPION, "2,5|2|3|0|500|300|100|1,2|2,1,2,1,2,1|3,3,1,3,3,1,0,0,0|easy|1_" + AchievementName.DEFAULT_EASY_CHAMPION.Split('_')[1]);
 		FileStorage.setStr(AchievementName.LAST_TIME_FRESH_EASY_BASE + 0, DateTime.Now.ToString());
 		start();
-		run("tap MainUI.cupClub", "wait 3", "tap ModeMaster.playButton", "wait 5",
-			"down 400 240", "up", "wait 2", "down 400 240", "up", "wait 6");
+		run("tap MainUI.cupClub", "wait 3", "tap ModeMaster.playButton", "wait 5");
+		walkIn();
 		playOut();
 		run("wait 5");
 		ResultControler result = (ResultControler)Engine.Find(typeof(ResultControler));

@@ -154,17 +154,6 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void AChampionshipIsEnteredWithStars() {
-		saved(AchievementName.TEACH, 1);
-		saved(AchievementName.STAR_COUNT, 20);
-		start();
-		run("tap MainUI.cupClub", "wait 3", "tap ModeMaster.playButton", "wait 3");
-		Assert.Equal(2, Application.loadedLevel);
-		start();
-		Assert.Equal(20 - 3, AchievementName.starCount);
-	}
-
-	[Fact]
 	public void TheSeriesPlaysThreeHolesOfAnOwnedPackWithinAStrokeBudget() {
 		saved(AchievementName.TEACH, 1);
 		saved(AchievementName.STAR_COUNT, 5);

@@ -35,8 +35,6 @@ namespace UnityEngine {
 		static float fixedTime;
 		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
-		// Exceptions thrown by the game's messages: Unity logs them and goes on, and so does this loop.
-		public static List<string> errors = new List<string>();
 
 		// Starts the engine afresh: no objects, time 0, the fixed random seed.
 		public static void Reset() {
@@ -46,7 +44,6 @@ namespace UnityEngine {
 			toDestroy.Clear();
 			invokes.Clear();
 			routines.Clear();
-			errors.Clear();
 			empty.Clear();
 			fixedTime = 0;
 			Time.Reset();
@@ -190,9 +187,8 @@ namespace UnityEngine {
 			try {
 				return m.Invoke(b, args);
 			} catch (TargetInvocationException e) {
-				Exception inner = e.InnerException;
-				errors.Add(type.Name + "." + name + ": " + inner);
-				Console.Error.WriteLine(type.Name + "." + name + ": " + inner);
+				// Unity logs an exception of a message and goes on, and so does this loop.
+				Console.Error.WriteLine(type.Name + "." + name + ": " + e.InnerException);
 				return null;
 			}
 		}
@@ -218,8 +214,7 @@ namespace UnityEngine {
 				try {
 					more = top.MoveNext();
 				} catch (Exception e) {
-					errors.Add(r.owner.GetType().Name + " coroutine: " + e);
-					Console.Error.WriteLine(r.owner.GetType().Name + " coroutine: " + e.GetType().Name + ": " + e.Message);
+					Console.Error.WriteLine(r.owner.GetType().Name + " coroutine: " + e);
 					r.stack.Clear();
 					break;
 				}

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 	public static class Physics {
-		public const int DefaultRaycastLayers = ~(1 << 2);
+		internal const int DefaultRaycastLayers = ~(1 << 2);
 		static List<KeyValuePair<Collider, Collider>> touching = new List<KeyValuePair<Collider, Collider>>();
 		static List<KeyValuePair<Collider, Collider>> inside = new List<KeyValuePair<Collider, Collider>>();
 
