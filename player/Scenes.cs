@@ -20,13 +20,12 @@ public static class Scenes {
 			root<CT_Game>();
 			golfer();
 			hole();
-			inactive<ModeMaster>();
+			challenges(inactive<ModeMaster>());
 			inactive<ChooseBigMapUI>();
 			inactive<CT_Champion>();
 			break;
 		case 3:
-			// The panels are made by CommonMaster when it opens them.
-			Engine.LeaveEmpty(root<CommonMaster>(), "shopUI", "skillUI", "achievementUI", "choosePeopleUI");
+			root<CommonMaster>();
 			golfer();
 			menuOnly();
 			break;
@@ -112,7 +111,17 @@ public static class Scenes {
 		return placeholder(typeof(T).Name).AddComponent<T>();
 	}
 
-	static void inactive<T>() where T : Component {
-		root<T>().gameObject.active = false;
+	static T inactive<T>() where T : Component {
+		T c = root<T>();
+		c.gameObject.active = false;
+		return c;
+	}
+
+	// The challenges restarted from the result screen choose their hole through scene 1's controller.
+	static void challenges(ModeMaster modeMaster) {
+		root<CT_Aerial>().modeMaster = modeMaster;
+		root<CT_AirDrop>().modeMaster = modeMaster;
+		root<CT_ParabolaMaster>().modeMaster = modeMaster;
+		root<CT_TargetPractice>().modeMaster = modeMaster;
 	}
 }

@@ -182,6 +182,10 @@ public class HoleTests : GameTest {
 		Assert.True(resulting());
 		Assert.True(CT_TargetPractice.isReach);
 		Assert.InRange(CT_TargetPractice.trueDis, 0, 30);
+		// Restarted from the result screen: a new hole.
+		run("wait 5", "tap ResultControler.u_gObj[1]", "wait 5");
+		Assert.False(resulting());
+		Assert.False(CT_TargetPractice.isReach);
 		// The swing counts toward the swings achievement, and a perfect one toward nice shots.
 		run("wait 2");
 		start();

@@ -35,7 +35,6 @@ namespace UnityEngine {
 		static float fixedTime;
 		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 
-
 		// Starts the engine afresh: no objects, time 0, the fixed random seed.
 		public static void Reset() {
 			foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null) DestroyNow(go);
@@ -44,7 +43,6 @@ namespace UnityEngine {
 			toDestroy.Clear();
 			invokes.Clear();
 			routines.Clear();
-			empty.Clear();
 			fixedTime = 0;
 			Time.Reset();
 			Input.Reset();
@@ -106,13 +104,6 @@ namespace UnityEngine {
 				objects.Remove(go);
 			}
 			return go;
-		}
-
-		// Fields that the scene leaves empty (the code fills them itself): the filling skips them.
-		static Dictionary<Component, List<string>> empty = new Dictionary<Component, List<string>>();
-
-		public static void LeaveEmpty(Component c, params string[] fields) {
-			empty[c] = new List<string>(fields);
 		}
 
 		// The live component of that type in the loaded scenes (the first made), or null.
@@ -396,10 +387,8 @@ namespace UnityEngine {
 		// Placeholders are children of the component's object, so an inactive object's references stay inactive.
 		internal static void Fill(Component c) {
 			if (!IsGameType(c.GetType())) return;
-			List<string> skip;
-			empty.TryGetValue(c, out skip);
 			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
-				if (f.IsNotSerialized || f.IsInitOnly || (skip != null && skip.Contains(f.Name)) || writtenByCode(c.GetType().Assembly).Contains(f)) continue;
+				if (f.IsNotSerialized || f.IsInitOnly || writtenByCode(c.GetType().Assembly).Contains(f)) continue;
 				Type t = f.FieldType;
 				object value = f.GetValue(c);
 				if (t.IsArray && t.GetArrayRank() == 1) {
