@@ -16,12 +16,17 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
-	public void AScratchCardPaysItsPrizeAndIsSaved() {
+	public void ADailyScratchCardIsGivenAndPaysItsPrize() {
+		// Not the first launch, and the last free card two days ago.
+		saved(AchievementName.FIRST_LOAD_GAME, 1);
+		FileStorage.setStr(AchievementName.SEND_LOTTERY, DateTime.Now.AddDays(-2).ToString());
 		start();
-		run("tap MainUI.lottery", "wait 2",
+		Assert.Equal(2, AchievementName.hasLotteryCount);
+		// A tap outside the free card's message closes it.
+		run("tap MainUI.background", "tap MainUI.lottery", "wait 2",
 			"down ChestUI.background ChestUI.chestObj[4].ChestSinglePrefab.back", "move 30 0", "up", "wait 4");
 		start();
-		Assert.Equal(0, AchievementName.hasLotteryCount);
+		Assert.Equal(1, AchievementName.hasLotteryCount);
 		Assert.Equal(1, AchievementName.lotteryCount);
 		// The fixed seed draws prize 0: 200 gold.
 		Assert.Equal(1200, AchievementName.nowGold);
@@ -34,6 +39,10 @@ public class MenuTests : GameTest {
 		Assert.True(audio.OBJ_background.audio.isPlaying);
 		run("tap UpMessageDisplay.setting", "wait 1", "tap SettingUI.music", "wait 1");
 		Assert.False(audio.OBJ_background.audio.isPlaying);
+		// The tutorial button starts the tutorial hole.
+		run("tap SettingUI.teach", "wait 3");
+		Assert.Equal(2, Application.loadedLevel);
+		Assert.True(GameData.isTeachMode);
 		start();
 		Assert.Equal(0, AchievementName.music);
 	}
