@@ -13,7 +13,7 @@ public static class Program {
 		while (!player.quit && (line = input.ReadLine()) != null) {
 			try {
 				Console.Write(player.Run(line));
-			} catch (ArgumentException e) {
+			} catch (Exception e) {
 				Console.WriteLine("? " + e.Message);
 			}
 		}

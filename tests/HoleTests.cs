@@ -18,6 +18,10 @@ public class HoleTests : GameTest {
 		walkIn();
 	}
 
+	static string seconds(int frames) {
+		return (frames / 30f).ToString(System.Globalization.CultureInfo.InvariantCulture);
+	}
+
 	// The fly-over, then the golfer walks in.
 	void walkIn() {
 		run("down 400 240", "up", "wait 2", "down 400 240", "up", "wait 6");
@@ -28,13 +32,13 @@ public class HoleTests : GameTest {
 		run("down 715 84", "up");
 		int up = (int)Math.Round((1f / 3f + power / 1.5f) / needleStep) - 1;
 		int back = (int)Math.Round(((up + 1) * needleStep - 1f / 6f) / needleStep) - 1;
-		run("down 715 84", "wait " + (up / 30f), "up", "wait " + (back / 30f), "down 715 84", "up", "wait 12");
+		run("down 715 84", "wait " + seconds(up), "up", "wait " + seconds(back), "down 715 84", "up", "wait 12");
 	}
 
 	// A putt that rolls the distance to the hole: the recommended power from 4 units on.
 	void putt(float distance) {
 		float power = distance <= 4 ? 0.3f * distance / 4 : ((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower();
-		run("down 715 84", "up", "wait 0.2", "down 715 84", "wait " + ((Math.Round(power / 0.02f) - 1) / 30f), "up", "wait 6");
+		run("down 715 84", "up", "wait 0.2", "down 715 84", "wait " + seconds((int)Math.Round(power / 0.02f) - 1), "up", "wait 6");
 	}
 
 	static bool resulting() {
