@@ -6,14 +6,13 @@ using UnityEngine;
 /// </summary>
 public class BallPathControler : MonoBehaviour {
 	public float up_to_forward_velocity;
-	public int pathCount;
 	public DotPath dotPath;
 	public CT_Start ct_start;
 	public CT_Goal ct_goal;
 	public Transform[] pathPoints = new Transform[DotPath.POINT_COUNT];
 
+	// The preview is laid out again over the lie-to-aim distance the club now covers.
 	public void setPathCount(int count){
-		pathCount = count;
 		freshPath();
 	}
 

@@ -5,7 +5,6 @@ namespace UnityEngine {
 		internal Vector3 acceleration;
 
 		public Vector3 velocity { get; set; }
-		internal Vector3 angularVelocity { get; set; }
 		public float maxAngularVelocity { get; set; } = 7f;
 		public bool isKinematic { get; set; }
 		public bool useGravity { get; set; } = true;
@@ -20,10 +19,7 @@ namespace UnityEngine {
 			else velocity = velocity + f;
 		}
 
-		public void AddTorque(Vector3 torque) {
-			Vector3 w = angularVelocity + torque / mass * Time.fixedDeltaTime;
-			if (w.magnitude > maxAngularVelocity) w = w.normalized * maxAngularVelocity;
-			angularVelocity = w;
-		}
+		// The ball's spin isn't simulated; maxAngularVelocity is only kept.
+		public void AddTorque(Vector3 torque) { }
 	}
 }
