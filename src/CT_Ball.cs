@@ -28,6 +28,7 @@ public class CT_Ball : MonoBehaviour {
 	public CT_Player ct_player;
 	public CT_Start ct_start;
 	public CT_Goal ct_goal;
+	public GUIControler guiControler;
 	public CT_ChangeCue ct_changeCue;
 	public BallPathControler ballPathControler;
 	public forecastFPS forecast;
@@ -120,6 +121,8 @@ public class CT_Ball : MonoBehaviour {
 		ball.setStartVelocity(velocity);
 		ball.hitBall();
 		ct_camera.hitBall();
+		// The hit camera shows the wind and the distance; a putt hides them.
+		if (GameData.hitState == 1) guiControler.setUnDisplayHit(); else guiControler.putHitUnDisplay();
 	}
 
 	// A special ball is used up by the shot.
@@ -149,8 +152,8 @@ public class CT_Ball : MonoBehaviour {
 	void FixedUpdate(){
 		if (!isFlying || ball.rigidbody.isKinematic) return;
 		if (!ball.dropGround) {
-			// The wind pushes the ball until it first lands; the no-wind ball keeps its line.
-			if (GameData.ballType != 5) {
+			// The wind pushes a full swing's ball until it first lands; the no-wind ball keeps its line.
+			if (GameData.hitState == 1 && GameData.ballType != 5) {
 				ball.rigidbody.AddForce(new Vector3(GameData.wind.x, 0, GameData.wind.z) * WIND_FORCE, ForceMode.Acceleration);
 			}
 			landPosition = ball.transform.position;

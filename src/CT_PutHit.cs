@@ -66,6 +66,7 @@ public class CT_PutHit : MonoBehaviour {
 	}
 
 	public void autoPutHit(){
+		ct_goal.choiceGoal();
 		GameData.powerStandardData = ct_goal.getStandardPower();
 		GameData.powerTrueData = GameData.powerStandardData;
 		GameData.accTrueData = 0;

@@ -19,6 +19,7 @@ public class CT_Score : MonoBehaviour {
 	public int hitCount = 1;
 	public CT_Start ct_start;
 	public CT_Ball ct_ball;
+	public GUIControler guiControler;
 
 	/// <summary>
 	/// Adds the strokes of the last shot and moves the lie to the ball. False when the hole is
@@ -34,7 +35,10 @@ public class CT_Score : MonoBehaviour {
 			if (CT_Aerial.hitCount > CT_Aerial.allHitCount) return false;
 		}
 		int par = SceneMessage.sceneStandardBar[SceneMessage.sceneBigIndex - 1, SceneMessage.sceneSmallIndex - 1];
-		return hitCount < par + MAX_OVER_PAR;
+		if (hitCount >= par + MAX_OVER_PAR) return false;
+		// The next stroke's count and distance.
+		guiControler.setDisplayHit();
+		return true;
 	}
 
 	/// <summary>

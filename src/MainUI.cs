@@ -710,6 +710,7 @@ public class MainUI : MonoBehaviour
 		if (AchievementName.firstLoadGame==0) {
 			AchievementName.firstLoadGame=1;
 			FileStorage.setInt("firstLoadGame",AchievementName.firstLoadGame);
+			FileStorage.setStr("sendLottery",AchievementName.sendLottery);
 			return false;
 		}
 		System.DateTime  oldTime;

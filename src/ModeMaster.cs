@@ -60,6 +60,7 @@ public class ModeMaster : MonoBehaviour {
 		ct_champion.gameObject.SetActiveRecursively(GameData.PLAY_MODE == 2);
 		challenge.SetActiveRecursively(false);
 		playButton.active = GameData.PLAY_MODE == 2;
+		resumeChooseMap();
 		if (GameData.PLAY_MODE == 1) {
 			chooseBigMapUI.setObj(this, back);
 			chooseBigMapUI.setAudio(ct_audio);
@@ -79,7 +80,6 @@ public class ModeMaster : MonoBehaviour {
 		} else {
 			challengeInit();
 		}
-		resumeChooseMap();
 		leftAppear();
 		ct_audio.playSound(STATE_AUDIO_NAME.BACKGROUND);
 	}

@@ -78,7 +78,7 @@ public class ShopUI : MonoBehaviour
 
 	public Texture[] glovePic = new Texture[11];
 
-	public Texture[] cuePic = new Texture[4];
+	public Texture[] cuePic = new Texture[5];
 
 	public Texture[] ballPic = new Texture[6];
 

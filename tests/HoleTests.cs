@@ -55,6 +55,16 @@ public class HoleTests : GameTest {
 		Assert.True(resulting());
 	}
 
+	// The digits GUIControler shows under this parent.
+	string shown(string parent) {
+		string digits = "";
+		foreach (string line in player.Screen().Split('\n')) {
+			int word = line.IndexOf("Word/");
+			if (line.Contains("/" + parent + "/") && word > 0) digits += (char)int.Parse(line.Substring(word + 5, 2));
+		}
+		return digits;
+	}
+
 	static Vector3 ball() {
 		return ((Component)Engine.Find(typeof(Ball))).transform.position;
 	}
@@ -71,6 +81,9 @@ public class HoleTests : GameTest {
 		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
 		Assert.Equal(2, GameData.hitState);
 		Assert.InRange(toHole(), 0, Assets.GreenHalf);
+		// The display shows the second stroke and what is left to the hole.
+		Assert.Equal("2", shown("gaming_hitCountMessageParent"));
+		Assert.Equal(((int)(Vector3.Distance(ball(), ((CT_Goal)Engine.Find(typeof(CT_Goal))).goalTran.position) / 0.915f)).ToString(), shown("gaming_distanceParent"));
 		for (int i = 0; i < 3 && GameData.hitState == 2; i++) putt(toHole());
 		// On the green in one, holed with the recommended putt: a birdie.
 		CT_Score score = (CT_Score)Engine.Find(typeof(CT_Score));
@@ -108,6 +121,29 @@ public class HoleTests : GameTest {
 		Assert.Equal(3, ((CT_Score)Engine.Find(typeof(CT_Score))).hitCount);
 		Assert.InRange(ball().z, -1, 1);
 		Assert.Equal(1, GameData.hitState);
+	}
+
+	[Fact]
+	public void AStrongWindLeavesTheRecommendedPuttAlone() {
+		enterHole(1);
+		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+		GameData.wind = new Vector3(GameData.MAX_WIND, 0, 0);
+		putt(toHole());
+		Assert.True(resulting());
+		Assert.Equal(2, ((CT_Score)Engine.Find(typeof(CT_Score))).hitCount);
+	}
+
+	[Fact]
+	public void APuttThatStopsBesideTheCupIsTappedIn() {
+		enterHole(1);
+		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+		// The putt's line turned 7 degrees: it stops within a unit of the hole, beside the cup.
+		run("down 400 240", "move -35 0", "up");
+		putt(toHole());
+		Assert.True(resulting());
+		// Dropped in the cup, not counted by the tap-in's timeout.
+		Assert.False(((Component)Engine.Find(typeof(Ball))).gameObject.active);
+		Assert.Equal(3, ((CT_Score)Engine.Find(typeof(CT_Score))).hitCount);
 	}
 
 	[Fact]

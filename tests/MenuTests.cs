@@ -17,9 +17,15 @@ public class MenuTests : GameTest {
 
 	[Fact]
 	public void ADailyScratchCardIsGivenAndPaysItsPrize() {
-		// Not the first launch, and the last free card two days ago.
-		saved(AchievementName.FIRST_LOAD_GAME, 1);
-		FileStorage.setStr(AchievementName.SEND_LOTTERY, DateTime.Now.AddDays(-2).ToString());
+		// A first launch, then the next two days later: its saved time moved back two days.
+		start();
+		string save = Path.Combine(saveFolder, FileStorage.FILE_NAME);
+		string[] lines = File.ReadAllLines(save);
+		for (int i = 0; i < lines.Length; i++) {
+			string[] pair = lines[i].Split('\t');
+			if (pair[0] == AchievementName.SEND_LOTTERY) lines[i] = pair[0] + "\t" + DateTime.Parse(pair[1]).AddDays(-2);
+		}
+		File.WriteAllLines(save, lines);
 		start();
 		Assert.Equal(2, AchievementName.hasLotteryCount);
 		// A tap outside the free card's message closes it.
@@ -92,7 +98,7 @@ public class MenuTests : GameTest {
 		saved(AchievementName.NOW_MONEY, 200);
 		start();
 		// Golfer 2, shown second, opens at level 3: two levels early cost 100 money.
-		run("tap MainUI.shop", "wait 3", "tap ChoosePeopleUI.peopleObj[1].AllPeoplePrefab.back", "wait 1", "tap ChoosePeopleUI.buyOk", "wait 1");
+		run("tap MainUI.shop", "wait 3", "tap ChoosePeopleUI.peopleObj[1].AllPeoplePrefab.back", "wait 1", "tap ChoosePeopleUI.buyOk ChoosePeopleUI.buyBack", "wait 1");
 		start();
 		Assert.Equal(100, AchievementName.nowMoney);
 		Assert.True(GameData.isLock(2));
@@ -114,6 +120,19 @@ public class MenuTests : GameTest {
 		Assert.Equal(1, GameData.getNowClothIndex());
 		// The first cloth bought reaches the first tier of the clothes achievement.
 		Assert.True(AchievementName.checkThisAchNew(AchievementName.CLOTH_INDEX));
+	}
+
+	[Fact]
+	public void ACueBoughtWithGoldIsOwnedAndWorn() {
+		start();
+		run("tap MainUI.shopButton", "wait 3", "tap ShopUI.chooseButton[2]", "wait 2",
+			"tap ShopUI.cueDetail[0].ShopMessagePrefab.background", "wait 1",
+			"tap ShopUI.commonBuyYes", "wait 2");
+		start();
+		Assert.Equal(1000 - CueInfo.cueProperty[0].money, AchievementName.nowGold);
+		CT_Achievement ach = (CT_Achievement)Engine.Find(typeof(CT_Achievement));
+		Assert.True(ach.checkCueBuy(0));
+		Assert.True(ach.checkCueNowUse(0));
 	}
 
 	[Fact]
