@@ -51,6 +51,17 @@ public static class Assets {
 		return null;
 	}
 
+	// The animation clips that slide a panel in from where the code puts it, and back out: the local
+	// position at the start and at the end.
+	public static readonly Dictionary<string, Vector3[]> Motions = new Dictionary<string, Vector3[]> {
+		{ "AchInnerRightAppear", new Vector3[] { new Vector3(4, 0, 0), Vector3.zero } },
+		{ "AchInnerRightDisAppear", new Vector3[] { Vector3.zero, new Vector3(4, 0, 0) } },
+		{ "AchRightAppear", new Vector3[] { new Vector3(0, 4, 0), Vector3.zero } },
+		{ "AchRightDisAppear", new Vector3[] { Vector3.zero, new Vector3(0, 4, 0) } },
+		{ "shopInnerRightAppear", new Vector3[] { new Vector3(5, 0, 0), Vector3.zero } },
+		{ "shopInnerRightDisAppear", new Vector3[] { Vector3.zero, new Vector3(5, 0, 0) } },
+	};
+
 	// Hole lengths by par.
 	public static float HoleLength(int par) {
 		return par == 3 ? 140 : (par == 4 ? 320 : 470);
@@ -59,28 +70,48 @@ public static class Assets {
 	// Half the width of the hole's gap in the green.
 	public const float CupHalf = 0.075f;
 
+	// The aim signs along the hole are at most this far apart, within a full shot.
+	const float SignStep = 200;
+
 	/// <summary>
 	/// A blank placeholder course "Gaming/model/prefabs{b}/ch{b}_{s}": flat ground, fairway around and green
 	/// at the hole, with the tee (start) at the origin and the hole (end) straight ahead by the par's length;
-	/// sign1 (the aim) at the hole, shape1–shape4 the minimap's corners; out of bounds all around.
+	/// the aim signs sign1, sign2, … evenly along the line, the last at the hole; water beside the fairway;
+	/// shape1–shape4 the minimap's corners; out of bounds all around. It is whole content: its parts have
+	/// only the components given here.
 	/// </summary>
 	static GameObject Course(string path) {
 		string[] name = path.Substring(path.LastIndexOf("/ch") + 3).Split('_');
 		int par = SceneMessage.sceneStandardBar[int.Parse(name[0]) - 1, int.Parse(name[1]) - 1];
 		float length = HoleLength(par);
-		GameObject course = Engine.Placeholder(path, null, true);
+		GameObject course = part(path, null);
 		Vector3 hole = new Vector3(0, 0, length);
-		Engine.Placeholder("start", course.transform, true);
-		Engine.Placeholder("end", course.transform, true).transform.position = hole;
-		Engine.Placeholder("sign1", course.transform, true).transform.position = hole;
+		part("start", course.transform);
+		part("end", course.transform).transform.position = hole;
+		int signs = (int)System.Math.Ceiling(length / SignStep);
+		for (int i = 1; i <= signs; i++) part("sign" + i, course.transform).transform.position = hole * i / signs;
 		float half = length + 50;
 		Vector3[] corners = { new Vector3(-half, 0, -50), new Vector3(half, 0, -50), new Vector3(half, 0, length + 50), new Vector3(-half, 0, length + 50) };
-		for (int i = 0; i < 4; i++) Engine.Placeholder("shape" + (i + 1), course.transform, true).transform.position = corners[i];
+		for (int i = 0; i < 4; i++) part("shape" + (i + 1), course.transform).transform.position = corners[i];
 		Ring(course, "collider_fairway", "fairway", hole, half, GreenHalf, 0);
 		Ring(course, "collider_green", "green", hole, GreenHalf, CupHalf, 0.001f);
 		// Beyond the course: out of bounds.
 		Ring(course, "collider_inbound", "inbound", hole, half + 1000, half, 0);
+		// Water left of the line, short of the first sign, its surface just above the fairway.
+		GameObject water = part("water", course.transform);
+		water.transform.position = hole / signs + new Vector3(-40, -0.49f, -20);
+		water.transform.localScale = new Vector3(40, 1, 60);
+		BoxCollider surface = water.AddComponent<BoxCollider>();
+		surface.isTrigger = true;
+		surface.sharedMaterial = new PhysicMaterial("water");
 		return course;
+	}
+
+	// A part of the course: out of the scene like the prefab, and whole: it grows no component.
+	static GameObject part(string name, Transform parent) {
+		GameObject go = Engine.Placeholder(name, parent, true);
+		go.placeholder = false;
+		return go;
 	}
 
 	// Four boxes a unit deep, their tops at top, covering the square of half-width outer around center but
@@ -90,7 +121,7 @@ public static class Assets {
 		Vector3[] offsets = { new Vector3(-a, 0, -b), new Vector3(a, 0, b), new Vector3(b, 0, -a), new Vector3(-b, 0, a) };
 		Vector3 tall = new Vector3(outer - inner, 1, outer + inner), wide = new Vector3(outer + inner, 1, outer - inner);
 		for (int i = 0; i < 4; i++) {
-			GameObject box = Engine.Placeholder(name, course.transform, true);
+			GameObject box = part(name, course.transform);
 			box.transform.position = center + offsets[i] + new Vector3(0, top - 0.5f, 0);
 			box.transform.localScale = i < 2 ? tall : wide;
 			box.AddComponent<BoxCollider>().sharedMaterial = new PhysicMaterial(material);

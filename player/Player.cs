@@ -43,6 +43,7 @@ public class Player {
 		Assets.Reset();
 		Application.persistentDataPath = saveFolder;
 		Resources.loader = Assets.Load;
+		Animation.motions = Assets.Motions;
 		Application.levelBuilder = Scenes.Build;
 		Application.LoadLevel(0);
 		Frame();

@@ -100,27 +100,37 @@ public class HoleTests : GameTest {
 		Assert.Equal(7, AchievementName.courtLock[2]);
 	}
 
-	// A ground of this material over where the first shot lands.
-	static void groundAtTheAim(string material, bool trigger) {
-		GameObject ground = new GameObject();
-		ground.transform.position = ((CT_Goal)Engine.Find(typeof(CT_Goal))).transform.position + new Vector3(0, -0.49f, 0);
-		ground.transform.localScale = new Vector3(40, 1, 40);
-		BoxCollider box = ground.AddComponent<BoxCollider>();
-		box.isTrigger = trigger;
-		box.sharedMaterial = new PhysicMaterial(material);
-	}
-
 	[Theory]
-	[InlineData("water", true)]
-	[InlineData("inbound", false)]
-	public void ABallInTheWaterOrOutOfBoundsGoesBackWithAPenaltyStroke(string material, bool trigger) {
+	[InlineData(true)]
+	[InlineData(false)]
+	public void ABallInTheWaterOrOutOfBoundsGoesBackWithAPenaltyStroke(bool water) {
 		enterHole(1);
-		groundAtTheAim(material, trigger);
+		if (water) {
+			// Aimed 20 degrees left, into the course's water.
+			run("down 400 240", "move -100 0", "up");
+		} else {
+			// Out-of-bounds ground where the shot lands.
+			GameObject ground = new GameObject();
+			ground.transform.position = ((CT_Goal)Engine.Find(typeof(CT_Goal))).transform.position + new Vector3(0, -0.49f, 0);
+			ground.transform.localScale = new Vector3(40, 1, 40);
+			ground.AddComponent<BoxCollider>().sharedMaterial = new PhysicMaterial("inbound");
+		}
 		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
 		run("wait 5");
 		Assert.Equal(3, ((CT_Score)Engine.Find(typeof(CT_Score))).hitCount);
 		Assert.InRange(ball().z, -1, 1);
 		Assert.Equal(1, GameData.hitState);
+	}
+
+	[Fact]
+	public void AShotWithTheExactBallStopsWhereItLands() {
+		saved(AchievementName.EXACT_BALL, 1);
+		enterHole(1);
+		run("tap StateControler.u_ball");
+		Assert.Equal(3, GameData.ballType);
+		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+		Assert.Equal(2, ((CT_Score)Engine.Find(typeof(CT_Score))).hitCount);
+		Assert.Equal(0, AchievementName.exactBallNum);
 	}
 
 	[Fact]
@@ -234,6 +244,22 @@ public class HoleTests : GameTest {
 	}
 
 	[Fact]
+	public void TheParabolaIsWonOnAParFive() {
+		saved(AchievementName.TEACH, 1);
+		saved(AchievementName.STAR_COUNT, 5);
+		// Packs 2 and 3 owned: the mini-game draws pack 2's hole 8, a par 5.
+		saved(AchievementName.NET_LOAD_GAME, (1 << 1) | (1 << 2));
+		start();
+		run("tap MainUI.chanllge", "wait 3", "tap ModeMaster.modeButton[2]", "wait 1", "tap ModeMaster.difficultyButton[0]", "wait 5");
+		walkIn();
+		Assert.Equal(5, SceneMessage.sceneStandardBar[SceneMessage.sceneBigIndex - 1, SceneMessage.sceneSmallIndex - 1]);
+		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+		run("wait 3");
+		// The shot passed the ring within the easy limit: one star.
+		Assert.Equal(1, CT_ParabolaMaster.score);
+	}
+
+	[Fact]
 	public void DraggingTurnsTheAimAndTheClubButtonTakesTheNextClub() {
 		enterHole(1);
 		CT_Goal goal = (CT_Goal)Engine.Find(typeof(CT_Goal));
@@ -247,6 +273,8 @@ public class HoleTests : GameTest {
 		int club = cue.cueIndex;
 		run("tap StateControler.u_cue");
 		Assert.Equal(club + 1, cue.cueIndex);
+		// The aim moves to the new club's reach.
+		Assert.InRange(Vector3.Distance(ball(), goal.transform.position), cue.getCueDistance() - 0.5f, cue.getCueDistance() + 0.5f);
 	}
 
 	[Fact]
@@ -271,8 +299,9 @@ public class HoleTests : GameTest {
 	public void TheCupShownPlacesThePlayerBehindTheSecondAIGolfer() {
 		saved(AchievementName.TEACH, 1);
 		saved(AchievementName.LOCK_CHAMPION, 1);
-		// Easy cup 0 entered, two holes played: the second AI golfer four strokes ahead.
-		FileStorage.setStr(AchievementName.EASY_CHAMPION, "2,5|2|3|0|500|300|100|1,2|2,1,2,1,2,1|3,3,1,3,3,1,0,0,0|easy|1_" + AchievementName.DEFAULT_EASY_CHAMPION.Split('_')[1]);
+		// Easy cup 0 entered, two par 3s played: the player two over, the first AI golfer six over,
+		// the second four under.
+		FileStorage.setStr(AchievementName.EASY_CHAMPION, "2,5|2|3|0|500|300|100|1,2|2,1,2,1,2,1|4,6,1,4,6,1,0,0,0|easy|1_" + AchievementName.DEFAULT_EASY_CHAMPION.Split('_')[1]);
 		FileStorage.setStr(AchievementName.LAST_TIME_FRESH_EASY_BASE + 0, DateTime.Now.ToString());
 		start();
 		run("tap MainUI.cupClub", "wait 3", "tap ModeMaster.playButton", "wait 5");

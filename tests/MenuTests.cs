@@ -163,8 +163,10 @@ public class MenuTests : GameTest {
 		// Ten pars reach the first tier of the par achievement.
 		saved(AchievementName.HIT_BALL_TYPE, 1);
 		start();
-		run("tap MainUI.shop", "wait 3", "tap CommonMaster.sign2", "wait 3",
-			"tap AchievementUI.achievementObj[0].AchievementPrefab.back", "wait 1", "tap AchievementUI.receiveButton", "wait 2");
+		run("tap MainUI.shop", "wait 3", "tap CommonMaster.sign2", "wait 3");
+		// The list slides in showing its first entries.
+		Assert.True(player.Find("AchievementUI.achievementObj[0]").active && player.Find("AchievementUI.achievementObj[1]").active);
+		run("tap AchievementUI.achievementObj[0].AchievementPrefab.back", "wait 1", "tap AchievementUI.receiveButton", "wait 2");
 		start();
 		Assert.Equal(1000 + AchievementName.achievementAll[0].addGold, AchievementName.nowGold);
 		Assert.False(AchievementName.checkThisAchNew(0));

@@ -43,6 +43,7 @@ namespace UnityEngine {
 			toDestroy.Clear();
 			invokes.Clear();
 			routines.Clear();
+			Animation.moving.Clear();
 			fixedTime = 0;
 			Time.Reset();
 			Input.Reset();
@@ -77,6 +78,7 @@ namespace UnityEngine {
 				if (Time.time < r.until || (r.waitOn != null && !r.waitOn.done)) continue;
 				Step(r);
 			}
+			Animation.Sample();
 			Send("LateUpdate");
 			while (toDestroy.Count > 0) {
 				Object o = toDestroy[0];

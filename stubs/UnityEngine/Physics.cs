@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: Physics, plain and enough for a golf ball on a course. Rigidbodies move with
 // gravity in the FixedUpdate steps; a rigidbody's sphere against box colliders (BoxCollider, MeshCollider: the
-// transform's box) and spheres stops sinking in and loses its speed into the surface; collision and trigger
-// messages go to both sides. Raycasts hit colliders on the layers of the mask, not those that hold the origin.
+// transform's box) and spheres stops sinking in and loses its speed into the surface but for one step's fall
+// under gravity; collision and trigger messages go to both sides. Raycasts hit colliders on the layers of the
+// mask, not those that hold the origin.
 using System.Collections.Generic;
 
 namespace UnityEngine {
@@ -57,8 +58,10 @@ namespace UnityEngine {
 					}
 					if (body.isKinematic) continue;
 					body.position = body.position + normal * depth;
+					// A body resting under gravity still carries this step's small speed into the surface.
 					float into = Vector3.Dot(body.velocity, normal);
-					if (into < 0) body.velocity = body.velocity - normal * into;
+					float rest = body.useGravity ? System.Math.Min(0, Vector3.Dot(gravity, normal) * dt) : 0;
+					if (into < rest) body.velocity = body.velocity - normal * (into - rest);
 					nowTouching.Add(pair);
 					Collision collision = new Collision();
 					collision.normal = normal;
