@@ -98,12 +98,7 @@ public static class Assets {
 		// Beyond the course: out of bounds.
 		Ring(course, "collider_inbound", "inbound", hole, half + 1000, half, 0);
 		// Water left of the line, short of the first sign, its surface just above the fairway.
-		GameObject water = part("water", course.transform);
-		water.transform.position = hole / signs + new Vector3(-40, -0.49f, -20);
-		water.transform.localScale = new Vector3(40, 1, 60);
-		BoxCollider surface = water.AddComponent<BoxCollider>();
-		surface.isTrigger = true;
-		surface.sharedMaterial = new PhysicMaterial("water");
+		Box(course, "water", "water", hole / signs + new Vector3(-40, -0.49f, -20), new Vector3(40, 1, 60)).isTrigger = true;
 		return course;
 	}
 
@@ -120,12 +115,17 @@ public static class Assets {
 		float a = (outer + inner) / 2, b = (outer - inner) / 2;
 		Vector3[] offsets = { new Vector3(-a, 0, -b), new Vector3(a, 0, b), new Vector3(b, 0, -a), new Vector3(-b, 0, a) };
 		Vector3 tall = new Vector3(outer - inner, 1, outer + inner), wide = new Vector3(outer + inner, 1, outer - inner);
-		for (int i = 0; i < 4; i++) {
-			GameObject box = part(name, course.transform);
-			box.transform.position = center + offsets[i] + new Vector3(0, top - 0.5f, 0);
-			box.transform.localScale = i < 2 ? tall : wide;
-			box.AddComponent<BoxCollider>().sharedMaterial = new PhysicMaterial(material);
-		}
+		for (int i = 0; i < 4; i++) Box(course, name, material, center + offsets[i] + new Vector3(0, top - 0.5f, 0), i < 2 ? tall : wide);
+	}
+
+	// A box of ground of that physic material, its centre and size.
+	static BoxCollider Box(GameObject course, string name, string material, Vector3 position, Vector3 size) {
+		GameObject box = part(name, course.transform);
+		box.transform.position = position;
+		box.transform.localScale = size;
+		BoxCollider collider = box.AddComponent<BoxCollider>();
+		collider.sharedMaterial = new PhysicMaterial(material);
+		return collider;
 	}
 
 	// The golfer model's parts, by the names PeoplePrefab looks them up under "boy" and "girl".

@@ -21,6 +21,16 @@ public class GameTest : IDisposable {
 		FileStorage.setInt(key, value);
 	}
 
+	// Past the tutorial, with the five stars the challenges need: starts the hole of a challenge
+	// (its button in the challenge menu) at a difficulty.
+	protected void challenge(int button, int difficulty) {
+		saved(AchievementName.TEACH, 1);
+		saved(AchievementName.STAR_COUNT, 5);
+		start();
+		run("tap MainUI.chanllge", "wait 3", "tap ModeMaster.modeButton[" + button + "]", "wait 1",
+			"tap ModeMaster.difficultyButton[" + difficulty + "]", "wait 5");
+	}
+
 	protected void run(params string[] commands) {
 		foreach (string c in commands) player.Run(c);
 	}

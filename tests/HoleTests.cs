@@ -37,7 +37,7 @@ public class HoleTests : GameTest {
 
 	// A putt that rolls the distance to the hole: the recommended power from 4 units on.
 	void putt(float distance) {
-		float power = distance <= 4 ? 0.3f * distance / 4 : ((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower();
+		float power = distance <= 4 ? 0.3f * distance / 4 : goal().getStandardPower();
 		run("down 715 84", "up", "wait 0.2", "down 715 84", "wait " + seconds((int)Math.Round(power / 0.02f) - 1), "up", "wait 6");
 	}
 
@@ -49,7 +49,7 @@ public class HoleTests : GameTest {
 	// Swings with the recommended power until the green, then putts until the hole is over.
 	void playOut() {
 		for (int i = 0; i < 12 && !resulting(); i++) {
-			if (GameData.hitState == 1) swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+			if (GameData.hitState == 1) swing(goal().getStandardPower());
 			else putt(toHole());
 		}
 		Assert.True(resulting());
@@ -65,12 +65,20 @@ public class HoleTests : GameTest {
 		return digits;
 	}
 
+	static CT_Goal goal() {
+		return (CT_Goal)Engine.Find(typeof(CT_Goal));
+	}
+
+	static int strokes() {
+		return ((CT_Score)Engine.Find(typeof(CT_Score))).hitCount;
+	}
+
 	static Vector3 ball() {
 		return ((Component)Engine.Find(typeof(Ball))).transform.position;
 	}
 
 	static float toHole() {
-		Vector3 d = ball() - ((CT_Goal)Engine.Find(typeof(CT_Goal))).goalTran.position;
+		Vector3 d = ball() - goal().goalTran.position;
 		return new Vector2(d.x, d.z).magnitude;
 	}
 
@@ -78,16 +86,15 @@ public class HoleTests : GameTest {
 	public void AHoleIsPlayedToTheResultAndItsRewardsAreSaved() {
 		// Hole 2 is a par 3 of 140.
 		enterHole(1);
-		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+		swing(goal().getStandardPower());
 		Assert.Equal(2, GameData.hitState);
 		Assert.InRange(toHole(), 0, Assets.GreenHalf);
 		// The display shows the second stroke and what is left to the hole.
 		Assert.Equal("2", shown("gaming_hitCountMessageParent"));
-		Assert.Equal(((int)(Vector3.Distance(ball(), ((CT_Goal)Engine.Find(typeof(CT_Goal))).goalTran.position) / 0.915f)).ToString(), shown("gaming_distanceParent"));
+		Assert.Equal(((int)(Vector3.Distance(ball(), goal().goalTran.position) / 0.915f)).ToString(), shown("gaming_distanceParent"));
 		for (int i = 0; i < 3 && GameData.hitState == 2; i++) putt(toHole());
 		// On the green in one, holed with the recommended putt: a birdie.
-		CT_Score score = (CT_Score)Engine.Find(typeof(CT_Score));
-		Assert.Equal(2, score.hitCount);
+		Assert.Equal(2, strokes());
 		// The next hole, from the result screen.
 		run("wait 5", "tap ResultControler.u_gObj[1]", "wait 3");
 		Assert.Equal(2, Application.loadedLevel);
@@ -111,13 +118,13 @@ public class HoleTests : GameTest {
 		} else {
 			// Out-of-bounds ground where the shot lands.
 			GameObject ground = new GameObject();
-			ground.transform.position = ((CT_Goal)Engine.Find(typeof(CT_Goal))).transform.position + new Vector3(0, -0.49f, 0);
+			ground.transform.position = goal().transform.position + new Vector3(0, -0.49f, 0);
 			ground.transform.localScale = new Vector3(40, 1, 40);
 			ground.AddComponent<BoxCollider>().sharedMaterial = new PhysicMaterial("inbound");
 		}
-		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+		swing(goal().getStandardPower());
 		run("wait 5");
-		Assert.Equal(3, ((CT_Score)Engine.Find(typeof(CT_Score))).hitCount);
+		Assert.Equal(3, strokes());
 		Assert.InRange(ball().z, -1, 1);
 		Assert.Equal(1, GameData.hitState);
 	}
@@ -128,32 +135,32 @@ public class HoleTests : GameTest {
 		enterHole(1);
 		run("tap StateControler.u_ball");
 		Assert.Equal(3, GameData.ballType);
-		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
-		Assert.Equal(2, ((CT_Score)Engine.Find(typeof(CT_Score))).hitCount);
+		swing(goal().getStandardPower());
+		Assert.Equal(2, strokes());
 		Assert.Equal(0, AchievementName.exactBallNum);
 	}
 
 	[Fact]
 	public void AStrongWindLeavesTheRecommendedPuttAlone() {
 		enterHole(1);
-		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+		swing(goal().getStandardPower());
 		GameData.wind = new Vector3(GameData.MAX_WIND, 0, 0);
 		putt(toHole());
 		Assert.True(resulting());
-		Assert.Equal(2, ((CT_Score)Engine.Find(typeof(CT_Score))).hitCount);
+		Assert.Equal(2, strokes());
 	}
 
 	[Fact]
 	public void APuttThatStopsBesideTheCupIsTappedIn() {
 		enterHole(1);
-		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+		swing(goal().getStandardPower());
 		// The putt's line turned 7 degrees: it stops within a unit of the hole, beside the cup.
 		run("down 400 240", "move -35 0", "up");
 		putt(toHole());
 		Assert.True(resulting());
 		// Dropped in the cup, not counted by the tap-in's timeout.
 		Assert.False(((Component)Engine.Find(typeof(Ball))).gameObject.active);
-		Assert.Equal(3, ((CT_Score)Engine.Find(typeof(CT_Score))).hitCount);
+		Assert.Equal(3, strokes());
 	}
 
 	[Fact]
@@ -188,7 +195,7 @@ public class HoleTests : GameTest {
 		Assert.Equal("Gaming/Texture/Teach/2", teach.teachObj.guiTexture.texture.name);
 		run("down 100 450", "up");
 		Assert.False(teach.teachObj.active);
-		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+		swing(goal().getStandardPower());
 		Assert.Equal("Gaming/Texture/Teach/4", teach.teachObj.guiTexture.texture.name);
 		run("down 100 450", "up");
 		for (int i = 0; i < 3 && GameData.hitState == 2; i++) putt(toHole());
@@ -209,7 +216,7 @@ public class HoleTests : GameTest {
 		run("tap MainUI.cupClub", "wait 3", "tap ModeMaster.playButton", "wait 5");
 		walkIn();
 		playOut();
-		int strokes = ((CT_Score)Engine.Find(typeof(CT_Score))).hitCount;
+		int played = strokes();
 		run("wait 5");
 		start();
 		// The easy cup cost three stars to enter.
@@ -217,18 +224,15 @@ public class HoleTests : GameTest {
 		ChampionshipInfo.ChampionMessage cup = ((ChampionshipInfo)Engine.Find(typeof(ChampionshipInfo))).deserialize(0, ChampionshipInfo.ChampionShipType.easy);
 		Assert.Equal(1, cup.complete);
 		string[] detail = cup.completeDetail.Split(ChampionshipInfo.splitDetail);
-		Assert.Equal(strokes, int.Parse(detail[0]));
+		Assert.Equal(played, int.Parse(detail[0]));
 		Assert.True(int.Parse(detail[1]) > 0 && int.Parse(detail[2]) > 0);
 	}
 
 	[Fact]
 	public void TargetPracticeEndsWithItsOneShot() {
-		saved(AchievementName.TEACH, 1);
-		saved(AchievementName.STAR_COUNT, 5);
-		start();
-		run("tap MainUI.chanllge", "wait 3", "tap ModeMaster.modeButton[3]", "wait 1", "tap ModeMaster.difficultyButton[0]", "wait 5");
+		challenge(3, 0);
 		walkIn();
-		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+		swing(goal().getStandardPower());
 		Assert.True(resulting());
 		Assert.True(CT_TargetPractice.isReach);
 		Assert.InRange(CT_TargetPractice.trueDis, 0, 30);
@@ -245,15 +249,12 @@ public class HoleTests : GameTest {
 
 	[Fact]
 	public void TheParabolaIsWonOnAParFive() {
-		saved(AchievementName.TEACH, 1);
-		saved(AchievementName.STAR_COUNT, 5);
 		// Packs 2 and 3 owned: the mini-game draws pack 2's hole 8, a par 5.
 		saved(AchievementName.NET_LOAD_GAME, (1 << 1) | (1 << 2));
-		start();
-		run("tap MainUI.chanllge", "wait 3", "tap ModeMaster.modeButton[2]", "wait 1", "tap ModeMaster.difficultyButton[0]", "wait 5");
+		challenge(2, 0);
 		walkIn();
 		Assert.Equal(5, SceneMessage.sceneStandardBar[SceneMessage.sceneBigIndex - 1, SceneMessage.sceneSmallIndex - 1]);
-		swing(((CT_Goal)Engine.Find(typeof(CT_Goal))).getStandardPower());
+		swing(goal().getStandardPower());
 		run("wait 3");
 		// The shot passed the ring within the easy limit: one star.
 		Assert.Equal(1, CT_ParabolaMaster.score);
@@ -262,11 +263,10 @@ public class HoleTests : GameTest {
 	[Fact]
 	public void DraggingTurnsTheAimAndTheClubButtonTakesTheNextClub() {
 		enterHole(1);
-		CT_Goal goal = (CT_Goal)Engine.Find(typeof(CT_Goal));
-		Vector3 before = goal.transform.position;
+		Vector3 before = goal().transform.position;
 		// 50 pixels to the left: the aim turns 10 degrees left round the ball.
 		run("down 400 240", "move -50 0", "up");
-		Vector3 after = goal.transform.position;
+		Vector3 after = goal().transform.position;
 		Assert.InRange(Vector3.Angle(new Vector3(before.x, 0, before.z), new Vector3(after.x, 0, after.z)), 9, 11);
 		Assert.True(after.x < before.x);
 		CT_ChangeCue cue = (CT_ChangeCue)Engine.Find(typeof(CT_ChangeCue));
@@ -274,7 +274,7 @@ public class HoleTests : GameTest {
 		run("tap StateControler.u_cue");
 		Assert.Equal(club + 1, cue.cueIndex);
 		// The aim moves to the new club's reach.
-		Assert.InRange(Vector3.Distance(ball(), goal.transform.position), cue.getCueDistance() - 0.5f, cue.getCueDistance() + 0.5f);
+		Assert.InRange(Vector3.Distance(ball(), goal().transform.position), cue.getCueDistance() - 0.5f, cue.getCueDistance() + 0.5f);
 	}
 
 	[Fact]

@@ -185,10 +185,7 @@ public class MenuTests : GameTest {
 
 	[Fact]
 	public void TheSeriesPlaysThreeHolesOfAnOwnedPackWithinAStrokeBudget() {
-		saved(AchievementName.TEACH, 1);
-		saved(AchievementName.STAR_COUNT, 5);
-		start();
-		run("tap MainUI.chanllge", "wait 3", "tap ModeMaster.modeButton[0]", "wait 1", "tap ModeMaster.difficultyButton[0]", "wait 3");
+		challenge(0, 0);
 		// Only the built-in pack 2 is owned.
 		Assert.Equal(2, CT_Aerial.holeIndex);
 		Assert.Equal(3, CT_Aerial.allHoleIndex);
@@ -209,11 +206,7 @@ public class MenuTests : GameTest {
 	[InlineData(2, 6)]
 	[InlineData(3, 7)]
 	public void EachChallengeModeStartsAHole(int button, int mode) {
-		saved(AchievementName.TEACH, 1);
-		saved(AchievementName.STAR_COUNT, 5);
-		start();
-		run("tap MainUI.chanllge", "wait 3", "tap ModeMaster.modeButton[" + button + "]", "wait 1",
-			"tap ModeMaster.difficultyButton[2]", "wait 3");
+		challenge(button, 2);
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.Equal(mode, GameData.PLAY_MODE);
 		// Hard: three stars to win, and the hole of an owned pack.
