@@ -197,10 +197,13 @@ public class DesControler : MonoBehaviour
                         posDes.position.y + 100,
                         (norm.normalized.y * i + norm.normalized.x * j) * points_step + norm.y + posCamera.position.z + shift.z);
                 // Each point starts 100 above the goal's height, drops onto the first collider
-                // below and is lifted by 0.1. A ray that hits nothing leaves hitInfo at its
-                // default.
+                // below and is lifted by 0.1. A ray that hits nothing keeps the point at the goal's
+                // height.
                 RaycastHit hitInfo;
-                Physics.Raycast(points[index], Vector3.down, out hitInfo);
+                if (!Physics.Raycast(points[index], Vector3.down, out hitInfo))
+                {
+                    hitInfo.point = new Vector3(points[index].x, posDes.position.y, points[index].z);
+                }
                 points[index] = hitInfo.point + Vector3.up * sphere_gizmos_r;
                 index ++;
             }
@@ -374,11 +377,16 @@ public class DesControler : MonoBehaviour
 
                     // potPos keeps a running offset per strip across frames, so the texture
                     // scrolls at a rate set by the strip's slope. A rise of 0.5 adds 0.04 per
-                    // frame. The offset drops back by 1 once it passes 1.
+                    // frame. The offset drops back by 1 once it passes 1, and a drop's negative
+                    // steps bring it back up by 1 once it falls below 0.
                     potPos[uvsIndex / 4] += potDef(getPoints(i, j), getPoints(i + 1, j));
                     if (potPos[uvsIndex / 4] > 1)
                     {
                         potPos[uvsIndex / 4] -= 1;
+                    }
+                    else if (potPos[uvsIndex / 4] < 0)
+                    {
+                        potPos[uvsIndex / 4] += 1;
                     }
                     // v spans half the texture from start to end. Vertices 1 and 3 sit 0.01 higher
                     // than their partners across the strip.
@@ -408,6 +416,10 @@ public class DesControler : MonoBehaviour
                     if (potPos[uvsIndex / 4] > 1)
                     {
                         potPos[uvsIndex / 4] -= 1;
+                    }
+                    else if (potPos[uvsIndex / 4] < 0)
+                    {
+                        potPos[uvsIndex / 4] += 1;
                     }
                     uvs[uvsIndex].y = potPos[uvsIndex / 4];
                     uvs[uvsIndex + 1].y = potPos[uvsIndex / 4] + CIRCLE_ACC_SPEED;

@@ -115,8 +115,12 @@ public class DesControler2 : MonoBehaviour
                         (norm.normalized.y * i + norm.normalized.x * j) * points_step + norm.y + posCamera.z + shift.z);
                 RaycastHit hitInfo;
                 // The cast reaches 1000 down and hits only layer 0 (Default). The point is then
-                // lifted by 0.1, not by sphere_gizmos_r.
-                Physics.Raycast(points[index], Vector3.down, out hitInfo, 1000, 1);
+                // lifted by 0.1, not by sphere_gizmos_r. A miss keeps the point at the goal's
+                // height.
+                if (!Physics.Raycast(points[index], Vector3.down, out hitInfo, 1000, 1))
+                {
+                    hitInfo.point = new Vector3(points[index].x, posDes.y, points[index].z);
+                }
                 points[index] = hitInfo.point + Vector3.up * 0.1f;
                 index++;
             }

@@ -59,8 +59,8 @@ public class DotPath : MonoBehaviour
         meshPoints[MESH_COUNT * 2] = pathPoints[MESH_COUNT].position + meshPoints[(MESH_COUNT - 1) * 2] - pathPoints[MESH_COUNT - 1].position;
         meshPoints[MESH_COUNT * 2 + 1] = pathPoints[MESH_COUNT].position + meshPoints[(MESH_COUNT - 1) * 2 + 1] - pathPoints[MESH_COUNT - 1].position;
 
-        Mesh mesh = new Mesh();
-        meshes.mesh = mesh;
+        // The filter's own mesh is refilled on every call.
+        Mesh mesh = meshes.mesh;
         mesh.vertices = meshPoints;
         mesh.triangles = triangles;
         mesh.uv = uvs;
@@ -86,7 +86,7 @@ public class DotPath : MonoBehaviour
             uvs[i * 2].y = 0;
             uvs[i * 2 + 1].y = 0;
         }
-        for (int i = 0; i < MESH_COUNT * 2; i++)
+        for (int i = 0; i < MESH_COUNT * 2 + 2; i++)
         {
             normals[i] = Vector3.up;
         }

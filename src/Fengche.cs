@@ -17,8 +17,10 @@ public class Fengche : MonoBehaviour
     void Update()
     {
 
+        // Without wind the clock still moves on, so the blades do not jump when wind returns.
         if (GameData.windCount == 0)
         {
+            time = Time.time;
             return;
         }
         // Elapsed time times 5 times windCount, minus a random amount fixed at Start, so each

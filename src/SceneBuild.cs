@@ -76,6 +76,8 @@ public class SceneBuild : MonoBehaviour
 	GameObject[] visableObj = new GameObject[30];
 	int usedInfo;
 	public List<List<GameObject>> hideObjArray = new List<List<GameObject>>();
+	// Whether hideObjArray[i]'s last rebuild left out members near the player.
+	List<bool> nearHidden = new List<bool>();
 	public List<GameObject> combineArray = new List<GameObject>();
 	public List<GameObject> fxHideObj = new List<GameObject>();
 	int singleCount = 10;
@@ -319,6 +321,8 @@ public class SceneBuild : MonoBehaviour
 				
 				buildListen.endLoad(false);
 				AB_terrain = www.assetBundle;
+				// The bundle stays loaded once the download's own buffer is released.
+				www.Dispose();
 				rebuildScene();
 
 			}catch{
@@ -432,11 +436,12 @@ public class SceneBuild : MonoBehaviour
 			}
 			
 			// A group with no member within 15 units of the player keeps its current mesh and is
-			// not rebuilt.
-			if(!needHide)
+			// not rebuilt, unless that mesh still leaves out members that were near before.
+			if(!needHide && !nearHidden[i])
 			{
 				continue;
 			}
+			nearHidden[i] = needHide;
 			
 			
 			// Sized from the first pass, which counted exactly the members farther than
@@ -579,9 +584,9 @@ public class SceneBuild : MonoBehaviour
 		{
 			for(int j = 0; j < referCount; j++)
 			{
-				// Contains is used here, so "sign1" also matches "sign10"; the first match in
-				// order fills slot i. Slot i ends up holding the object named sign(i+1).
-				if(goalRefer[j].gameObject.transform.name.Contains("sign"+ (i + 1)))
+				// The name must end in sign(i+1), so "sign10" does not fill slot 0. Slot i ends
+				// up holding the object named sign(i+1).
+				if(goalRefer[j].gameObject.transform.name.EndsWith("sign"+ (i + 1)))
 				{
 					goalReferClone[i] = goalRefer[j];
 					break;
@@ -995,7 +1000,9 @@ public class SceneBuild : MonoBehaviour
 			}
 		}
 		
-		if(!orgName.Contains("collider") || checkCanHide(orgName))
+		// Off HTC, setVisible rebuilds hideObjArray[i] into combineArray[i], so a group is listed
+		// only when it also gets a merged object below.
+		if((!orgName.Contains("collider") || checkCanHide(orgName)) && count > 0 && (Platform.checkHTC() || !orgName.Contains("collider_zhuzi01")))
 		{
 			for(int i = 0; i < orgCount; i++)
 			{
@@ -1003,9 +1010,11 @@ public class SceneBuild : MonoBehaviour
 			}
 			
 			hideObjArray.Add(tmpList);
+			nearHidden.Add(false);
 		}
 		
-		if(!orgName.Contains("collider_fengche") && !orgName.Contains("collider_zhuzi01"))
+		// A group whose only record is the first, which is never instantiated, has nothing to merge.
+		if(count > 0 && !orgName.Contains("collider_fengche") && !orgName.Contains("collider_zhuzi01"))
 		{
 			// The merged object is a clone of the first instance, so it carries the same
 			// components and materials and has the same parent.
@@ -1158,9 +1167,9 @@ public class SceneBuild : MonoBehaviour
 	 */
 	private float valueOf(string strValue)
 	{
-		// Convert.ToSingle parses with the current culture and throws on non-numeric text. The
-		// data's decimal separator must match that culture.
-		return Convert.ToSingle(strValue);
+		// The data is written with a dot for decimals, whatever the device's culture. Throws on
+		// non-numeric text.
+		return Convert.ToSingle(strValue, System.Globalization.CultureInfo.InvariantCulture);
 	}
 	
 	public void sceneBreak()

@@ -60,7 +60,7 @@ public class SceneMessage : MonoBehaviour {
         sceneSmallIndex = small;
     }
     /// <summary>
-    /// Par per hole, all 3 to 5. The labels count from 1, so "1_1" is [0, 0]. Course totals are 69,
+    /// Par per hole, all 3 to 5. The labels count from 1, so "1_1" is [0, 0]. Course totals are 73,
     /// 70, 71 and 70.
     /// </summary>
     private static void setSceneStandBar() {

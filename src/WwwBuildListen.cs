@@ -42,6 +42,7 @@ public class WwwBuildListen : MonoBehaviour {
         this.sceneBuild = sceneBuild;
         m_start = 1;
         time = Time.realtimeSinceStartup;
+        error = "null";
     }
 
     public void endLoad(bool isListenWrong) {

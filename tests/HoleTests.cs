@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -127,6 +128,54 @@ public class HoleTests : GameTest {
 		Assert.Equal(3, strokes());
 		Assert.InRange(ball().z, -1, 1);
 		Assert.Equal(1, GameData.hitState);
+	}
+
+	[Fact]
+	public void TheCourseDetailsArePlacedFromTheirDataAndTheOnesNearTheGolferHidden() {
+		// A device that writes decimals with a comma.
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try {
+			saved(AchievementName.TEACH, 1);
+			// Pack 2 owned and open, its hole 4 (a par 3 of 140) open.
+			saved(AchievementName.NET_LOAD_GAME, (1 << 1) | (1 << 2));
+			saved(AchievementName.MAP_LOCK, 1 << 1);
+			saved(AchievementName.BASE_COURT + 1, 15);
+			start();
+			// The hole's details: groups of a name, a record count and that many records of position,
+			// rotation and scale, the first record not placed. Trees beside the tee and down the
+			// fairway, a pillar beside the tee, and a group with no tree placed.
+			string first = "|0|0|0|0|0|0|1|1|1|1";
+			string info = "3|tree|3" + first + "|2.5|0|3.5|0|0|0|1|1|1|1|30.5|0|60.5|0|0|0|1|1|1|1"
+				+ "|collider_zhuzi01|2" + first + "|-3.5|0|2.5|0|0|0|1|1|1|1|tree_b|1" + first;
+			Resources.loader = path => {
+				if (path == "Gaming/Model/infos/ch2_4_info") return new TextAsset(info);
+				UnityEngine.Object asset = Assets.Load(path);
+				// A tree's mesh: a vertex at its foot.
+				if (path == "Gaming/model/prefabs2/tree") ((GameObject)asset).GetComponent<MeshFilter>().sharedMesh.vertices = new Vector3[] { Vector3.zero };
+				return asset;
+			};
+			run("tap MainUI.tourism", "wait 3", "tap ChooseBigMapUI.bigMapObj[1]", "wait 2",
+				"tap ChooseBigMapUI.smallMapObj[3].SmallMapPrefab.background", "wait 5");
+			walkIn();
+			SceneBuild build = (SceneBuild)Engine.Find(typeof(SceneBuild));
+			Assert.Equal(new Vector3(2.5f, 0, 3.5f), build.hideObjArray[0][0].transform.position);
+			// The trees drawn as one mesh.
+			Mesh trees = build.combineArray[0].GetComponent<MeshFilter>().mesh;
+			Assert.Equal(2, trees.vertices.Length);
+			// Into the water and played again from the tee: the tree beside it is hidden.
+			run("down 400 240", "move -100 0", "up");
+			swing(goal().getStandardPower());
+			run("wait 5");
+			Assert.Equal(3, strokes());
+			Assert.Equal(new Vector3[] { new Vector3(30.5f, 0, 60.5f) }, trees.vertices);
+			// Played away from the tee: it shows again.
+			swing(goal().getStandardPower());
+			Assert.Equal(4, strokes());
+			Assert.Equal(2, trees.vertices.Length);
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]
