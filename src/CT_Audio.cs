@@ -602,9 +602,12 @@ public class CT_Audio : MonoBehaviour
     /// </summary>
     public void stopMusice()
     {
-        // Clearing isFitEnvi stops Update from scheduling new layers. stopSound then stops the
+        // Clearing isFitEnvi stops Update from scheduling new layers, and the layers already
+        // scheduled are cancelled; resumeMusice schedules them anew. stopSound then stops the
         // music, the main loop and both layer channels.
         isFitEnvi = false;
+        this.CancelInvoke("playFit1Voice");
+        this.CancelInvoke("playFit2Voice");
         stopSound(STATE_AUDIO_NAME.ENVIRONMENT);
     }
 
@@ -1398,7 +1401,7 @@ public class CT_Audio : MonoBehaviour
                 OBJ_Number.audio.Stop();
                 break;
             case STATE_AUDIO_NAME.BACKGROUND:
-                OBJ_back_background.audio.Stop();
+                OBJ_background.audio.Stop();
                 break;
             case STATE_AUDIO_NAME.HIT_BALL:
                 OBJ_hit.audio.Stop();
@@ -1408,7 +1411,7 @@ public class CT_Audio : MonoBehaviour
                 break;
 
             case STATE_AUDIO_NAME.INTERVAL:
-                OBJ_cheers.audio.Stop();
+                OBJ_Interval.audio.Stop();
                 break;
 
      

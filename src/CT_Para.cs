@@ -31,7 +31,9 @@ public class CT_Para : MonoBehaviour
   {
    mapEulerY = 0;
   }
-  mapPosition = - mapStartPosition;//根据 球洞位置
+  // The map turns about its own position, so the shift takes the tee as turned: a 180° yaw sends
+  // the tee (x,y,z) to (-x,y,-z), and (x,-y,z) brings it to the origin.
+  mapPosition = mapEulerY == 0 ? -mapStartPosition : new Vector3(mapStartPosition.x, -mapStartPosition.y, mapStartPosition.z);//根据 球洞位置
   map.transform.position = mapPosition;
   map.transform.eulerAngles = new Vector3(0, mapEulerY, 0);
  }

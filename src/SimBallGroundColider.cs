@@ -8,13 +8,17 @@ public class SimBallGroundColider : MonoBehaviour {
     public bool trigger = true;
 
     /// <summary>
-    /// Constant 3 units/s² of deceleration against the horizontal velocity while in contact,
-    /// whatever the speed. At zero velocity the normalized vector is zero, so no force is added.
+    /// 3 units/s² of deceleration against the horizontal velocity while in contact, or less when
+    /// one physics step of it would turn the ball back. At zero velocity the normalized vector is
+    /// zero, so no force is added.
     /// </summary>
     private void OnCollisionStay(Collision collision) {
         accData = 3;
         acc = -rigidbody.velocity;
         acc.y = 0;
+        if (acc.magnitude < accData * Time.fixedDeltaTime) {
+            accData = acc.magnitude / Time.fixedDeltaTime;
+        }
         acc = acc.normalized * accData;
         rigidbody.AddForce(acc, ForceMode.Acceleration);
     }

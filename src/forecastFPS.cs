@@ -32,6 +32,11 @@ public class forecastFPS : MonoBehaviour {
 	public Vector3 beforeFramePosition=new Vector3();
 	public Vector3 nowFramePositon;
 
+	// The first step's backward ray starts where the ball is, not at the world origin.
+	void Start () {
+		nowFramePositon = transform.rigidbody.position;
+	}
+
 	void FixedUpdate () {
 
             // Must run before forecast, whose second ray starts at the previous step's position.

@@ -48,7 +48,8 @@ public class simulateBall : MonoBehaviour {
 		}
 		simBallArray[0].transform.position = startPostion;
 		simBallArray[0].rigidbody.velocity = startVel;
-		oldVel = startVel;
+		// The first step compares against the launch, not a stale or zero velocity.
+		oldVel = newVel = startVel;
 		simulateBallStart = true;
 	}
 	

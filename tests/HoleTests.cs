@@ -179,6 +179,25 @@ public class HoleTests : GameTest {
 	}
 
 	[Fact]
+	public void ACourseLaidOutTowardItsTeeIsTurnedToStartAtTheOrigin() {
+		saved(AchievementName.TEACH, 1);
+		start();
+		// Hole 2's tee 280 along, past its hole at 140.
+		Resources.loader = path => {
+			UnityEngine.Object asset = Assets.Load(path);
+			if (path == "Gaming/model/prefabs3/ch3_2") {
+				foreach (Transform t in ((GameObject)asset).transform) if (t.name == "start") t.position = new Vector3(0, 0, 280);
+			}
+			return asset;
+		};
+		run("tap MainUI.tourism", "wait 3", "tap ChooseBigMapUI.bigMapObj[0]", "wait 2",
+			"tap ChooseBigMapUI.smallMapObj[1].SmallMapPrefab.background", "wait 5");
+		walkIn();
+		Assert.InRange(new Vector2(ball().x, ball().z).magnitude, 0, 0.01f);
+		Assert.InRange(Vector3.Distance(goal().goalTran.position, new Vector3(0, 0, 140)), 0, 0.01f);
+	}
+
+	[Fact]
 	public void AShotWithTheExactBallStopsWhereItLands() {
 		saved(AchievementName.EXACT_BALL, 1);
 		enterHole(1);
