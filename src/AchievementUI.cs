@@ -478,8 +478,10 @@ public class AchievementUI : MonoBehaviour
 
                 // The swipe is checked first with unscaled hit testing. If it has turned into a
                 // slip, entry taps are skipped so a swipe does not open a detail panel.
+                // The release clears the slip flag, so the slip it ends is taken from before.
+                bool wasSlip = isSlip;
                 arrowDragBehaviour(Input.mousePosition, tmpPhase, achievementBackground, ref bannerButtonPressed[30], ListPress, ArrowDrag, noAnimationButtonUnpressed, Input.mousePosition.x, 0);
-                if (isSlip)
+                if (isSlip || wasSlip)
                 {
                     return;
                 }

@@ -344,10 +344,12 @@ public class CT_Champion : MonoBehaviour
                     // drag test.
                     g_buttonState = ButtonState.click;
                     // The pointer's y is passed as newX, so the list scrolls vertically.
+                    // The release clears the slip flag, so the slip it ends is taken from before.
+                    bool wasSlip = isSlip;
                     arrowDragBehaviour(Input.mousePosition, tmpPhase, championBackground, ref bannerButtonPressed[0], ListPress, ArrowDrag, noAnimationButtonUnpressed, Input.mousePosition.y, 0);
                     // Once a drag passes half the scroll threshold, the row buttons are skipped so
                     // the drag does not also select a row.
-                    if (isSlip)
+                    if (isSlip || wasSlip)
                     {
                         return;
                     }

@@ -199,11 +199,13 @@ public class ChooseBigMapUI : MonoBehaviour
             b_state = ButtonState.normal;
             // The drag coordinate passed is the pointer's y, so the list scrolls on vertical drags
             // although ArrowDrag divides by Screen.width.
+            // The release clears the slip flag, so the slip it ends is taken from before.
+            bool wasSlip = isSlip;
             arrowDragBehaviour(Input.mousePosition, tmpPhase, bigMapPicBackground, ref bannerButtonPressed[0], ListPress, ArrowDrag,
                                   noAnimationButtonUnpressed, Input.mousePosition.y);
             // Once a drag passes half a step it counts as a slide, and no big-map button may take
             // the press.
-            if (isSlip)
+            if (isSlip || wasSlip)
                 return;
             b_state = ButtonState.inCamera;
             // Only the three slots from startIndex are visible and clickable.
@@ -1184,8 +1186,10 @@ public class ChooseBigMapUI : MonoBehaviour
     }
     public void downLoadTipsEnd()
     {
+        // Only the tip's words go; the parent stays for the next download's tips.
         foreach (Transform child in progressTipsParent.GetComponentsInChildren<Transform>())
         {
+            if (child.name.Contains("Game"))
                 Destroy(child.gameObject);
         }
     }
@@ -1202,7 +1206,8 @@ public class ChooseBigMapUI : MonoBehaviour
         sceneDownload = bigMapObj[SceneMessage.sceneBigIndex - 1].GetComponent<SceneDownLoad>();
         loadStartTime= Time.time;
         startProgress = 0;
-            startProgress = 100;
+        // The download has already reported back here, so the readout starts from the whole size.
+            startProgress = 1;
         startTime = Time.time;
         destoryDownloadDetial();
         displayDownloadDetail();

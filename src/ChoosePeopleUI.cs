@@ -304,8 +304,10 @@ public class ChoosePeopleUI : MonoBehaviour {
 			case DisplayState.wait:
 				g_buttonState = buttonState.click;
 
+				// The release clears the slip flag, so the slip it ends is taken from before.
+				bool wasSlip = isSlip;
 				arrowDragBehaviour(Input.mousePosition, tmpPhase, peopleChooseBackground, ref bannerButtonPressed[0], ListPress, ArrowDrag, noAnimationButtonUnpressed, Input.mousePosition.x, 0);
-				if (isSlip) {
+				if (isSlip || wasSlip) {
 					return;
 				}
 				g_buttonState = buttonState.achievementDrag;

@@ -387,8 +387,9 @@ public class CommonFunc : MonoBehaviour
 		int numArrayIndex = 0;
 		
 		// This writes bitCount consecutive slots, starting at minIndex, in the same order as
-		// everyBitNumber.
+		// everyBitNumber, and shows them again if an earlier, shorter number hid them.
 		while(minNumIndex < (bitCount + minIndex)) {
+			numObj[minNumIndex].active = true;
 			numObj[minNumIndex].guiTexture.texture = numDisplay[everyBitNumber[numArrayIndex]];
 			minNumIndex ++;
 			numArrayIndex ++;

@@ -1252,7 +1252,10 @@ public class GUIControler : MonoBehaviour
 		
 		gamingAnimation_obj.SetActiveRecursively(true);
 		gaming_obj.SetActiveRecursively(true);
+		// Redrawing the hole after a pause restarts no countdown: the timed stroke keeps its start.
+		float countdownStart=startTime;
 		initHoleMessage();
+		startTime=countdownStart;
 		setDistanceGreen((int)(Vector3.Distance(ct_result.ct_game.ct_start.transform.position,ct_result.ct_game.ct_goal.goalTran.transform.position)/0.915f));
 		stateControler.pauseResume();
 		//退出击打镜头之后

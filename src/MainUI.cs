@@ -716,8 +716,13 @@ public class MainUI : MonoBehaviour
 		System.DateTime  oldTime;
 		System.DateTime  nowTime; 
 		// The stamp is written with DateTime.ToString and read back with DateTime.Parse, both in
-		// the current culture.
-		oldTime = System.DateTime.Parse(AchievementName.sendLottery);
+		// the current culture. A stamp written in another culture no longer reads: the clock
+		// starts again from now, as on a first launch.
+		if (!System.DateTime.TryParse(AchievementName.sendLottery, out oldTime)) {
+			AchievementName.sendLottery = System.DateTime.Now.ToString();
+			FileStorage.setStr("sendLottery",AchievementName.sendLottery);
+			return false;
+		}
 		nowTime = System.DateTime.Now;
 		System.TimeSpan  ts = nowTime - oldTime;
 		// Days counts whole days only: 23 h 59 min gives 0, so no card is granted.

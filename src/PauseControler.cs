@@ -246,6 +246,8 @@ public class PauseControler : MonoBehaviour
 						// The background is tested with its raw position and the ball buttons with
 						// the mapped one; inArea reads this state to choose.
 						g_ballPauseMessageState=ballPauseMessgeState.notInCamera;
+						// The release clears the slip flag, so the slip it ends is taken from before.
+						bool wasSlip=isSlip;
 						arrowDragBehaviour(Input.mousePosition,tmpPhase,
 							pause_ballMessageBackground,
 							ref bannerButtonPressed[10],
@@ -256,7 +258,7 @@ public class PauseControler : MonoBehaviour
 							-2);
 						// Once a swipe passes the slip threshold, the ball buttons are skipped so
 						// a swipe never buys a ball.
-						if ( isSlip ) return;
+						if ( isSlip || wasSlip ) return;
 						
 						g_ballPauseMessageState=ballPauseMessgeState.inCamera;
 						//ball change

@@ -80,6 +80,11 @@ public class Scratcher : MonoBehaviour {
         int indexI = 0;
         int indexJ = 0;
         calIndex(pos, ref indexI, ref indexJ);
+        // A sample within CIRCLE_POINT_R of the anchor draws nothing, so the anchor stays until
+        // the finger has moved that far and a slow stroke still clears its path.
+        if ((curIndexI - indexI) * (curIndexI - indexI) + (curIndexJ - indexJ) * (curIndexJ - indexJ) < CIRCLE_POINT_R_SQR) {
+            return;
+        }
         clearPoint(indexI, indexJ);
         // Fills the gap between the previous and current sample, so fast swipes leave a stroke
         // instead of separate dots.

@@ -455,10 +455,12 @@ public class ShopUI : MonoBehaviour
 			this.n_buttonState = ShopUI.ButtonState.choose;
 			// The drag on the whole background is handled before the card buttons, so a swipe can
 			// set isSlip in the same frame.
+			// The release clears the slip flag, so the slip it ends is taken from before.
+			bool wasSlip = this.isSlip;
 			this.arrowDragBehaviour(Input.mousePosition, this.tmpPhase, this.allBackground, ref this.bannerButtonPressed[4], new ShopUI.PressListMethod(this.ListPress), new ShopUI.DragMethod(this.ArrowDrag), new ShopUI.NormalMethod(this.noAnimationButtonUnpressed), Input.mousePosition.x, 1);
 			// Once a swipe is detected, tab and card buttons are skipped for this frame, so
 			// scrolling the list cannot also open a purchase.
-			if (this.isSlip)
+			if (this.isSlip || wasSlip)
 			{
 				return;
 			}
@@ -2162,6 +2164,8 @@ public class ShopUI : MonoBehaviour
 				}
 				else
 				{
+					// An owned card is drawn at full strength, also where it was dimmed while locked.
+					this.clothDetail[i].GetComponent<ShopMessagePrefab>().pic.guiTexture.color = new Color(this.clothDetail[i].GetComponent<ShopMessagePrefab>().pic.guiTexture.color.r, this.clothDetail[i].GetComponent<ShopMessagePrefab>().pic.guiTexture.color.g, this.clothDetail[i].GetComponent<ShopMessagePrefab>().pic.guiTexture.color.b, 1f);
 					this.clothDetail[i].GetComponent<ShopMessagePrefab>().pic.guiTexture.texture = this.clothPic[this.nowSex / 2 * 11 + i];
 					if (this.nowSex == 3 && i == 0)
 					{

@@ -262,9 +262,13 @@ public class SkillUI : MonoBehaviour {
 		}
 	}
 
+	// Ends only the short pause it was set for: a panel opened meanwhile keeps its state.
 	private void destribeToWait()
 	{
-		n_disState=DisplayState.wait;
+		if(n_disState==DisplayState.middle_nouse)
+		{
+			n_disState=DisplayState.wait;
+		}
 	}
 	/**   这是一个很好的按钮驱动程序
 	 * 

@@ -311,8 +311,11 @@ public class UI_HitControler : MonoBehaviour
         backgroundMesh.normals = BACKGROUND_NOR;
         backgroundMesh.uv = BACKGROUND_UVS;
         backgroundMesh.triangles = BACKGROUND_TRG;
-        backgroundMesh.uv[curIndex] = posOfPath(curIndex, BACKGROUND_UVS, curIndex, curPos);
-        backgroundMesh.uv[curIndex + HALF_SIDE_PATH_COUNT] = posOfPath(curIndex + HALF_SIDE_PATH_COUNT, BACKGROUND_UVS, curIndex, curPos);
+        // The mesh hands out a copy of its uvs, so the cut's uvs are set on a copy and put back.
+        Vector2[] uvs = (Vector2[])BACKGROUND_UVS.Clone();
+        uvs[curIndex] = posOfPath(curIndex, BACKGROUND_UVS, curIndex, curPos);
+        uvs[curIndex + HALF_SIDE_PATH_COUNT] = posOfPath(curIndex + HALF_SIDE_PATH_COUNT, BACKGROUND_UVS, curIndex, curPos);
+        backgroundMesh.uv = uvs;
     }
 
     /// <summary>

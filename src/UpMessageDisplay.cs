@@ -132,9 +132,10 @@ public class UpMessageDisplay : MonoBehaviour
 		goldDisplay(gold);
 		moneyDisplay(money);
 
-		// Cancels any count in progress, so Update does not overwrite these values on the next
-		// frame.
+		// Cancels any count in progress, and its delta, so Update does not overwrite these values
+		// on the next frame.
 		changeStart = false;
+		otherAddFlag = false;
 	}
 
 	public void pauseAppear () {
@@ -155,6 +156,7 @@ public class UpMessageDisplay : MonoBehaviour
 	public void disAppear () {
 		ct_audio.stopSound(STATE_AUDIO_NAME.GUI_NUMBER_ADD);
 		changeStart = false;
+		otherAddFlag = false;
 		up.animation.Play("upDisAppear");
 		down.animation.Play("downDisAppear");
 	}
@@ -300,10 +302,11 @@ public class UpMessageDisplay : MonoBehaviour
 			down.transform.position = new Vector3(down.transform.position.x, downAppear.Evaluate(Time.realtimeSinceStartup - sum_animationStartTime), down.transform.position.z);
 		}
 		else if (sum_animationFlag == 2) {
-			// Hiding stops the count sound and cancels the count, leaving the digits where they
-			// were.
+			// Hiding stops the count sound and cancels the count and its delta, leaving the digits
+			// where they were.
 			ct_audio.stopSound(STATE_AUDIO_NAME.GUI_NUMBER_ADD);
 			changeStart = false;
+			otherAddFlag = false;
 			if (Time.realtimeSinceStartup - sum_animationStartTime > pause_animation_maxTime) {
 				sum_animationFlag = 0;
 				sum_animationStartTime = Time.realtimeSinceStartup - pause_animation_maxTime;

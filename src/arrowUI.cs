@@ -67,8 +67,8 @@ public class arrowUI : MonoBehaviour {
             // World distance divided by 0.915 and truncated. Example: 45.9 gives 50.
             distance = (int)(Vector3.Distance(dis, ct_start.transform.position)/0.915f);
 
-            // Splits the number into digits for slots 0 to 2, for example 237 gives 2, 3, 7.
-            // disPic holds one image per digit 0 to 9.
+            // Splits the number into digits for slots 0 to 2, for example 237 gives 2, 3, 7, and
+            // 7 alone takes slot 2. disPic holds one image per digit 0 to 9.
             if (distance >= 100)
             {
                 int hundreds = distance / 100;
@@ -94,6 +94,15 @@ public class arrowUI : MonoBehaviour {
 
                 distanceObj[1].guiTexture.texture = disPic[tens];
                 distanceObj[2].guiTexture.texture = disPic[ones];
+            }
+            else
+            {
+                distanceObj[0].active = false;
+                distanceObj[1].active = false;
+                distanceObj[2].active = true;
+                distanceObj[3].active = true;
+
+                distanceObj[2].guiTexture.texture = disPic[distance];
             }
             for (int i = 0; i < 4; i++)
             {

@@ -236,6 +236,9 @@ public class HoleTests : GameTest {
 		enterHole(1);
 		run("tap GUIControler.u_gPauseBackground", "wait 1");
 		Assert.True(Time.timeScale < 1);
+		// A swipe shorter than a step over the balls, released over a ball's card, buys nothing.
+		run("down PauseControler.pause_ballMessageBackground PauseControler.pause_ballMessage_obj[0].PauseBallMessagePrefab.button", "move 30 0", "up", "wait 1");
+		Assert.Equal(1000, AchievementName.nowGold);
 		// A special ball bought during the pause; one sold for money the player hasn't opens the
 		// money store.
 		run("tap PauseControler.pause_ballMessage_obj[0].PauseBallMessagePrefab.button", "wait 1");

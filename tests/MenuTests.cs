@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -36,6 +37,19 @@ public class MenuTests : GameTest {
 		Assert.Equal(1, AchievementName.lotteryCount);
 		// The fixed seed draws prize 0: 200 gold.
 		Assert.Equal(1200, AchievementName.nowGold);
+		// A stamp of 28 November written in English no longer reads on a device set to German: its
+		// clock starts again, and the menu answers.
+		FileStorage.setStr(AchievementName.SEND_LOTTERY, new DateTime(2026, 11, 28, 15, 0, 0).ToString(new CultureInfo("en-US")));
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try {
+			start();
+			Assert.Equal(1, AchievementName.hasLotteryCount);
+			run("tap MainUI.shop", "wait 3");
+			Assert.Equal(3, Application.loadedLevel);
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
 	}
 
 	[Fact]
@@ -150,11 +164,14 @@ public class MenuTests : GameTest {
 
 	[Fact]
 	public void ASkillIsRaisedWithAPoint() {
+		saved(AchievementName.SKILL_COUNT, 2);
 		start();
 		run("tap MainUI.shop", "wait 3", "tap CommonMaster.sign1", "wait 3",
-			"tap SkillUI.backgouundObj[0]", "wait 1", "tap SkillUI.destribeUpgrade", "wait 1");
+			"tap SkillUI.backgouundObj[0]", "wait 1", "tap SkillUI.destribeUpgrade SkillUI.destribeBackground1");
+		// Opened again at once, and raised again after a moment.
+		run("tap SkillUI.backgouundObj[0]", "wait 1", "tap SkillUI.destribeUpgrade SkillUI.destribeBackground1", "wait 1");
 		start();
-		Assert.Equal(1, GameData.getCount(AchievementName.powerSkill, 4, 0));
+		Assert.Equal(2, GameData.getCount(AchievementName.powerSkill, 4, 0));
 		Assert.Equal(0, AchievementName.skillCount);
 	}
 
@@ -166,6 +183,9 @@ public class MenuTests : GameTest {
 		run("tap MainUI.shop", "wait 3", "tap CommonMaster.sign2", "wait 3");
 		// The list slides in showing its first entries.
 		Assert.True(player.Find("AchievementUI.achievementObj[0]").active && player.Find("AchievementUI.achievementObj[1]").active);
+		// A swipe shorter than a step, released over the entry it began on, opens nothing.
+		run("down AchievementUI.achievementBackground AchievementUI.achievementObj[0].AchievementPrefab.back", "move -30 0", "up", "wait 1");
+		Assert.False(player.Find("AchievementUI.destribeParentObj").active);
 		run("tap AchievementUI.achievementObj[0].AchievementPrefab.back", "wait 1", "tap AchievementUI.receiveButton", "wait 2");
 		start();
 		Assert.Equal(1000 + AchievementName.achievementAll[0].addGold, AchievementName.nowGold);
