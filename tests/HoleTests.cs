@@ -14,7 +14,13 @@ public class HoleTests : GameTest {
 		// Holes 1 and 2 of the pack open: playing the last one opens the next.
 		saved(AchievementName.BASE_COURT + 2, 3);
 		start();
-		run("tap MainUI.tourism", "wait 3", "tap ChooseBigMapUI.bigMapObj[0]", "wait 2",
+		playHole(0, hole);
+	}
+
+	// Chooses the hole (0-based) of the pack shown at that place in the list, and waits for the
+	// first stroke.
+	void playHole(int pack, int hole) {
+		run("tap MainUI.tourism", "wait 3", "tap ChooseBigMapUI.bigMapObj[" + pack + "]", "wait 2",
 			"tap ChooseBigMapUI.smallMapObj[" + hole + "].SmallMapPrefab.background", "wait 5");
 		walkIn();
 	}
@@ -155,9 +161,7 @@ public class HoleTests : GameTest {
 				if (path == "Gaming/model/prefabs2/tree") ((GameObject)asset).GetComponent<MeshFilter>().sharedMesh.vertices = new Vector3[] { Vector3.zero };
 				return asset;
 			};
-			run("tap MainUI.tourism", "wait 3", "tap ChooseBigMapUI.bigMapObj[1]", "wait 2",
-				"tap ChooseBigMapUI.smallMapObj[3].SmallMapPrefab.background", "wait 5");
-			walkIn();
+			playHole(1, 3);
 			SceneBuild build = (SceneBuild)Engine.Find(typeof(SceneBuild));
 			Assert.Equal(new Vector3(2.5f, 0, 3.5f), build.hideObjArray[0][0].transform.position);
 			// The trees drawn as one mesh.
@@ -190,9 +194,7 @@ public class HoleTests : GameTest {
 			}
 			return asset;
 		};
-		run("tap MainUI.tourism", "wait 3", "tap ChooseBigMapUI.bigMapObj[0]", "wait 2",
-			"tap ChooseBigMapUI.smallMapObj[1].SmallMapPrefab.background", "wait 5");
-		walkIn();
+		playHole(0, 1);
 		Assert.InRange(new Vector2(ball().x, ball().z).magnitude, 0, 0.01f);
 		Assert.InRange(Vector3.Distance(goal().goalTran.position, new Vector3(0, 0, 140)), 0, 0.01f);
 	}
@@ -356,9 +358,7 @@ public class HoleTests : GameTest {
 		saved(AchievementName.MAP_LOCK, 1 << 3);
 		saved(AchievementName.BASE_COURT + 3, 3);
 		start();
-		run("tap MainUI.tourism", "wait 3", "tap ChooseBigMapUI.bigMapObj[1]", "wait 2",
-			"tap ChooseBigMapUI.smallMapObj[1].SmallMapPrefab.background", "wait 5");
-		walkIn();
+		playHole(1, 1);
 		Assert.Equal(4, SceneMessage.sceneBigIndex);
 		playOut();
 		run("wait 3");
