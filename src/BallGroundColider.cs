@@ -384,9 +384,9 @@ public class BallGroundColider : MonoBehaviour {
     	{  
 		trigger = true;
 		isStay = true;
-		Vector3 stayVeloctiy = rigidbody.velocity;
+		Vector3 stayVelocity = rigidbody.velocity;
 		// An exactly zero velocity skips friction and stop detection.
-		if(stayVeloctiy.magnitude != 0 )
+		if(stayVelocity.magnitude != 0 )
 		{
 			//碰撞停留,可以产生摩檫力度
 			string materialName = string.Empty;

@@ -61,7 +61,7 @@ public class DesControler : MonoBehaviour
     /// These two span 1 world unit, so u changes by 1 per unit of height in uvPos.
     /// </summary>
     private float MIN_DELTA_HEIGHT = -0.5f; //高度变化的最小值
-    private float MAX_DELAT_HEIGHT = 0.5f; //高度变化的最大值
+    private float MAX_DELTA_HEIGHT = 0.5f; //高度变化的最大值
 
     /// <summary>
     /// Row-major, matching the order in which calPoints fills points.
@@ -450,7 +450,7 @@ public class DesControler : MonoBehaviour
         // MAX minus MIN is 1 here, so a point 0.25 above the centre gives 0.75 and one at the
         // centre gives 0.5. Results are not clamped to 0..1.
         float pos = 0.5f;
-        pos = (height - centerPoint.y) / (MAX_DELAT_HEIGHT - MIN_DELTA_HEIGHT) + 0.5f;
+        pos = (height - centerPoint.y) / (MAX_DELTA_HEIGHT - MIN_DELTA_HEIGHT) + 0.5f;
         return pos;
     }
     //记录两点之间的高度差，根据此计算uv

@@ -280,7 +280,7 @@ public class DesControler2 : MonoBehaviour
     {
         float pos = 0.5f;
         // MAX minus MIN is 2 here, so a point 0.5 above the centre gives 0.75.
-        pos = (height - centerPoint.y) / (MAX_DELAT_HEIGHT - MIN_DELTA_HEIGHT) + 0.5f;
+        pos = (height - centerPoint.y) / (MAX_DELTA_HEIGHT - MIN_DELTA_HEIGHT) + 0.5f;
         return pos;
     }
 
@@ -297,5 +297,5 @@ public class DesControler2 : MonoBehaviour
     }
 
     private float MIN_DELTA_HEIGHT = -1; //高度变化的最小值
-    private float MAX_DELAT_HEIGHT = 1; //高度变化的最大值
+    private float MAX_DELTA_HEIGHT = 1; //高度变化的最大值
 }

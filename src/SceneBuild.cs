@@ -73,7 +73,7 @@ public class SceneBuild : MonoBehaviour
 	public Texture2D smallMap;
 	public WwwBuildListen buildListen;
 
-	GameObject[] visableObj = new GameObject[30];
+	GameObject[] visibleObj = new GameObject[30];
 	int usedInfo;
 	public List<List<GameObject>> hideObjArray = new List<List<GameObject>>();
 	// Whether hideObjArray[i]'s last rebuild left out members near the player.
@@ -508,7 +508,7 @@ public class SceneBuild : MonoBehaviour
 	{
 		for(int i =0; i < visibleCount; ++i)
 		{
-			visableObj[i].active = true;
+			visibleObj[i].active = true;
 		}
 	}
 	
@@ -909,8 +909,8 @@ public class SceneBuild : MonoBehaviour
 		
         // The data is split on | : ; and line breaks, with empty entries dropped. The first token
         // is the group count, and each group is a name, a record count, then count*10 numbers.
-        string[] detainInfos = s.Split(splitStr,StringSplitOptions.RemoveEmptyEntries);
-		int detailCount = valueOfInt(detainInfos[usedInfo++]);
+        string[] detailInfos = s.Split(splitStr,StringSplitOptions.RemoveEmptyEntries);
+		int detailCount = valueOfInt(detailInfos[usedInfo++]);
 			
 		// Resizing singleFlag to the group count makes Update wait until every rebuildSingleDetail
 		// run has set its own flag.
@@ -919,15 +919,15 @@ public class SceneBuild : MonoBehaviour
 		
 		for(int index = 0; index < detailCount; index++)
 		{ 	   
-			string tmpName = detainInfos[usedInfo++];
-			int tmpDetailCount = valueOfInt(detainInfos[usedInfo++]);
+			string tmpName = detailInfos[usedInfo++];
+			int tmpDetailCount = valueOfInt(detailInfos[usedInfo++]);
 	
 			GameObject tmpGo = new GameObject();
 			tmpGo.name = tmpName;
 			
 			tmpGo.transform.parent = root.transform;
 		
-			StartCoroutine(rebuildSingleDetail(tmpGo,detainInfos,tmpName, tmpDetailCount, usedInfo,index));
+			StartCoroutine(rebuildSingleDetail(tmpGo,detailInfos,tmpName, tmpDetailCount, usedInfo,index));
 			
 			// Skips this group's ten-token records so usedInfo lands on the next group's name.
 			// With tmpDetailCount 4 it advances by 40.

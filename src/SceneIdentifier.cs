@@ -222,13 +222,13 @@ public class SceneMessage : MonoBehaviour {
 }
 
 /// <summary>
-/// Fixed strings that must match exactly. The constant TRIGGLE holds "trigger".
+/// Fixed strings that must match exactly.
 /// </summary>
 public class SceneNames {
     public const string TERRAIN_ROOT = "terrain";
     public const string DETAILS_ROOT = "details";
     public const string COLLIDER = "collider";
-    public const string TRIGGLE = "trigger";
+    public const string TRIGGER = "trigger";
 
     public const string MATERIAL_BALL = "material";
     public const string MATERIAL_TRANSPARENT = "transparent";

@@ -7,14 +7,14 @@ using UnityEngine;
 public class forecastFPS : MonoBehaviour {
 
     public const int GOAL = 1;						// goal
-    public const int METERIAL = 2;					// has meterial
+    public const int MATERIAL = 2;					// has material
     public const int NO_THING = 3;					// no thing
-    public const int NO_MATERIAL = 4;				// no meterial
+    public const int NO_MATERIAL = 4;				// no material
 	
 	private Vector3 vel, startPos,endPos;			// velocity , start and end position
 	private RaycastHit tmpInfo;						// collider
 	private float dis;								// distance
-    private int flag;								// flag
+    private int forecastResult;						// GOAL, MATERIAL, NO_THING or NO_MATERIAL
 	
 	public Transform goal;							// goal tran
 	
@@ -43,8 +43,8 @@ public class forecastFPS : MonoBehaviour {
             beforeFramePosition = nowFramePositon;
             nowFramePositon = transform.rigidbody.position;
 
-            flag = forecast();
-		    if(flag==METERIAL)
+            forecastResult = forecast();
+		    if(forecastResult==MATERIAL)
 		    {
 			    ballColider.onCollisionEnter(tmpInfo.collider.sharedMaterial.name,tmpInfo.point.y,tmpInfo.normal,checkFlag);
 			    ballColider.ct_ball.ballRotation(0);
@@ -56,7 +56,7 @@ public class forecastFPS : MonoBehaviour {
 		            ct_audio.dropGround(checkFlag);
 	            }
 		    }
-            else if (flag == forecastFPS.NO_MATERIAL)
+            else if (forecastResult == NO_MATERIAL)
             {
                 // A surface without a physics material is reported as "noMaterial" with count 0
                 // and does not advance checkFlag.
@@ -91,12 +91,12 @@ public class forecastFPS : MonoBehaviour {
             	}
 				else
 				{
-		            return METERIAL;
+		            return MATERIAL;
 				}
 			}
 			else
 			{
-				return forecastFPS.NO_MATERIAL;
+				return NO_MATERIAL;
 			}
         }
 		else if(Physics.Raycast(beforeFramePosition,startPos-beforeFramePosition,out tmpInfo ,(startPos-beforeFramePosition).magnitude
@@ -115,7 +115,7 @@ public class forecastFPS : MonoBehaviour {
 					transform.position=tmpInfo.point+new Vector3(0,0.03f,0);
 					transform.rigidbody.position=tmpInfo.point+new Vector3(0,0.03f,0);
 					nowFramePositon=transform.rigidbody.position;
-                    return METERIAL;
+                    return MATERIAL;
                 }
             }
             else
@@ -123,7 +123,7 @@ public class forecastFPS : MonoBehaviour {
 				transform.position=tmpInfo.point+new Vector3(0,0.03f,0);
 				transform.rigidbody.position=tmpInfo.point+new Vector3(0,0.03f,0);
 				nowFramePositon=transform.rigidbody.position;
-                return forecastFPS.NO_MATERIAL;
+                return NO_MATERIAL;
             }
 			
 		}

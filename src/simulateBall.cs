@@ -7,7 +7,7 @@ using UnityEngine;
 public class simulateBall : MonoBehaviour {
 	
 	private Vector3 startVel;							// simulate ball init velocity
-	private Vector3 startPostion;						// simulate ball init position
+	private Vector3 startPosition;						// simulate ball init position
 	private float startTime;							// simulate start time
 	private float duringTime;							// simulate ball during time
 	
@@ -35,7 +35,7 @@ public class simulateBall : MonoBehaviour {
 		m_isEnd = 0;
 		
 		startVel = vel;
-		startPostion = startPos;
+		startPosition = startPos;
 		startTime = Time.time;
 		duringTime = time;
 
@@ -46,7 +46,7 @@ public class simulateBall : MonoBehaviour {
 			simBallArray[0].rigidbody.isKinematic = false;
 			simBallArray[0].rigidbody.useGravity = true;
 		}
-		simBallArray[0].transform.position = startPostion;
+		simBallArray[0].transform.position = startPosition;
 		simBallArray[0].rigidbody.velocity = startVel;
 		// The first step compares against the launch, not a stale or zero velocity.
 		oldVel = newVel = startVel;
