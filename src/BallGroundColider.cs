@@ -594,8 +594,7 @@ public class BallGroundColider : MonoBehaviour {
 		// This sets the emission to num and returns half of it using integer division, so 7
 		// returns 3.
 		ct_ball.water.minEmission = ct_ball.water.maxEmission = num;
-		num /= 2;
-		return num;
+		return num / 2;
 	}
 	void FixedUpdate () {
 		// oldVel lags one step behind, so collision handlers see the velocity from before contact.

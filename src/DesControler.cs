@@ -113,7 +113,7 @@ public class DesControler : MonoBehaviour
     {
         if (posDes != null)
         {
-            goalPos = posDes.position + new Vector3(0, 0, 0);
+            goalPos = posDes.position;
         }
 
         if(circleMesh != null && cirlce_uv_flag)
@@ -216,9 +216,6 @@ public class DesControler : MonoBehaviour
         // middle (rows and columns 2 and 3 for 6), and an odd count takes the single middle point.
         // The result is also stored in centerPoint, which uvPos reads, so this must run before any
         // uvPos call.
-        Vector3 point;
-        point = new Vector3();
-
         int row0, row1;
         if (row % 2 == 0)
         {
@@ -240,8 +237,7 @@ public class DesControler : MonoBehaviour
         {
             col0 = col1 = POINTS_COUNT_COL / 2;
         }
-        point = (getPoints(row0, col0) + getPoints(row0, col1) + getPoints(row1, col0) + getPoints(row1, col1)) * 0.25f;
-        return centerPoint = point;
+        return centerPoint = (getPoints(row0, col0) + getPoints(row0, col1) + getPoints(row1, col0) + getPoints(row1, col1)) * 0.25f;
     }
     //初始化三角链
     public void initTriangles() 
@@ -449,9 +445,7 @@ public class DesControler : MonoBehaviour
     {
         // MAX minus MIN is 1 here, so a point 0.25 above the centre gives 0.75 and one at the
         // centre gives 0.5. Results are not clamped to 0..1.
-        float pos = 0.5f;
-        pos = (height - centerPoint.y) / (MAX_DELTA_HEIGHT - MIN_DELTA_HEIGHT) + 0.5f;
-        return pos;
+        return (height - centerPoint.y) / (MAX_DELTA_HEIGHT - MIN_DELTA_HEIGHT) + 0.5f;
     }
     //记录两点之间的高度差，根据此计算uv
     private float potDef(Vector3 start, Vector3 end)

@@ -130,9 +130,6 @@ public class DesControler2 : MonoBehaviour
     private Vector3 calCenterPoint(int row, int col)
     {
         // Same rule as DesControler.calCenterPoint. It also stores centerPoint for uvPos.
-        Vector3 point;
-        point = new Vector3();
-
         int row0, row1;
         if (row % 2 == 0)
         {
@@ -154,8 +151,7 @@ public class DesControler2 : MonoBehaviour
         {
             col0 = col1 = POINTS_COUNT_COL / 2;
         }
-        point = (getPoints(row0, col0) + getPoints(row0, col1) + getPoints(row1, col0) + getPoints(row1, col1)) * 0.25f;
-        return centerPoint = point;
+        return centerPoint = (getPoints(row0, col0) + getPoints(row0, col1) + getPoints(row1, col0) + getPoints(row1, col1)) * 0.25f;
     }
 
     public void initTriangles()
@@ -278,10 +274,8 @@ public class DesControler2 : MonoBehaviour
 
     private float uvPos(float height)
     {
-        float pos = 0.5f;
         // MAX minus MIN is 2 here, so a point 0.5 above the centre gives 0.75.
-        pos = (height - centerPoint.y) / (MAX_DELTA_HEIGHT - MIN_DELTA_HEIGHT) + 0.5f;
-        return pos;
+        return (height - centerPoint.y) / (MAX_DELTA_HEIGHT - MIN_DELTA_HEIGHT) + 0.5f;
     }
 
     private float potDef(Vector3 start, Vector3 end)

@@ -44,8 +44,7 @@ public class DotPath : MonoBehaviour
         for(int i = 1; i < MESH_COUNT; i ++)
         {
             Vector3 dPos = pathPoints[i].position - pathPoints[i - 1].position;
-            Vector3 dis;
-            dis = new Vector3();
+            Vector3 dis = new Vector3();
             dis.x = -dPos.normalized.z;
             dis.z = dPos.normalized.x;
             dis = dis.normalized;

@@ -221,8 +221,7 @@ public class SceneBuild : MonoBehaviour
 									// own name from "Gaming/model/texture{big index}/". If that
 									// texture does not exist, the cast gives null and mainTexture
 									// is cleared.
-									UnityEngine.Texture texture = Resources.Load("Gaming/model/texture"+SceneMessage.sceneBigIndex+"/"+mt.name) as UnityEngine.Texture;
-									mt.mainTexture = texture;
+									mt.mainTexture = Resources.Load("Gaming/model/texture"+SceneMessage.sceneBigIndex+"/"+mt.name) as Texture;
 								}								
 							}
 						}
@@ -852,7 +851,7 @@ public class SceneBuild : MonoBehaviour
 		}
 		else
 		{
-			smallMap = Resources.Load("Gaming/Map/" + terrainStr + "_transparent") as UnityEngine.Texture2D;
+			smallMap = Resources.Load("Gaming/Map/" + terrainStr + "_transparent") as Texture2D;
 			if(AudioUnload.audioManager.realease(SceneMessage.sceneBigIndex))
 			{
 				if(SceneMessage.sceneBigIndex == 4)
@@ -1066,7 +1065,7 @@ public class SceneBuild : MonoBehaviour
 			meshFilter[i].gameObject.active = false;
 		}
 		
-		combineAllObj.transform.position = new Vector3(0,0,0);
+		combineAllObj.transform.position = Vector3.zero;
 		combineAllObj.transform.localScale = new Vector3(1,1,1);
 		combineAllObj.transform.eulerAngles = Vector3.zero;
 		// Reading .mesh gives this object its own mesh instance, and CombineMeshes replaces its

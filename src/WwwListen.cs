@@ -26,10 +26,9 @@ public class WwwListen : MonoBehaviour {
         m_start = 1;
         time = Time.realtimeSinceStartup;
         progress = 0;
-        int index = 1;
         // Shift binds looser than minus, so this is 1 << (sceneBigIndex - 1). For example,
         // sceneBigIndex 2 gives bit 0b10, which is tested against AchievementName.netLoadGame.
-        index = 1 << SceneMessage.sceneBigIndex - 1;
+        int index = 1 << SceneMessage.sceneBigIndex - 1;
         if ((index & AchievementName.netLoadGame) != 0) {
             isDownLoad = true;
         }

@@ -20,7 +20,7 @@ public class fps : MonoBehaviour
 		{
 			// Frame rate over at least half a second. Example: 31 frames in 0.52 s shows about
 			// 59.6.
-			t.text = (float)frame / (Time.time - time) +"  ";
+			t.text = frame / (Time.time - time) +"  ";
 			frame = 0;
 			time = Time.time;
 			
