@@ -40,7 +40,7 @@ public class AudioUnload : MonoBehaviour {
 		playGamingAudio = audio;
 	}
 	//是否释放当前音效(返回true释放，返回false则不释放)
-	public bool realease(int index){
+	public bool release(int index){
 		// A map index of -1 always reports release. Otherwise the clip is dropped and unused
 		// assets are unloaded only when the stored map index differs from the given one.
 		if(GameData.chooseMapIndex == -1)

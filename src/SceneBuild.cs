@@ -789,8 +789,8 @@ public class SceneBuild : MonoBehaviour
 						yield break;
 					}
 								
-					// The clip is handed over only when realease returns true for this big index.
-					if(AudioUnload.audioManager.realease(SceneMessage.sceneBigIndex))
+					// The clip is handed over only when release returns true for this big index.
+					if(AudioUnload.audioManager.release(SceneMessage.sceneBigIndex))
 					{
 						try{
 							AudioUnload.audioManager.setPlayGamingEn(SceneMessage.sceneBigIndex,request.asset as AudioClip);		
@@ -813,7 +813,7 @@ public class SceneBuild : MonoBehaviour
 						yield break;
 					}
 								
-					if(AudioUnload.audioManager.realease(SceneMessage.sceneBigIndex))
+					if(AudioUnload.audioManager.release(SceneMessage.sceneBigIndex))
 					{
 						try{
 							AudioUnload.audioManager.setPlayGamingEn(SceneMessage.sceneBigIndex,request.asset as AudioClip);					
@@ -835,7 +835,7 @@ public class SceneBuild : MonoBehaviour
 						yield break;
 					}
 								
-					if(AudioUnload.audioManager.realease(SceneMessage.sceneBigIndex))
+					if(AudioUnload.audioManager.release(SceneMessage.sceneBigIndex))
 					{
 						try{
 							AudioUnload.audioManager.setPlayGamingEn(SceneMessage.sceneBigIndex,request.asset as AudioClip);					
@@ -852,7 +852,7 @@ public class SceneBuild : MonoBehaviour
 		else
 		{
 			smallMap = Resources.Load("Gaming/Map/" + terrainStr + "_transparent") as Texture2D;
-			if(AudioUnload.audioManager.realease(SceneMessage.sceneBigIndex))
+			if(AudioUnload.audioManager.release(SceneMessage.sceneBigIndex))
 			{
 				if(SceneMessage.sceneBigIndex == 4)
 				{
