@@ -60,7 +60,7 @@ public class CT_Camera : MonoBehaviour
     private float moveCameraTime;
 
     /** 移动的距离 */
-    private Vector3 detlaMove = new Vector3();
+    private Vector3 deltaMove = new Vector3();
 
     /** 保存任务可能要使用的中间变量 */
     private Vector3 tmp = new Vector3();
@@ -645,11 +645,11 @@ public class CT_Camera : MonoBehaviour
         {
             case 1:
                 transform.position += new Vector3(moveTmpVec.x * startMoveRigi, 0, moveTmpVec.z * startMoveRigi);  // 左移动
-                ct_goal.dymaicChooseGoal();
+                ct_goal.dynamicChooseGoal();
                 break;
             case 2:
                 transform.position -= new Vector3(moveTmpVec.x * startMoveRigi, 0, moveTmpVec.z * startMoveRigi);  // 右移动
-                ct_goal.dymaicChooseGoal();
+                ct_goal.dynamicChooseGoal();
                 break;
             case 3:
                 transform.RotateAround(ct_start.transform.position, Vector3.up, startChangeDir);     // 左
@@ -686,7 +686,7 @@ public class CT_Camera : MonoBehaviour
     }
     
     #region 线性插值
-    public void lerpAnimaiton(Vector3 startPosition, Vector3 endPosition)
+    public void lerpAnimation(Vector3 startPosition, Vector3 endPosition)
     {
         n_cState = CameraState.lerp;
         lerpStartPosition = startPosition;
@@ -694,7 +694,7 @@ public class CT_Camera : MonoBehaviour
         lerpStartTime = Time.time;
     }
 
-    public void newLerpAnimaiton(Vector3 startPosition, Vector3 endPosition, CameraState state)
+    public void newLerpAnimation(Vector3 startPosition, Vector3 endPosition, CameraState state)
     {
         n_cState = state;
         newLerpFlag = true;
@@ -704,7 +704,7 @@ public class CT_Camera : MonoBehaviour
     }
 
     /** 线性插值的动画 */
-    public void lerpAnimaiton(Vector3 startPosition, Vector3 endPosition, CameraState state)
+    public void lerpAnimation(Vector3 startPosition, Vector3 endPosition, CameraState state)
     {
         n_cState = state;
         newLerpFlag = false;
@@ -896,12 +896,12 @@ public class CT_Camera : MonoBehaviour
                     new Vector2(tmp.x - ct_ball.ball.transform.position.x, tmp.z - ct_ball.ball.transform.position.z)) < 90)
         {
             // 这个是线性插值
-            lerpAnimaiton(transform.position, tmp, CameraState.lookAtGoal);
+            lerpAnimation(transform.position, tmp, CameraState.lookAtGoal);
         }
         else
         {
             // 这个是个 newLerp 插值
-            newLerpAnimaiton(transform.position, tmp, CameraState.lookAtGoal);
+            newLerpAnimation(transform.position, tmp, CameraState.lookAtGoal);
         }
     }
 
@@ -1011,7 +1011,7 @@ public class CT_Camera : MonoBehaviour
         tmp = ct_goal.goalTran.transform.position + tmp;
         tmp = new Vector3(tmp.x, ct_goal.goalTran.transform.position.y + 2, tmp.z);
 
-        lerpAnimaiton(transform.position, tmp, n_cState);
+        lerpAnimation(transform.position, tmp, n_cState);
     }
 
     public void putLookMap2()
@@ -1030,7 +1030,7 @@ public class CT_Camera : MonoBehaviour
         Vector3 tmp = ct_goal.goalTran.transform.position * 0.52f + ct_start.transform.position * 0.48f;
         tmp = new Vector3(tmp.x, ct_goal.goalTran.transform.position.y + dis, tmp.z);
 
-        lerpAnimaiton(transform.position, tmp, n_cState);
+        lerpAnimation(transform.position, tmp, n_cState);
     }
 
     /**

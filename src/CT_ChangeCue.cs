@@ -99,14 +99,14 @@ public class CT_ChangeCue : MonoBehaviour {
 	
 	public void freshBallGoal () {
 		ct_goal.choiceGoal(cueIndex);
-		float diatance = Vector3.Distance(ct_goal.transform.position, ct_goal.ct_start.transform.position);
+		float distance = Vector3.Distance(ct_goal.transform.position, ct_goal.ct_start.transform.position);
 		// The goal-to-start distance is truncated to an int and used as the path point count.
-		ballPathControler.setPathCount((int)diatance);
+		ballPathControler.setPathCount((int)distance);
 		ct_camera.changeDirection();
 		ct_player.changeDirection();
 	}
 	
-	public bool checkMetarial (int material) {
+	public bool checkMaterial (int material) {
 		// Material 0 suits only shot 8. Material 2 suits shots 3 to 9.
 		if (material == 0 && cueIndex == 8) {
 			return true;
@@ -117,9 +117,9 @@ public class CT_ChangeCue : MonoBehaviour {
 		return false;
 	}
 	
-	public void setMetarialAccData () {
-		// Must be paired with resumeMetarialAccData under the same hitMaterial and cueIndex, or
-		// accAllowCount drifts. The penalties apply exactly where checkMetarial returns false for
+	public void setMaterialAccData () {
+		// Must be paired with resumeMaterialAccData under the same hitMaterial and cueIndex, or
+		// accAllowCount drifts. The penalties apply exactly where checkMaterial returns false for
 		// materials 0 and 2.
 		if (GameData.hitMaterial == 0 && cueIndex != 8) {
 			GameData.accAllowCount -= 48;
@@ -128,7 +128,7 @@ public class CT_ChangeCue : MonoBehaviour {
 		}
 	}
 	
-	public void resumeMetarialAccData () {
+	public void resumeMaterialAccData () {
 		if (GameData.hitMaterial == 0 && cueIndex != 8) {
 			GameData.accAllowCount += 48;
 		} else if (GameData.hitMaterial == 2 && cueIndex <= 2){

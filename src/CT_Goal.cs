@@ -69,13 +69,13 @@ public class CT_Goal : MonoBehaviour {
 
 	// 获得正确高度
 	public void getTruePosition(){
-		RaycastHit yyy;
+		RaycastHit hit;
 		// Casts down from 100 units above to sit the target on the surface. On a material whose
 		// name contains "goal", the height is forced to endPoint.y.
 		Vector3 beginFind = new Vector3 (this.transform.position.x,this.transform.position.y+100,this.transform.position.z);
-		Physics.Raycast(beginFind,Vector3.down, out yyy);
-		this.transform.position= yyy.point;
-		if(yyy.collider.sharedMaterial!=null&& yyy.collider.sharedMaterial.name.Contains("goal"))
+		Physics.Raycast(beginFind,Vector3.down, out hit);
+		this.transform.position= hit.point;
+		if(hit.collider.sharedMaterial!=null&& hit.collider.sharedMaterial.name.Contains("goal"))
 			this.transform.position = new Vector3(this.transform.position.x,endPoint.y,this.transform.position.z);
 
 	
@@ -199,10 +199,10 @@ public class CT_Goal : MonoBehaviour {
 		
 		transform.position= newVec;
 		
-		Vector3 yyy = new Vector3 (transform.position.x,transform.position.y+100,transform.position.z);
+		Vector3 rayStart = new Vector3 (transform.position.x,transform.position.y+100,transform.position.z);
 
 		// Layer mask 1 limits the ray to the Default layer, up to 1000 units.
-		Physics.Raycast(yyy,Vector3.down, out tmpInfo,1000,1);
+		Physics.Raycast(rayStart,Vector3.down, out tmpInfo,1000,1);
 
 		// The move is undone when nothing is hit, when the surface has no physics material or is
 		// named inbound or outbound, or when checkTexture rejects the spot.
@@ -229,7 +229,7 @@ public class CT_Goal : MonoBehaviour {
 				} 
 	}
 
-	public void dymaicChooseGoal(){
+	public void dynamicChooseGoal(){
 		float tmp = Vector3.Distance (transform.position, ct_start.transform.position);
 
 		int index = 0;
@@ -315,13 +315,13 @@ public class CT_Goal : MonoBehaviour {
 						distance = tmpDistance+GameData.windCount/5f;
 					}
 
-					float tmpt = Vector3.Distance(goalRefer[goalReferCount-1].transform.position, ct_start.transform.position)/distance;
+					float backFromHole = Vector3.Distance(goalRefer[goalReferCount-1].transform.position, ct_start.transform.position)/distance;
 
 					bool b_flag=false;
 					// Each try moves the target 1 unit closer to the hole, until the spot below
 					// has a green, greenEdge or fairway material.
 					while(!b_flag){
-						transform.position = goalRefer[goalReferCount-1].transform.position-(goalRefer[goalReferCount-1].transform.position-ct_start.transform.position).normalized*tmpt;
+						transform.position = goalRefer[goalReferCount-1].transform.position-(goalRefer[goalReferCount-1].transform.position-ct_start.transform.position).normalized*backFromHole;
 						
 						raycastPos=new Vector3(transform.position.x,transform.position.y+100,transform.position.z);
 			if(Physics.Raycast(raycastPos,Vector3.down,out tmpInfo)
@@ -333,7 +333,7 @@ public class CT_Goal : MonoBehaviour {
 			   		}
 				   }
 						if(!b_flag){
-							tmpt--;
+							backFromHole--;
 						}
 
 					}
@@ -483,7 +483,7 @@ public class CT_Goal : MonoBehaviour {
 
 	public void freshGoal(int index) {
 		if (index == 2) {
-			ct_camera.lerpAnimaiton(ct_camera.transform.position,getCameraEndPosition());
+			ct_camera.lerpAnimation(ct_camera.transform.position,getCameraEndPosition());
 		}
 	}
 

@@ -35,7 +35,7 @@ public class CT_Hit : MonoBehaviour {
 		m_isEnd = 0;
 		n_hState = HitState.ready;
 		needle = 0;
-		ct_changeCue.setMetarialAccData();
+		ct_changeCue.setMaterialAccData();
 		GameData.powerStandardData = ct_goal.getStandardPower();
 		ui_hitControler.gameObject.SetActiveRecursively(true);
 		ui_hitControler.setPowerStandardPercent(GameData.powerStandardData);
@@ -61,7 +61,7 @@ public class CT_Hit : MonoBehaviour {
 	}
 
 	void end(int code){
-		ct_changeCue.resumeMetarialAccData();
+		ct_changeCue.resumeMaterialAccData();
 		hideBallPath();
 		m_isEnd = code;
 	}

@@ -30,7 +30,7 @@ public class CT_LookMap : MonoBehaviour {
 
 	public void endLookMap(int code){
 		if (isStart) {
-			ct_goal.dymaicChooseGoal();
+			ct_goal.dynamicChooseGoal();
 			ct_camera.endLookMap();
 		}
 		isStart = false;

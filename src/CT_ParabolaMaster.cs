@@ -26,30 +26,30 @@ public class CT_ParabolaMaster : MonoBehaviour
 
 	/// <summary>
 	/// Picks a random level from an unlocked pack. At least one of bits 0-3 in netLoadGame must be
-	/// set, or test is empty and test[index_1] throws.
+	/// set, or unlockedPacks is empty and unlockedPacks[packChoice] throws.
 	/// </summary>
 	public void init(int index){
 		getStar=index+1;
 		difficulty=index;
-		int testnumber=0;
+		int unlockedCount=0;
 		for(int i=0;i<4;i++){
-			int abc=1<<i;
-			if((abc & AchievementName.netLoadGame)!=0){
-				testnumber++;
+			int packBit=1<<i;
+			if((packBit & AchievementName.netLoadGame)!=0){
+				unlockedCount++;
 			}
 		}
-		int[] test=new int[testnumber];
-		int index_1=Random.Range (0, testnumber);
-		testnumber=0;
+		int[] unlockedPacks=new int[unlockedCount];
+		int packChoice=Random.Range (0, unlockedCount);
+		unlockedCount=0;
 		for(int i=0;i<4;i++){
-			int abc=1<<i;
-			if((abc & AchievementName.netLoadGame)!=0){
-				test[testnumber]=i;
-				testnumber++;
+			int packBit=1<<i;
+			if((packBit & AchievementName.netLoadGame)!=0){
+				unlockedPacks[unlockedCount]=i;
+				unlockedCount++;
 			}
 		}
 
-		int bigIndex =test[index_1];
+		int bigIndex =unlockedPacks[packChoice];
 		// The int max is exclusive, so this gives 0..16, stored 1-based as 1..17.
 		int smallIndex = Random.Range (0, 17);
 

@@ -278,12 +278,12 @@ public class CT_Player : MonoBehaviour
   player.animation.Stop();
   player.animation.wrapMode = WrapMode.Once;
   // This gives 0 or 1. resultCameraIndex ends as 0–3 from sex and choice; Faild uses 4.
-  int GGTemp = Random.Range(0, 2);
+  int pose = Random.Range(0, 2);
   if (GameData.nowSexIndex == 2 || GameData.nowSexIndex == 3)
   {
 
    
-   if (GGTemp == 0)
+   if (pose == 0)
    {
     player.animation.Play("win");
     GameData.resultCameraIndex = 2;
@@ -296,7 +296,7 @@ public class CT_Player : MonoBehaviour
   }
   else
   {
-   if(GGTemp == 0)
+   if(pose == 0)
    {
     GameData.resultCameraIndex = 0;
     player.animation.Play("boy_win");

@@ -34,25 +34,25 @@ public class CT_TargetPractice : MonoBehaviour
 	public void init(int index){
 
 		isReach = false;
-		int testnumber=0;
+		int unlockedCount=0;
 		for(int i=0;i<4;i++){
-			int abc=1<<i;
-			if((abc & AchievementName.netLoadGame)!=0){
-				testnumber++;
+			int packBit=1<<i;
+			if((packBit & AchievementName.netLoadGame)!=0){
+				unlockedCount++;
 			}
 		}
-		int[] test=new int[testnumber];
-		int index_1=Random.Range (0, testnumber);
-		testnumber=0;
+		int[] unlockedPacks=new int[unlockedCount];
+		int packChoice=Random.Range (0, unlockedCount);
+		unlockedCount=0;
 		for(int i=0;i<4;i++){
-			int abc=1<<i;
-			if((abc & AchievementName.netLoadGame)!=0){
-				test[testnumber]=i;
-				testnumber++;
+			int packBit=1<<i;
+			if((packBit & AchievementName.netLoadGame)!=0){
+				unlockedPacks[unlockedCount]=i;
+				unlockedCount++;
 			}
 		}
 
-		int bigIndex =test[index_1];
+		int bigIndex =unlockedPacks[packChoice];
 		int smallIndex = Random.Range (0, 17);
 
 		SceneMessage.sceneBigIndex = bigIndex+1;

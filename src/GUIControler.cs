@@ -280,7 +280,7 @@ public class GUIControler : MonoBehaviour
 	
 	public GameObject pause_camera;
 	
-	private float startPostion;
+	private float startPosition;
 	private GameObject pauseObj;
 	
 	public GameObject u_gPause;
@@ -801,7 +801,7 @@ public class GUIControler : MonoBehaviour
 	
 	private bool ListPress(GameObject button,float newY,int index)
 	{
-		startPostion=newY;
+		startPosition=newY;
 		return false;	
 	}
 	private bool ArrowDrag(float newY,int index)

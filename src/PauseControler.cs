@@ -42,7 +42,7 @@ public class PauseControler : MonoBehaviour
 	public GameObject pause_ballMessageParent=null;
 	public GameObject pause_ballMessageBackground=null;
 	
-	private float startPostion=0;
+	private float startPosition=0;
 	private int pauseDisplayBallIndex=0;
 	private GameObject lerpTips=null;
 	private GameObject lerpBall=null;
@@ -85,7 +85,7 @@ public class PauseControler : MonoBehaviour
 	public GameObject tipAllObj=null;
 	public GameObject tip1Parent=null;
 	public GameObject tip2Parent=null;
-	private Vector3[] pauseBallPostion=new Vector3[5];
+	private Vector3[] pauseBallPosition=new Vector3[5];
 	public Texture[] sellTypePic=new Texture[2];
 	public GameObject loading=null;
 	
@@ -290,7 +290,7 @@ public class PauseControler : MonoBehaviour
 	
 	private bool ListPress( GameObject button,float newY,int index )
 	{
-		startPostion=newY;
+		startPosition=newY;
 		return false;
 	}
 	
@@ -298,22 +298,22 @@ public class PauseControler : MonoBehaviour
 	{
 		// The caller passes mousePosition.x here, so newY holds the horizontal coordinate. Moving
 		// past 2.5% of screen width marks a slip, which is 27 px on a 1080 px screen.
-		if ( Mathf.Abs((newY-startPostion)/Screen.width)>0.025f )
+		if ( Mathf.Abs((newY-startPosition)/Screen.width)>0.025f )
 		{
 			isSlip=true;	
 		}
 		//down
-		if ( (newY-startPostion)/Screen.width>DISTANCE_MOVE )
+		if ( (newY-startPosition)/Screen.width>DISTANCE_MOVE )
 		{
 			ct_audio.playSound(STATE_AUDIO_NAME.GUI_ARROW);
-			startPostion=newY;
+			startPosition=newY;
 			bannerButtonPressed[10]=false;
 			dragBall(1);
 		}
-		if ( (-newY+startPostion)/Screen.width>DISTANCE_MOVE )
+		if ( (-newY+startPosition)/Screen.width>DISTANCE_MOVE )
 		{
 			ct_audio.playSound(STATE_AUDIO_NAME.GUI_ARROW);
-			startPostion=newY;
+			startPosition=newY;
 			bannerButtonPressed[10]=false;
 			dragBall(-1);
 		}

@@ -189,7 +189,7 @@ public class ResultControler : MonoBehaviour {
 
 	private GameObject commonUIBackgrond;
 
-	private float startPostion;
+	private float startPosition;
 	
 	public GameObject chanllgeAllObj;
 	
@@ -489,7 +489,7 @@ public class ResultControler : MonoBehaviour {
 		if (GameData.PLAY_MODE == 1) {
 			normal_play_result ();
 		} else if (GameData.PLAY_MODE == 2) {
-			chanpion_play_result ();
+			champion_play_result ();
 		} else if (GameData.PLAY_MODE == 3) {
 			iron_play_result ();
 		} else if (GameData.PLAY_MODE == 7) {
@@ -497,12 +497,12 @@ public class ResultControler : MonoBehaviour {
 		} else if (GameData.PLAY_MODE == 5) {
 			air_play_result ();
 		} else if (GameData.PLAY_MODE == 6) {
-			para_paly_result ();
+			para_play_result ();
 		}
 		Appear ();
 	}
 	
-	public void resutlAnimationInvoke ()
+	public void resultAnimationInvoke ()
 	{
 		Platform.showFreatureView (1);
 		startAnimationTime = Time.time;
@@ -533,7 +533,7 @@ public class ResultControler : MonoBehaviour {
 		commonUIBackgrond.GetComponent <UpMessageDisplay> ().appear ();
 		
 		// The count-up begins 0.7 s after the panels start to appear.
-		Invoke ("resutlAnimationInvoke", 0.7f);
+		Invoke ("resultAnimationInvoke", 0.7f);
 	}
 	
 	public void disAppear ()
@@ -774,7 +774,7 @@ public class ResultControler : MonoBehaviour {
 	
 	private bool ListPress (GameObject button, float newY, int index)
 	{
-		startPostion = newY;
+		startPosition = newY;
 		return false;
 	}
 	
@@ -1011,8 +1011,8 @@ public class ResultControler : MonoBehaviour {
 			index = 2;
 		}
 	
-		int fuck = SceneMessage.sceneBigIndex - 1;
-		int realIndex = AchievementName.bestBarInt [fuck * 3 + index];
+		int bigIndex = SceneMessage.sceneBigIndex - 1;
+		int realIndex = AchievementName.bestBarInt [bigIndex * 3 + index];
 		int barNum = parseBestBarCount (realIndex, holeIndex);
 		
 		// A zero field means no best is recorded for this hole.
@@ -1134,7 +1134,7 @@ public class ResultControler : MonoBehaviour {
 	/// and a digit per hole, for up to 7 holes. The total's sign goes in 14 and its one or two
 	/// digits in 15 and 16.
 	/// </summary>
-	public void chanpionDetailDisplay ()
+	public void championDetailDisplay ()
 	{
 		string[] splitStr = GameData.chamionMessage [GameData.championIndex].cupName.Split (ChampionshipInfo.splitDetail);
 		
@@ -1220,7 +1220,7 @@ public class ResultControler : MonoBehaviour {
 			}
 		}
 		// Championships 0-1 finish after 3 holes, 2-3 after 5, and all others after 7. isComplete
-		// decides the buttons in Update and the cup in chanpion_play_result.
+		// decides the buttons in Update and the cup in champion_play_result.
 		isComplete = false;
 		if (GameData.championIndex >= 0 && GameData.championIndex <= 1) {
 			if (GameData.chamionMessage [GameData.championIndex].complete == 3) {
@@ -1286,7 +1286,7 @@ public class ResultControler : MonoBehaviour {
 		resultFaild = null;
 	}
 	
-	public void para_paly_result () 
+	public void para_play_result () 
 	{
 		chanllgeAllObj.SetActiveRecursively(true);
 		ironObj.SetActiveRecursively(false);
@@ -1466,13 +1466,13 @@ public class ResultControler : MonoBehaviour {
 			res_star [5].active = true;
 		}
 	}
-	public void chanpion_play_result ()
+	public void champion_play_result ()
 	{
 		resultChampionCommon.SetActiveRecursively(true);
 		
 		setChampionDetail ();
 		// This sets isComplete, which the branch below reads, so it must stay before that branch.
-		chanpionDetailDisplay ();
+		championDetailDisplay ();
 		DestroyImmediate(resultWin);
 		resultWin = null;
 		DestroyImmediate(resultFaild);

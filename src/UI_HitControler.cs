@@ -15,7 +15,7 @@ public class UI_HitControler : MonoBehaviour
 
     private Vector3[] circleFrontVec = new Vector3[4];
     private Vector3[] circleFrontNor = new Vector3[4];
-    private Vector2[] cirlceFrontUVs = new Vector2[4];
+    private Vector2[] circleFrontUVs = new Vector2[4];
     private int[] circleFrontTrg = new int[6];
     public MeshFilter circleFront;
     private Mesh circleFrontMesh;
@@ -539,10 +539,10 @@ public class UI_HitControler : MonoBehaviour
         circleFrontNor[2] = Vector3.up;
         circleFrontNor[3] = Vector3.up;
 
-        cirlceFrontUVs[0] = new Vector2(0.0f, 0.0f);
-        cirlceFrontUVs[1] = new Vector2(1f, 0f);
-        cirlceFrontUVs[2] = new Vector2(1f, 1f);
-        cirlceFrontUVs[3] = new Vector2(0.0f, 1f);
+        circleFrontUVs[0] = new Vector2(0.0f, 0.0f);
+        circleFrontUVs[1] = new Vector2(1f, 0f);
+        circleFrontUVs[2] = new Vector2(1f, 1f);
+        circleFrontUVs[3] = new Vector2(0.0f, 1f);
 
         circleFrontTrg[0] = 0;
         circleFrontTrg[1] = 2;
@@ -555,7 +555,7 @@ public class UI_HitControler : MonoBehaviour
         circleFrontMesh.Clear();
         circleFrontMesh.vertices = circleFrontVec;
         circleFrontMesh.normals = circleFrontNor;
-        circleFrontMesh.uv = cirlceFrontUVs;
+        circleFrontMesh.uv = circleFrontUVs;
         circleFrontMesh.triangles = circleFrontTrg;
     }
 
