@@ -61,13 +61,11 @@ public class CT_ChangeCue : MonoBehaviour {
 	}
 		
 	public float getCueDistance () {
-		float dis = cueInfo.getCueDis(cueIndex);
-		return dis;
+		return cueInfo.getCueDis(cueIndex);
 	}
 	
 	public float getCueDistance (int index) {
-		float dis = cueInfo.getCueDis(index);
-		return dis;
+		return cueInfo.getCueDis(index);
 	}
 
 	public float getCueAngle () {

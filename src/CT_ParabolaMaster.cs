@@ -32,7 +32,7 @@ public class CT_ParabolaMaster : MonoBehaviour
 		getStar=index+1;
 		difficulty=index;
 		int unlockedCount=0;
-		for(int i=0;i<4;i++){
+		for(int i=0;i<SceneMessage.SCENE_BIG_NUM;i++){
 			int packBit=1<<i;
 			if((packBit & AchievementName.netLoadGame)!=0){
 				unlockedCount++;
@@ -41,7 +41,7 @@ public class CT_ParabolaMaster : MonoBehaviour
 		int[] unlockedPacks=new int[unlockedCount];
 		int packChoice=Random.Range (0, unlockedCount);
 		unlockedCount=0;
-		for(int i=0;i<4;i++){
+		for(int i=0;i<SceneMessage.SCENE_BIG_NUM;i++){
 			int packBit=1<<i;
 			if((packBit & AchievementName.netLoadGame)!=0){
 				unlockedPacks[unlockedCount]=i;

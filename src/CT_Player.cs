@@ -674,8 +674,8 @@ public class CT_Player : MonoBehaviour
   }
 
   UnityEngine.Object temp =  Resources.Load("Gaming/Prefab/wind" + index);
-  leaf1 = (GameObject)Instantiate(temp as GameObject);
-  leaf2 = (GameObject)Instantiate(temp as GameObject);
+  leaf1 = (GameObject)Instantiate(temp);
+  leaf2 = (GameObject)Instantiate(temp);
   setPara(leaf1);
   setPara(leaf2);
   // sceneBigIndex must be 1–4, or indexing yezi throws. The two materials are shared by every pair

@@ -15,7 +15,7 @@ public class CT_TimeRush : MonoBehaviour {
 	}
 	public void init(int index){
 		int unlockedCount=0;
-		for(int i=0;i<4;i++){
+		for(int i=0;i<SceneMessage.SCENE_BIG_NUM;i++){
 			int packBit=1<<i;
 			if((packBit & AchievementName.netLoadGame)!=0){
 				unlockedCount++;
@@ -24,7 +24,7 @@ public class CT_TimeRush : MonoBehaviour {
 		int[] unlockedPacks=new int[unlockedCount];
 		int packChoice=Random.Range (0, unlockedCount);
 		unlockedCount=0;
-		for(int i=0;i<4;i++){
+		for(int i=0;i<SceneMessage.SCENE_BIG_NUM;i++){
 			int packBit=1<<i;
 			if((packBit & AchievementName.netLoadGame)!=0){
 				unlockedPacks[unlockedCount]=i;

@@ -1140,8 +1140,7 @@ public class ResultControler : MonoBehaviour {
 		
 		ct_champion.initStr ();
 		ct_champion.displayName (resultChampionCupName, int.Parse (splitStr[0]), int.Parse (splitStr[1]), 0, 0.235f, true);
-		int[] tmpArray = new int[3];
-		tmpArray = ct_champion.getAllHoleMessage (GameData.championIndex);
+		int[] tmpArray = ct_champion.getAllHoleMessage (GameData.championIndex);
 		for (int i = 0; i < 3; i ++) {
 			placeMessage [i].holeSum = tmpArray [i];
 			placeMessage [i].index = i;
@@ -1494,8 +1493,7 @@ public class ResultControler : MonoBehaviour {
 			}
 			
 			
-			int[] tmpArray = new int[3];
-			tmpArray = ct_champion.getAllHoleMessage (GameData.championIndex);
+			int[] tmpArray = ct_champion.getAllHoleMessage (GameData.championIndex);
 			if (tmpArray [0] <= tmpArray [1] && tmpArray [0] <= tmpArray [2]) {
 				championCup [0].guiTexture.texture = championCupPic [cupIndex];
 				championCup [1].active = false;

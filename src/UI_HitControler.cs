@@ -7,7 +7,7 @@ public class UI_HitControler : MonoBehaviour
     /// and the outer edge at 19 to 37, so point i + 19 is the outer partner of point i.
     /// </summary>
     private const int PATH_COUNT = 18;
-    private const float ONE_OVER_PATH_COUNT = 1.0f/(float)PATH_COUNT;
+    private const float ONE_OVER_PATH_COUNT = 1.0f/PATH_COUNT;
     private const int HALF_SIDE_PATH_COUNT = 19;
     private const int PATH_POINT_COUNT = 38;
 
@@ -25,7 +25,7 @@ public class UI_HitControler : MonoBehaviour
     /// Point 6 is one third of the 18 segments, matching SEPERATE_PERCENT.
     /// </summary>
     private const int BACKGROUND_SEPERATE_INDEX = 6;
-    public const float SEPERATE_PERCENT = 1.0f/(float)3.0f;
+    public const float SEPERATE_PERCENT = 1.0f/3.0f;
 
     private Vector3[] backgroundVec = new Vector3[PATH_POINT_COUNT];
     private Vector3[] backgroundNor = new Vector3[PATH_POINT_COUNT];
