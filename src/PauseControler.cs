@@ -419,7 +419,7 @@ public class PauseControler : MonoBehaviour
 			}
 			else
 			{
-				commonUIBackgrond.GetComponent<UpMessageDisplay>().UI_Click(-3);
+				commonUIBackgrond.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDGOLD);
 			}
 		}
 		else
@@ -434,7 +434,7 @@ public class PauseControler : MonoBehaviour
 			}
 			else
 			{
-				commonUIBackgrond.GetComponent<UpMessageDisplay>().UI_Click(-4);
+				commonUIBackgrond.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDMONEY);
 			}
 		}
 	}

@@ -12,8 +12,8 @@ public class UpMessageDisplay : MonoBehaviour
 	/// </summary>
 	private const int SETTING = -1;
 	private const int ADDEXP = -2;
-	private const int ADDGOLD = -3;
-	private const int ADDMONEY = -4;
+	public const int ADDGOLD = -3;
+	public const int ADDMONEY = -4;
 
 	public delegate bool ClickMethod (int index);
 	
