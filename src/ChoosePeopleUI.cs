@@ -530,7 +530,7 @@ public class ChoosePeopleUI : MonoBehaviour {
 				peopleDispalyInit();
 
 			} else {
-				commonMaster.upMessage.GetComponent<UpMessageDisplay>().UI_Click(-4);
+				commonMaster.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDMONEY);
 			}
 			buyHide();
 		} else {

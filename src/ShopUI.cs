@@ -431,24 +431,24 @@ public class ShopUI : MonoBehaviour
 		{
 		case ShopUI.ShopState.ballBuy:
 			this.n_buttonState = ShopUI.ButtonState.ballBuy;
-			this.buttonBehaviour(Input.mousePosition, this.tmpPhase, this.buyBallAdd, ref this.bannerButtonPressed[42], new ShopUI.PressMethod(this.iconButtonPress), new ShopUI.NormalMethod(this.iconButtonUnpressed), new ShopUI.ClickMethod(this.UI_Click), -5, this.n_buttonState, 0);
-			this.buttonBehaviour(Input.mousePosition, this.tmpPhase, this.buyBallGlus, ref this.bannerButtonPressed[43], new ShopUI.PressMethod(this.iconButtonPress), new ShopUI.NormalMethod(this.iconButtonUnpressed), new ShopUI.ClickMethod(this.UI_Click), -4, this.n_buttonState, 0);
-			this.buttonBehaviour(Input.mousePosition, this.tmpPhase, this.buyBallOk, ref this.bannerButtonPressed[44], new ShopUI.PressMethod(this.iconButtonPress), new ShopUI.NormalMethod(this.iconButtonUnpressed), new ShopUI.ClickMethod(this.UI_Click), -3, this.n_buttonState, 0);
+			this.buttonBehaviour(Input.mousePosition, this.tmpPhase, this.buyBallAdd, ref this.bannerButtonPressed[42], new ShopUI.PressMethod(this.iconButtonPress), new ShopUI.NormalMethod(this.iconButtonUnpressed), new ShopUI.ClickMethod(this.UI_Click), ShopUI.BUY_ADD_BUTTON, this.n_buttonState, 0);
+			this.buttonBehaviour(Input.mousePosition, this.tmpPhase, this.buyBallGlus, ref this.bannerButtonPressed[43], new ShopUI.PressMethod(this.iconButtonPress), new ShopUI.NormalMethod(this.iconButtonUnpressed), new ShopUI.ClickMethod(this.UI_Click), ShopUI.BUY_GLUS_BUTTON, this.n_buttonState, 0);
+			this.buttonBehaviour(Input.mousePosition, this.tmpPhase, this.buyBallOk, ref this.bannerButtonPressed[44], new ShopUI.PressMethod(this.iconButtonPress), new ShopUI.NormalMethod(this.iconButtonUnpressed), new ShopUI.ClickMethod(this.UI_Click), ShopUI.BUY_OK_BUTTON, this.n_buttonState, 0);
 			// A release outside the ball dialog counts as No (-6). It closes the dialog without
 			// buying.
 			if (this.tmpPhase == 2 && !this.inArea(Input.mousePosition, this.buyBallBackground, 0))
 			{
-				this.UI_Click(-6, ShopUI.ButtonState.ballBuy);
+				this.UI_Click(ShopUI.BUY_NO_BUTTON, ShopUI.ButtonState.ballBuy);
 			}
 			break;
 		case ShopUI.ShopState.commonBuy:
 			this.n_buttonState = ShopUI.ButtonState.commonBuy;
-			this.buttonBehaviour(Input.mousePosition, this.tmpPhase, this.commonBuyYes, ref this.bannerButtonPressed[40], new ShopUI.PressMethod(this.bannerButtonPress), new ShopUI.NormalMethod(this.bannerButtonUnpressed), new ShopUI.ClickMethod(this.UI_Click), -7, this.n_buttonState, 1);
-			this.buttonBehaviour(Input.mousePosition, this.tmpPhase, this.commonBuyNo, ref this.bannerButtonPressed[41], new ShopUI.PressMethod(this.bannerButtonPress), new ShopUI.NormalMethod(this.bannerButtonUnpressed), new ShopUI.ClickMethod(this.UI_Click), -6, this.n_buttonState, 1);
+			this.buttonBehaviour(Input.mousePosition, this.tmpPhase, this.commonBuyYes, ref this.bannerButtonPressed[40], new ShopUI.PressMethod(this.bannerButtonPress), new ShopUI.NormalMethod(this.bannerButtonUnpressed), new ShopUI.ClickMethod(this.UI_Click), ShopUI.BUY_YES_BUTTON, this.n_buttonState, 1);
+			this.buttonBehaviour(Input.mousePosition, this.tmpPhase, this.commonBuyNo, ref this.bannerButtonPressed[41], new ShopUI.PressMethod(this.bannerButtonPress), new ShopUI.NormalMethod(this.bannerButtonUnpressed), new ShopUI.ClickMethod(this.UI_Click), ShopUI.BUY_NO_BUTTON, this.n_buttonState, 1);
 			// A release outside the purchase dialog counts as No.
 			if (this.tmpPhase == 2 && !this.inArea(Input.mousePosition, this.commonBuyBackground, 0))
 			{
-				this.UI_Click(-6, ShopUI.ButtonState.commonBuy);
+				this.UI_Click(ShopUI.BUY_NO_BUTTON, ShopUI.ButtonState.commonBuy);
 			}
 			break;
 		case ShopUI.ShopState.wait:
@@ -826,7 +826,7 @@ public class ShopUI : MonoBehaviour
 	/// </summary>
 	public void ballBuyClick(int index)
 	{
-		if (index == -5)
+		if (index == ShopUI.BUY_ADD_BUTTON)
 		{
 			this.buyBallAdd.animation.Play("button_icon_unpressed");
 			// The owned count plus the amount being added must stay below MAX_BALL_COUNT before
@@ -864,7 +864,7 @@ public class ShopUI : MonoBehaviour
 		}
 		else
 		{
-			if (index == -4)
+			if (index == ShopUI.BUY_GLUS_BUTTON)
 			{
 				this.buyBallGlus.animation.Play("button_icon_unpressed");
 				if (this.buyBallCount > 0)
@@ -893,7 +893,7 @@ public class ShopUI : MonoBehaviour
 			}
 			else
 			{
-				if (index == -3)
+				if (index == ShopUI.BUY_OK_BUTTON)
 				{
 					this.buyBallOk.animation.Play("button_icon_unpressed");
 					// The whole amount is checked again at OK. With an amount of 0 this passes,
@@ -950,7 +950,7 @@ public class ShopUI : MonoBehaviour
 	/// </summary>
 	public void commonBuyClick(int index)
 	{
-		if (index == -7)
+		if (index == ShopUI.BUY_YES_BUTTON)
 		{
 			this.commonBuyYes.animation.Play("button_banner_unpressed");
 			if (this.n_disState == ShopUI.DisplayState.cloth)
@@ -977,7 +977,7 @@ public class ShopUI : MonoBehaviour
 						}
 						else
 						{
-							this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(-3);
+							this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDGOLD);
 						}
 					}
 					else
@@ -1004,11 +1004,11 @@ public class ShopUI : MonoBehaviour
 							// message -4.
 							if (AchievementName.nowGold - num < 0)
 							{
-								this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(-3);
+								this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDGOLD);
 							}
 							else
 							{
-								this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(-4);
+								this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDMONEY);
 							}
 						}
 					}
@@ -1029,7 +1029,7 @@ public class ShopUI : MonoBehaviour
 						}
 						else
 						{
-							this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(-4);
+							this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDMONEY);
 						}
 					}
 					else
@@ -1048,7 +1048,7 @@ public class ShopUI : MonoBehaviour
 						}
 						else
 						{
-							this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(-4);
+							this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDMONEY);
 						}
 					}
 				}
@@ -1080,7 +1080,7 @@ public class ShopUI : MonoBehaviour
 							}
 							else
 							{
-								this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(-3);
+								this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDGOLD);
 							}
 						}
 						else
@@ -1102,11 +1102,11 @@ public class ShopUI : MonoBehaviour
 							{
 								if (AchievementName.nowGold - num2 < 0)
 								{
-									this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(-3);
+									this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDGOLD);
 								}
 								else
 								{
-									this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(-4);
+									this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDMONEY);
 								}
 							}
 						}
@@ -1127,7 +1127,7 @@ public class ShopUI : MonoBehaviour
 							}
 							else
 							{
-								this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(-4);
+								this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDMONEY);
 							}
 						}
 						else
@@ -1144,7 +1144,7 @@ public class ShopUI : MonoBehaviour
 							}
 							else
 							{
-								this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(-4);
+								this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDMONEY);
 							}
 						}
 					}
@@ -1173,7 +1173,7 @@ public class ShopUI : MonoBehaviour
 								}
 								else
 								{
-									this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(-3);
+									this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDGOLD);
 								}
 							}
 							else
@@ -1195,11 +1195,11 @@ public class ShopUI : MonoBehaviour
 								{
 									if (AchievementName.nowGold - sellNum < 0)
 									{
-										this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(-3);
+										this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDGOLD);
 									}
 									else
 									{
-										this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(-4);
+										this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDMONEY);
 									}
 								}
 							}
@@ -1220,7 +1220,7 @@ public class ShopUI : MonoBehaviour
 								}
 								else
 								{
-									this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(-4);
+									this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDMONEY);
 								}
 							}
 							else
@@ -1237,7 +1237,7 @@ public class ShopUI : MonoBehaviour
 								}
 								else
 								{
-									this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(-4);
+									this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDMONEY);
 								}
 							}
 						}
@@ -1250,7 +1250,7 @@ public class ShopUI : MonoBehaviour
 		}
 		else
 		{
-			if (index == -6)
+			if (index == ShopUI.BUY_NO_BUTTON)
 			{
 				this.commonBuyNo.animation.Play("button_banner_unpressed");
 				this.commonBuyHide();
