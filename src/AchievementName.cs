@@ -687,7 +687,7 @@ public class AchievementName : MonoBehaviour
     /// 0/0 and checkThisAchNew returns false for this category, so read the reward before calling
     /// this.
     /// </summary>
-    public static void recive(int index)
+    public static void receive(int index)
     {
          int valueCount =0;
         if (index >= 0 && index <= 6)
@@ -828,7 +828,7 @@ public class AchievementName : MonoBehaviour
 
     /// <summary>
     /// Builds each category's progress text from the claimed tier (old*), not the reached tier. The
-    /// target therefore stays on the next unclaimed tier until recive runs.
+    /// target therefore stays on the next unclaimed tier until receive runs.
     /// </summary>
     public static void checkDestribe()
     {

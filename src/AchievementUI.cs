@@ -706,7 +706,7 @@ public class AchievementUI : MonoBehaviour
             receiveButton.animation.Play("button_banner_unpressed");
 
             // Pays out the entry last opened, which was recorded when its panel was shown.
-            recive(receiveIndex);
+            receive(receiveIndex);
 
             hideDestribeAch();
 
@@ -726,29 +726,29 @@ public class AchievementUI : MonoBehaviour
     #endregion
 
     /// <summary>
-    /// The reward is read before AchievementName.recive runs. The up-message is given the balance
+    /// The reward is read before AchievementName.receive runs. The up-message is given the balance
     /// from before the reward is added, and the new totals are saved afterwards.
     /// </summary>
-    public void recive(int index)
+    public void receive(int index)
     {
-        AchievementName.reward tmpr = AchievementName.getReward(index);
+        AchievementName.reward prize = AchievementName.getReward(index);
 
-        AchievementName.recive(index);
+        AchievementName.receive(index);
         AchievementName.checkDestribe();
 
         // A reward with a nonzero gold value is shown as gold, otherwise as money.
-        if (tmpr.gold != 0)
+        if (prize.gold != 0)
         {
-            commonMaster.upMessage.GetComponent<UpMessageDisplay>().changNumberMessage(tmpr.gold, AchievementName.nowGold, "gold");
+            commonMaster.upMessage.GetComponent<UpMessageDisplay>().changNumberMessage(prize.gold, AchievementName.nowGold, "gold");
         }
         else
         {
-            commonMaster.upMessage.GetComponent<UpMessageDisplay>().changNumberMessage(tmpr.money, AchievementName.nowMoney, "money");
+            commonMaster.upMessage.GetComponent<UpMessageDisplay>().changNumberMessage(prize.money, AchievementName.nowMoney, "money");
         }
-        AchievementName.nowGold += tmpr.gold;
-        AchievementName.nowMoney += tmpr.money;
+        AchievementName.nowGold += prize.gold;
+        AchievementName.nowMoney += prize.money;
         // With a gold reward, the money shown is refreshed once the reward's money is added.
-        if (tmpr.gold != 0) commonMaster.upMessage.GetComponent<UpMessageDisplay>().setNumberMessage("money");
+        if (prize.gold != 0) commonMaster.upMessage.GetComponent<UpMessageDisplay>().setNumberMessage("money");
 
         GameData.checkGold();
         GameData.checkMoney();

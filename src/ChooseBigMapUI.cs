@@ -168,10 +168,10 @@ public class ChooseBigMapUI : MonoBehaviour
                 if (dian == 3)
                     dian = 0;
                 // One segment per ninth: progress 0.5 lights 4.
-                int a=(int)(wwwProgress / (1f / 9f));
-                for (int i = 0; i <a; i++)
+                int litSegments=(int)(wwwProgress / (1f / 9f));
+                for (int i = 0; i <litSegments; i++)
                     loadProgress[i].active = true;
-                for (int i = a; i < 9; i++)
+                for (int i = litSegments; i < 9; i++)
                     loadProgress[i].active = false;
             }
         }
@@ -416,8 +416,8 @@ public class ChooseBigMapUI : MonoBehaviour
                     int curTo = 1<<index;
                     // courtLock holds one bit per open hole of each pack; sceneBigIndex is
                     // 1-based. A locked hole ignores the click.
-                    int ss=(curTo & AchievementName.courtLock[SceneMessage.sceneBigIndex - 1]);
-                    if (ss == 0)
+                    int holeOpen=(curTo & AchievementName.courtLock[SceneMessage.sceneBigIndex - 1]);
+                    if (holeOpen == 0)
                     {
                         return false;
                     }
@@ -791,7 +791,7 @@ public class ChooseBigMapUI : MonoBehaviour
         }
 
         // Total stars per owned pack, in display order.
-        int[] aa=getAllLStar(mapIndex);
+        int[] packStars=getAllLStar(mapIndex);
         // Removes text generated earlier (objects named with "Game") before redrawing.
         foreach (Transform child in  bigMapParent.GetComponentsInChildren<Transform>())
         {
@@ -805,8 +805,8 @@ public class ChooseBigMapUI : MonoBehaviour
         for (int i = 0; i < hasBigMapCount; i++)
         {
             // Two digits suffice, the maximum being 54 (18 holes × 3 stars): 7 becomes "07/54".
-            int first = aa[i] / 10;
-            int second = aa[i] % 10;
+            int first = packStars[i] / 10;
+            int second = packStars[i] % 10;
 
             string s = first + "" + second + "/54";
             modeMaster.commonUI.wordDisplay(s, new Vector3(0.68f, number - i * 0.32f, 14), bigMapParent, "Map",0.9f,1f);

@@ -76,7 +76,7 @@ public class ChoosePeopleUI : MonoBehaviour {
 		return 1;
 	}
 
-	private void peopleDispalyInit() {
+	private void peopleDisplayInit() {
 		peopleIndex = 0;
 		GameObject obj = Resources.Load("Gaming/Prefab/AllPeople") as GameObject;
 		int sex = 0;
@@ -119,7 +119,7 @@ public class ChoosePeopleUI : MonoBehaviour {
 	}
 
 	public void init() {
-		peopleDispalyInit();
+		peopleDisplayInit();
 
 		displaySkill();
 
@@ -522,12 +522,12 @@ public class ChoosePeopleUI : MonoBehaviour {
 
 				displaySkill();
 
-			// DestroyImmediate is used so the slots read as null right away. peopleDispalyInit
+			// DestroyImmediate is used so the slots read as null right away. peopleDisplayInit
 			// only rebuilds null slots, so all four are rebuilt with fresh lock visuals.
 			for (int i = 0; i < 4; i++) {
 					DestroyImmediate(peopleObj[i]);
 				}
-				peopleDispalyInit();
+				peopleDisplayInit();
 
 			} else {
 				commonMaster.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDMONEY);

@@ -10,7 +10,7 @@ public class PeoplePrefab : MonoBehaviour {
 	/// <summary>
 	/// Root of the character hierarchy, set by init. displayGirl1Cloth scans it to load textures.
 	/// </summary>
-	private GameObject gril;
+	private GameObject girl;
 	//物体状态与材质状态对应
 	//common
 	private const int GIRL_A_HEAD = 0;
@@ -30,7 +30,7 @@ public class PeoplePrefab : MonoBehaviour {
 	private const int GIRL_XUEZI_R = 14;
 	private const int GIRL_GLOVES = 15;
 	/// <summary>
-	/// Also used as a material index (m[16], "boy_A_head") and as the girl outfit number 16.
+	/// Also used as a material index (materials[16], "boy_A_head") and as the girl outfit number 16.
 	/// </summary>
 	private const int commonNum = 16;
 	//common clothes
@@ -102,7 +102,7 @@ public class PeoplePrefab : MonoBehaviour {
 	private GameObject[] commonBoyObj = new GameObject[12];
 	
 	//3DModelMaterial
-	private Material[] m = new Material[MATER_LENGTH];
+	private Material[] materials = new Material[MATER_LENGTH];
 	private string[] materialStr = new string[MATER_LENGTH];
 	
 	/// <summary>
@@ -110,10 +110,10 @@ public class PeoplePrefab : MonoBehaviour {
 	/// destoryObj, displayCue or displayGlove.
 	/// </summary>
 	public void init(GameObject girl){
-		this.gril = girl;
-		// The order of these names fixes the indices of m. The GIRL_* and commonNum constants are
-		// also used as indices into m. For example m[GIRL_XUEZI_L] is m[13],
-		// "girlA_boyA_YuanJian_YiFu", and m[commonNum] is m[16], "boy_A_head". Reordering or
+		this.girl = girl;
+		// The order of these names fixes the indices of materials. The GIRL_* and commonNum constants are
+		// also used as indices into materials. For example materials[GIRL_XUEZI_L] is materials[13],
+		// "girlA_boyA_YuanJian_YiFu", and materials[commonNum] is materials[16], "boy_A_head". Reordering or
 		// inserting a name shifts every one of those lookups.
 		materialStr[0] = "QiuGan";
 		materialStr[1] = "girl_A_head";
@@ -138,13 +138,13 @@ public class PeoplePrefab : MonoBehaviour {
 		materialStr[20] = "boyA_HuanZhuang_YiFu_09";
 		for (int i=0;i<MATER_LENGTH;i++){
 			// Every name must exist under Resources/Gaming/Metarial/people/. Resources.Load
-			// returns null for a missing asset, and that null stays in m.
-			m[i] = Resources.Load("Gaming/Metarial/people/"+materialStr[i]) as Material;
+			// returns null for a missing asset, and that null stays in materials.
+			materials[i] = Resources.Load("Gaming/Metarial/people/"+materialStr[i]) as Material;
 		}
-		// GetComponentInChildren<Transform>() returns gril's own transform. Iterating a Transform
+		// GetComponentInChildren<Transform>() returns girl's own transform. Iterating a Transform
 		// visits only its direct children, so only direct children named "boy" and "girl" are
 		// examined here.
-		foreach(Transform child in gril.GetComponentInChildren<Transform>()){
+		foreach(Transform child in girl.GetComponentInChildren<Transform>()){
 			if(child.name.Equals("boy")){
 				boy_all = child.gameObject;
 				// GetComponentsInChildren finds only active nodes, the parent included. init must
@@ -199,91 +199,91 @@ public class PeoplePrefab : MonoBehaviour {
 				}
 			}
 			if(child.name.Equals("girl")){
-				foreach(Transform transfrom in child.gameObject.GetComponentsInChildren<Transform>()){
+				foreach(Transform childPart in child.gameObject.GetComponentsInChildren<Transform>()){
 					//yuanjian_A
-					if(transfrom.name.Contains("girl_body")){
-						yuanjian_A_body = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_A_YuanJian_Duanku")){
-						yuanjian_A_duanku = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_A_YuanJian_hair1")){
-						yuanjian_A_hair1 = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_A_YuanJian_hair2")){
-						yuanjian_A_hair2 = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_A_YuanJian_hair3")){
-						yuanjian_A_hair3 = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_A_YuanJian_hair4")){
-						yuanjian_A_hair4 = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_A_YuanJian_TouShi")){
-						yuanjian_A_toushi = transfrom.gameObject;
+					if(childPart.name.Contains("girl_body")){
+						yuanjian_A_body = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_A_YuanJian_Duanku")){
+						yuanjian_A_duanku = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_A_YuanJian_hair1")){
+						yuanjian_A_hair1 = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_A_YuanJian_hair2")){
+						yuanjian_A_hair2 = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_A_YuanJian_hair3")){
+						yuanjian_A_hair3 = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_A_YuanJian_hair4")){
+						yuanjian_A_hair4 = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_A_YuanJian_TouShi")){
+						yuanjian_A_toushi = childPart.gameObject;
 					}
 					
 					//yuanjian_B
-					else if(transfrom.name.Contains("girl_B_YuanJian_body")){
-						yuanjian_B_body = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_B_YuanJian_Kuzi")){
-						yuanjian_B_kuzi = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_B_YuanJian_hair")){
-						yuanjian_B_hair = transfrom.gameObject;
-					}else if(transfrom.name.Contains ("girl_B_YuanJian_shose_L")){
-						yuanjian_B_shoe_l = transfrom.gameObject;
-					}else if(transfrom.name.Contains ("girl_B_YuanJian_shose_R")){
-						yuanjian_B_shoe_r = transfrom.gameObject;
+					else if(childPart.name.Contains("girl_B_YuanJian_body")){
+						yuanjian_B_body = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_B_YuanJian_Kuzi")){
+						yuanjian_B_kuzi = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_B_YuanJian_hair")){
+						yuanjian_B_hair = childPart.gameObject;
+					}else if(childPart.name.Contains ("girl_B_YuanJian_shose_L")){
+						yuanjian_B_shoe_l = childPart.gameObject;
+					}else if(childPart.name.Contains ("girl_B_YuanJian_shose_R")){
+						yuanjian_B_shoe_r = childPart.gameObject;
 					}
 					
 					//girlClothes1
-					else if(transfrom.name.Equals("girl_clothes_1")){
-						girlClothObj[0]=transfrom.gameObject;
-					}else if(transfrom.name.Equals("girl_clothes_3")){
-						girlClothObj[1]=transfrom.gameObject;
-					}else if(transfrom.name.Equals("girl_clothes_4")){
-						girlClothObj[2]=transfrom.gameObject;
-					}else if(transfrom.name.Equals("girl_clothes_6")){
-						girlClothObj[3]=transfrom.gameObject;
-					}else if(transfrom.name.Equals("girl_clothes_7")){
-						girlClothObj[4]=transfrom.gameObject;
-					}else if(transfrom.name.Equals("girl_clothes_10")){
-						girlClothObj[5]=transfrom.gameObject;
+					else if(childPart.name.Equals("girl_clothes_1")){
+						girlClothObj[0]=childPart.gameObject;
+					}else if(childPart.name.Equals("girl_clothes_3")){
+						girlClothObj[1]=childPart.gameObject;
+					}else if(childPart.name.Equals("girl_clothes_4")){
+						girlClothObj[2]=childPart.gameObject;
+					}else if(childPart.name.Equals("girl_clothes_6")){
+						girlClothObj[3]=childPart.gameObject;
+					}else if(childPart.name.Equals("girl_clothes_7")){
+						girlClothObj[4]=childPart.gameObject;
+					}else if(childPart.name.Equals("girl_clothes_10")){
+						girlClothObj[5]=childPart.gameObject;
 					}
 					
 					//common
-					else if(transfrom.name.Contains("girl_A_head")){
-						commonObj[GIRL_A_HEAD] = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_B_head")){
-						commonObj[GIRL_B_HEAD] = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_DuaiKu")){
-						commonObj[GIRL_DUANKU] = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_hand")){
-						commonObj[GIRL_HAND] = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_HuDieJie_01")){
-						commonObj[GIRL_HUDIEJIE1] = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_HuDieJie_02")){
-						commonObj[GIRL_HUDIEJIE2] = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_HuDieJie_03")){
-						commonObj[GIRL_HUDIEJIE3] = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_KuZi")){
-						commonObj[GIRL_KUZI] = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_leg_L")){
-						commonObj[GIRL_LEG_L] = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_leg_R")){
-						commonObj[GIRL_LEG_R] = transfrom.gameObject;
-					}else if(transfrom.name.Contains("girl_QunZi")){
-						commonObj[GIRL_QUNZI] = transfrom.gameObject;
-					}else if(transfrom.name.Contains ("girl_shoes_L")){
-						commonObj[GIRL_SHOE_L] = transfrom.gameObject;
-					}else if(transfrom.name.Contains ("girl_shoes_R")){
-						commonObj[GIRL_SHOE_R] = transfrom.gameObject;
-					}else if(transfrom.name.Contains ("girl_XueZi_L")){
-						commonObj[GIRL_XUEZI_L] = transfrom.gameObject;
-					}else if(transfrom.name.Contains ("girl_XueZi_R")){
-						commonObj[GIRL_XUEZI_R] = transfrom.gameObject;
-					}else if(transfrom.name.Contains ("gloves_1")){
-						commonObj[GIRL_GLOVES] = transfrom.gameObject;
-					}else if(transfrom.name.Equals("girl_A_YuanJian")){
-						girl_all_A = transfrom.gameObject;
-					}else if(transfrom.name.Equals("girl_B_YuanJian")){
-						girl_all_B = transfrom.gameObject;
-					}else if(transfrom.name.Equals("girl_HuanZhuang_clothes")){
-						girl_all_huanzhuang = transfrom.gameObject;
+					else if(childPart.name.Contains("girl_A_head")){
+						commonObj[GIRL_A_HEAD] = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_B_head")){
+						commonObj[GIRL_B_HEAD] = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_DuaiKu")){
+						commonObj[GIRL_DUANKU] = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_hand")){
+						commonObj[GIRL_HAND] = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_HuDieJie_01")){
+						commonObj[GIRL_HUDIEJIE1] = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_HuDieJie_02")){
+						commonObj[GIRL_HUDIEJIE2] = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_HuDieJie_03")){
+						commonObj[GIRL_HUDIEJIE3] = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_KuZi")){
+						commonObj[GIRL_KUZI] = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_leg_L")){
+						commonObj[GIRL_LEG_L] = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_leg_R")){
+						commonObj[GIRL_LEG_R] = childPart.gameObject;
+					}else if(childPart.name.Contains("girl_QunZi")){
+						commonObj[GIRL_QUNZI] = childPart.gameObject;
+					}else if(childPart.name.Contains ("girl_shoes_L")){
+						commonObj[GIRL_SHOE_L] = childPart.gameObject;
+					}else if(childPart.name.Contains ("girl_shoes_R")){
+						commonObj[GIRL_SHOE_R] = childPart.gameObject;
+					}else if(childPart.name.Contains ("girl_XueZi_L")){
+						commonObj[GIRL_XUEZI_L] = childPart.gameObject;
+					}else if(childPart.name.Contains ("girl_XueZi_R")){
+						commonObj[GIRL_XUEZI_R] = childPart.gameObject;
+					}else if(childPart.name.Contains ("gloves_1")){
+						commonObj[GIRL_GLOVES] = childPart.gameObject;
+					}else if(childPart.name.Equals("girl_A_YuanJian")){
+						girl_all_A = childPart.gameObject;
+					}else if(childPart.name.Equals("girl_B_YuanJian")){
+						girl_all_B = childPart.gameObject;
+					}else if(childPart.name.Equals("girl_HuanZhuang_clothes")){
+						girl_all_huanzhuang = childPart.gameObject;
 					}
 				}
 			}
@@ -353,16 +353,16 @@ public class PeoplePrefab : MonoBehaviour {
 	//球杆
 	public void displayCue(int index){
 		// Texture name is "QiuGan" followed by the index; for example index 2 loads
-		// Gaming/Texture/Cue/QiuGan2. This changes m[0], so every renderer that shares that
+		// Gaming/Texture/Cue/QiuGan2. This changes materials[0], so every renderer that shares that
 		// material changes too. A missing texture gives null.
-		m[0].mainTexture = Resources.Load("Gaming/Texture/Cue/QiuGan"+index) as Texture;
+		materials[0].mainTexture = Resources.Load("Gaming/Texture/Cue/QiuGan"+index) as Texture;
 	}
 	
 	//球手套
 	public void displayGlove(int index){
 		// Texture name is "ShouTao" followed by the index; for example index 4 loads
 		// Gaming/Texture/Gloves/ShouTao4. Applies to whatever slot 15 holds at the time.
-		m[15].mainTexture = Resources.Load("Gaming/Texture/Gloves/ShouTao"+index) as Texture;
+		materials[15].mainTexture = Resources.Load("Gaming/Texture/Gloves/ShouTao"+index) as Texture;
 	}
 	
 	
@@ -399,7 +399,7 @@ public class PeoplePrefab : MonoBehaviour {
 			destory(boy_B_leg_r);
 			destory(boy_B_shoes_l);
 			destory(boy_B_shoes_r);
-			// Base outfit on the A parts. Clothes take m[13] and the hair and head take m[16].
+			// Base outfit on the A parts. Clothes take materials[13] and the hair and head take materials[16].
 			if(index == 0){
 				destory(boy_huangzhuan_pifeng);
 				destory(boy_huangzhuan_xiaochou);
@@ -414,14 +414,14 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_KUZI]);
 				
 				
-				boy_A_duanku.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				boy_A_body.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonBoyObj[BOY_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
+				boy_A_duanku.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				boy_A_body.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonBoyObj[BOY_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
 			}else if(index == 1){
 				// Outfits 1 to 10 switch from the A body and shorts to the shared body parts.
 				destory(boy_A_duanku);
@@ -433,18 +433,18 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_B_HAND]);
 				destory(commonBoyObj[BOY_KUZI]);
 				
-				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonBoyObj[BOY_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				// m[18] is "boyA_HuanZhuang_YiFu_03". Outfits 2 and 3 use m[19] and m[20], the _04
+				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonBoyObj[BOY_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				// materials[18] is "boyA_HuanZhuang_YiFu_03". Outfits 2 and 3 use materials[19] and materials[20], the _04
 				// and _09 entries.
-				commonBoyObj[BOY_DUANKU].GetComponent<SkinnedMeshRenderer>().material = m[18];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[18];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[18];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[18];
+				commonBoyObj[BOY_DUANKU].GetComponent<SkinnedMeshRenderer>().material = materials[18];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[18];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[18];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[18];
 			}else if(index == 2){
 				destory(boy_A_duanku);
 				destory(boy_A_body);
@@ -455,16 +455,16 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_B_HAND]);
 				destory(commonBoyObj[BOY_KUZI]);
 				
-				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonBoyObj[BOY_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[19];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[19];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[19];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_DUANKU].GetComponent<SkinnedMeshRenderer>().material = m[19];
+				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonBoyObj[BOY_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[19];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[19];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[19];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_DUANKU].GetComponent<SkinnedMeshRenderer>().material = materials[19];
 			}else if(index == 3){
 				destory(boy_A_duanku);
 				destory(boy_A_body);
@@ -477,14 +477,14 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_LEG_L]);
 				destory(commonBoyObj[BOY_LEG_R]);
 				
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[20];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[20];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[20];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[20];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[20];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[20];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[20];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[20];
 			}else if(index == 4){
 				destory(boy_A_duanku);
 				destory(boy_A_body);
@@ -497,16 +497,16 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_LEG_L]);
 				destory(commonBoyObj[BOY_LEG_R]);
 				
-				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				// m[4] is "girl_boy_HuanZhuang_02". In general m[k] for k from 3 to 12 is
-				// HuanZhuang number k minus 2; for example m[7] is _05 and m[9] is _07.
-				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[4];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[4];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[4];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[4];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
+				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				// materials[4] is "girl_boy_HuanZhuang_02". In general materials[k] for k from 3 to 12 is
+				// HuanZhuang number k minus 2; for example materials[7] is _05 and materials[9] is _07.
+				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[4];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[4];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[4];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[4];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
 			}else if(index == 5){
 				destory(boy_A_duanku);
 				destory(boy_A_body);
@@ -519,14 +519,14 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_LEG_L]);
 				destory(commonBoyObj[BOY_LEG_R]);
 				
-				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
+				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
 			}else if(index == 6){
 				destory(boy_A_duanku);
 				destory(boy_A_body);
@@ -539,14 +539,14 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_LEG_L]);
 				destory(commonBoyObj[BOY_LEG_R]);
 				
-				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[9];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[9];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[9];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[9];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
+				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[9];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[9];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[9];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[9];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
 			}else if(index == 7){
 				destory(boy_A_duanku);
 				destory(boy_A_body);
@@ -559,15 +559,15 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_LEG_L]);
 				destory(commonBoyObj[BOY_LEG_R]);
 				
-				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				// GIRL_SHOE_R is 12, so this is m[12], "girl_boy_HuanZhuang_10".
-				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
+				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				// GIRL_SHOE_R is 12, so this is materials[12], "girl_boy_HuanZhuang_10".
+				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
 			}else if(index == 8){
 				destory(boy_A_duanku);
 				destory(boy_A_body);
@@ -582,17 +582,17 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_SHOE_R]);
 				destory(commonBoyObj[BOY_SHOE_L]);
 				
-				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[10];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[10];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
+				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[10];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[10];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
 				// Walks the whole costume subtree. The null test skips nodes without a skinned
 				// mesh, such as the costume root.
 				foreach(Transform child in boy_huangzhuan_xiaochou.GetComponentsInChildren<Transform>()){
 					if(child.gameObject.GetComponent<SkinnedMeshRenderer>()!=null){
-						child.gameObject.GetComponent<SkinnedMeshRenderer>().material = m[10];
+						child.gameObject.GetComponent<SkinnedMeshRenderer>().material = materials[10];
 					}
 				}
 			}else if(index == 9){
@@ -608,20 +608,20 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_LEG_L]);
 				destory(commonBoyObj[BOY_LEG_R]);
 				
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[3];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[3];
-				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[3];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[3];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[3];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[3];
+				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[3];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[3];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
 				
-				boy_huangzhuan_pifeng.GetComponent<SkinnedMeshRenderer>().material = m[3];
+				boy_huangzhuan_pifeng.GetComponent<SkinnedMeshRenderer>().material = materials[3];
 			}else if(index == 10){
 				destory(boy_A_duanku);
 				destory(boy_A_body);
-				// Outfit 10 keeps only the vampire costume, coloured with m[8],
+				// Outfit 10 keeps only the vampire costume, coloured with materials[8],
 				// "girl_boy_HuanZhuang_06".
 				destory(boy_huangzhuan_xiaochou);
 				destory(boy_huangzhuan_pifeng);
@@ -631,18 +631,18 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_LEG_L]);
 				destory(commonBoyObj[BOY_LEG_R]);
 				
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[8];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[8];
-				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[8];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[8];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[commonNum];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				commonBoyObj[BOY_A_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
 				
 				foreach(Transform child in boy_huangzhuan_vampire.GetComponentsInChildren<Transform>()){
 					if(child.gameObject.GetComponent<SkinnedMeshRenderer>()!=null){
-						child.gameObject.GetComponent<SkinnedMeshRenderer>().material = m[8];
+						child.gameObject.GetComponent<SkinnedMeshRenderer>().material = materials[8];
 					}
 				}
 			}
@@ -653,8 +653,8 @@ public class PeoplePrefab : MonoBehaviour {
 			// Variant 1 never shows the A body or shorts.
 			destory(boy_A_body);
 			destory(boy_A_duanku);
-			// Base outfit on the B legs and shoes. Clothes take m[14] and the head parts take
-			// m[17], "boy_B_head".
+			// Base outfit on the B legs and shoes. Clothes take materials[14] and the head parts take
+			// materials[17], "boy_B_head".
 			if(index == 0){
 				destory(boy_huangzhuan_pifeng);
 				destory(boy_huangzhuan_xiaochou);
@@ -668,15 +668,15 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_SHOE_R]);
 				destory(commonBoyObj[BOY_KUZI]);
 				
-				boy_B_shoes_r.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_R];
-				boy_B_shoes_l.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_R];
-				boy_B_leg_r.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_R];
-				boy_B_leg_l.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_R];
-				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_R];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_DUANKU].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_R];
+				boy_B_shoes_r.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_R];
+				boy_B_shoes_l.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_R];
+				boy_B_leg_r.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_R];
+				boy_B_leg_l.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_R];
+				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_R];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_DUANKU].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_R];
 			}else if(index == 1){
 				destory(boy_B_shoes_r);
 				destory(boy_B_shoes_l);
@@ -690,17 +690,17 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_A_HAND]);
 				destory(commonBoyObj[BOY_KUZI]);
 				
-				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_R];
-				commonBoyObj[BOY_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_R];
-				// m[5] is "girl_boy_HuanZhuang_03". The male outfit 1 uses m[18] instead, so the
+				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_R];
+				commonBoyObj[BOY_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_R];
+				// materials[5] is "girl_boy_HuanZhuang_03". The male outfit 1 uses materials[18] instead, so the
 				// two variants differ here.
-				commonBoyObj[BOY_DUANKU].GetComponent<SkinnedMeshRenderer>().material = m[5];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[5];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[5];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[5];
+				commonBoyObj[BOY_DUANKU].GetComponent<SkinnedMeshRenderer>().material = materials[5];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[5];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[5];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[5];
 			}else if(index == 2){
 				destory(boy_B_shoes_r);
 				destory(boy_B_shoes_l);
@@ -714,15 +714,15 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_A_HAND]);
 				destory(commonBoyObj[BOY_KUZI]);
 				
-				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_R];
-				commonBoyObj[BOY_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_R];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[6];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[6];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[6];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_DUANKU].GetComponent<SkinnedMeshRenderer>().material = m[6];
+				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_R];
+				commonBoyObj[BOY_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_R];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[6];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[6];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[6];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_DUANKU].GetComponent<SkinnedMeshRenderer>().material = materials[6];
 			}else if(index == 3){
 				destory(boy_B_shoes_r);
 				destory(boy_B_shoes_l);
@@ -738,13 +738,13 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_LEG_L]);
 				destory(commonBoyObj[BOY_LEG_R]);
 				
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[11];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[11];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[11];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[11];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[11];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[11];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[11];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[11];
 			}else if(index == 4){
 				destory(boy_B_shoes_r);
 				destory(boy_B_shoes_l);
@@ -760,13 +760,13 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_LEG_L]);
 				destory(commonBoyObj[BOY_LEG_R]);
 				
-				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[4];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[4];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[4];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[4];
+				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[4];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[4];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[4];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[4];
 			}else if(index == 5){
 				destory(boy_B_shoes_r);
 				destory(boy_B_shoes_l);
@@ -782,13 +782,13 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_LEG_L]);
 				destory(commonBoyObj[BOY_LEG_R]);
 				
-				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[7];
+				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[7];
 			}else if(index == 6){
 				destory(boy_B_shoes_r);
 				destory(boy_B_shoes_l);
@@ -804,13 +804,13 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_LEG_L]);
 				destory(commonBoyObj[BOY_LEG_R]);
 				
-				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[9];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[9];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[9];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[9];
+				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[9];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[9];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[9];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[9];
 			}else if(index == 7){
 				destory(boy_B_shoes_r);
 				destory(boy_B_shoes_l);
@@ -826,13 +826,13 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_LEG_L]);
 				destory(commonBoyObj[BOY_LEG_R]);
 				
-				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
+				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
 			}else if(index == 8){
 				destory(boy_B_shoes_r);
 				destory(boy_B_shoes_l);
@@ -849,14 +849,14 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_SHOE_L]);
 				destory(commonBoyObj[BOY_SHOE_R]);
 				
-				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[10];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[10];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
+				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[10];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[10];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
 				foreach(Transform child in boy_huangzhuan_xiaochou.GetComponentsInChildren<Transform>()){
 					if(child.gameObject.GetComponent<SkinnedMeshRenderer>()!=null){
-						child.gameObject.GetComponent<SkinnedMeshRenderer>().material = m[10];
+						child.gameObject.GetComponent<SkinnedMeshRenderer>().material = materials[10];
 					}
 				}
 			}else if(index == 9){
@@ -873,15 +873,15 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_LEG_L]);
 				destory(commonBoyObj[BOY_LEG_R]);
 				
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[3];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[3];
-				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[3];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[3];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[3];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[3];
+				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[3];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[3];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
 				
-				boy_huangzhuan_pifeng.GetComponent<SkinnedMeshRenderer>().material = m[3];
+				boy_huangzhuan_pifeng.GetComponent<SkinnedMeshRenderer>().material = materials[3];
 			}else if(index == 10){
 				destory(boy_B_shoes_r);
 				destory(boy_B_shoes_l);
@@ -896,16 +896,16 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonBoyObj[BOY_LEG_L]);
 				destory(commonBoyObj[BOY_LEG_R]);
 				
-				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[8];
-				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[8];
-				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[8];
-				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = m[8];
-				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = m[17];
-				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = m[17];
+				commonBoyObj[BOY_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				commonBoyObj[BOY_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				commonBoyObj[BOY_B_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[17];
+				commonBoyObj[BOY_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[17];
 				foreach(Transform child in boy_huangzhuan_vampire.GetComponentsInChildren<Transform>()){
 					if(child.gameObject.GetComponent<SkinnedMeshRenderer>()!=null){
-						child.gameObject.GetComponent<SkinnedMeshRenderer>().material = m[8];
+						child.gameObject.GetComponent<SkinnedMeshRenderer>().material = materials[8];
 					}
 				}
 			}
@@ -927,7 +927,7 @@ public class PeoplePrefab : MonoBehaviour {
 			// Female outfit numbers are shifted down by one. A caller value of 11 selects the base
 			// outfit at 10, and 21 lands in the final else.
 			index--;
-			// Base outfit: A hair and head take m[1], clothes take m[13], gloves take m[15].
+			// Base outfit: A hair and head take materials[1], clothes take materials[13], gloves take materials[15].
 			if(index == 10){
 				for(int i=0;i<girlCloth1Num;i++){
 					destory(girlClothObj[i]);
@@ -943,20 +943,20 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_XUEZI_R]);
 				destory(commonObj[GIRL_XUEZI_L]);
 				
-				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				yuanjian_A_duanku.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				yuanjian_A_toushi.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
+				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				yuanjian_A_duanku.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				yuanjian_A_toushi.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
 			}else if(index == 11 || index == 12){
 				for(int i=0;i<girlCloth1Num;i++){
 					destory(girlClothObj[i]);
@@ -975,37 +975,37 @@ public class PeoplePrefab : MonoBehaviour {
 					destory(commonObj[GIRL_HUDIEJIE2]);
 					destory(commonObj[GIRL_HUDIEJIE3]);
 					
-					yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-					yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = m[1];
-					yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = m[1];
-					yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = m[1];
-					yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = m[1];
-					commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[1];
-					// m[4] is "girl_boy_HuanZhuang_02" and m[11] is _09.
-					commonObj[GIRL_DUANKU].GetComponent<SkinnedMeshRenderer>().material = m[4];
-					commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-					commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[11];
-					commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[11];
-					commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
+					yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+					yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+					yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+					yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+					yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+					commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[1];
+					// materials[4] is "girl_boy_HuanZhuang_02" and materials[11] is _09.
+					commonObj[GIRL_DUANKU].GetComponent<SkinnedMeshRenderer>().material = materials[4];
+					commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+					commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[11];
+					commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[11];
+					commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
 				}else{
-					yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = m[7];
-					yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = m[1];
-					yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = m[1];
-					yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = m[1];
-					yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = m[1];
-					commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[1];
-					commonObj[GIRL_DUANKU].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-					commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_HUDIEJIE1].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_HUDIEJIE2].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_HUDIEJIE3].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
+					yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+					yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+					yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+					yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+					commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[1];
+					commonObj[GIRL_DUANKU].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+					commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_HUDIEJIE1].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_HUDIEJIE2].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_HUDIEJIE3].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
 				}
 			}else if(index == GIRL_XUEZI_L){
 				for(int i=0;i<girlCloth1Num;i++){
@@ -1023,19 +1023,19 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_XUEZI_R]);
 				destory(commonObj[GIRL_XUEZI_L]);
 				
-				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = m[10];
-				yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_QUNZI].GetComponent<SkinnedMeshRenderer>().material = m[10];
-				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[10];
-				commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[10];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
+				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = materials[10];
+				yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_QUNZI].GetComponent<SkinnedMeshRenderer>().material = materials[10];
+				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[10];
+				commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[10];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
 			}else if(index == GIRL_XUEZI_R){
 				for(int i=0;i<girlCloth1Num;i++){
 					if(i!=GIRL_HUDIEJIE1){
@@ -1056,25 +1056,25 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_SHOE_R]);
 				destory(commonObj[GIRL_SHOE_L]);
 				
-				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = m[9];
-				yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
-				commonObj[GIRL_QUNZI].GetComponent<SkinnedMeshRenderer>().material = m[9];
-				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[9];
-				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[9];
+				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = materials[9];
+				yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
+				commonObj[GIRL_QUNZI].GetComponent<SkinnedMeshRenderer>().material = materials[9];
+				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[9];
+				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[9];
 				
 				// Only the direct children of the kept clothing object are visited, and each one
 				// must carry a SkinnedMeshRenderer.
 				foreach(Transform child in girlClothObj[GIRL_HUDIEJIE1].GetComponentInChildren<Transform>()){
-					child.GetComponent<SkinnedMeshRenderer>().material = m[9];
+					child.GetComponent<SkinnedMeshRenderer>().material = materials[9];
 				}
 			}else if(index == GIRL_GLOVES){	//15
-				// Outfit 15 keeps slot 3, girl_clothes_6, coloured with m[8], _06.
+				// Outfit 15 keeps slot 3, girl_clothes_6, coloured with materials[8], _06.
 				for(int i=0;i<girlCloth1Num;i++){
 					if(i!=3){
 						destory(girlClothObj[i]);
@@ -1094,24 +1094,24 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_LEG_L]);
 				destory(commonObj[GIRL_LEG_R]);
 				
-				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = m[8];
-				yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
-				commonObj[GIRL_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[8];
-				commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[8];
-				commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[8];
+				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
+				commonObj[GIRL_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[8];
 				
 				foreach(Transform child in girlClothObj[3].GetComponentInChildren<Transform>()){
-					child.GetComponent<SkinnedMeshRenderer>().material = m[8];
+					child.GetComponent<SkinnedMeshRenderer>().material = materials[8];
 				}
 			}else if(index == commonNum){	//16
-				// Outfit 16 shows no clothing slot. It uses m[11] (_09) for the body and bows and
-				// m[8] (_06) for the trousers and shoes.
+				// Outfit 16 shows no clothing slot. It uses materials[11] (_09) for the body and bows and
+				// materials[8] (_06) for the trousers and shoes.
 				for(int i=0;i<girlCloth1Num;i++){
 					destory(girlClothObj[i]);
 				}
@@ -1126,22 +1126,22 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_LEG_L]);
 				destory(commonObj[GIRL_LEG_R]);
 				
-				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = m[11];
-				yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
-				commonObj[GIRL_HUDIEJIE3].GetComponent<SkinnedMeshRenderer>().material = m[11];
-				commonObj[GIRL_HUDIEJIE1].GetComponent<SkinnedMeshRenderer>().material = m[11];
-				commonObj[GIRL_HUDIEJIE2].GetComponent<SkinnedMeshRenderer>().material = m[11];
-				commonObj[GIRL_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[8];
-				commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[8];
-				commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[8];
+				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = materials[11];
+				yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
+				commonObj[GIRL_HUDIEJIE3].GetComponent<SkinnedMeshRenderer>().material = materials[11];
+				commonObj[GIRL_HUDIEJIE1].GetComponent<SkinnedMeshRenderer>().material = materials[11];
+				commonObj[GIRL_HUDIEJIE2].GetComponent<SkinnedMeshRenderer>().material = materials[11];
+				commonObj[GIRL_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[8];
 			}else if(index == 17){	//1
-				// Outfit 17 keeps slot 1, girl_clothes_3, coloured with m[5], _03. The A body is
+				// Outfit 17 keeps slot 1, girl_clothes_3, coloured with materials[5], _03. The A body is
 				// hidden.
 				for(int i=0;i<girlCloth1Num;i++){
 					if(i!=1){
@@ -1164,21 +1164,21 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_SHOE_L]);
 				destory(commonObj[GIRL_KUZI]);
 				
-				yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
-				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[5];
-				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[5];
+				yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
+				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[5];
+				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[5];
 				
 				foreach(Transform child in girlClothObj[1].GetComponentInChildren<Transform>()){
-					child.GetComponent<SkinnedMeshRenderer>().material = m[5];
+					child.GetComponent<SkinnedMeshRenderer>().material = materials[5];
 				}
 			}else if(index == 18){	//0
-				// Outfit 18 keeps slot 0, girl_clothes_1, with m[3], _01. GIRL_A_HEAD is 0 and
+				// Outfit 18 keeps slot 0, girl_clothes_1, with materials[3], _01. GIRL_A_HEAD is 0 and
 				// serves as the slot number. All A hair pieces are hidden.
 				for(int i=0;i<girlCloth1Num;i++){
 					if(i!=GIRL_A_HEAD){
@@ -1203,20 +1203,20 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_SHOE_L]);
 				destory(commonObj[GIRL_KUZI]);
 				
-				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
-				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[3];
-				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[3];
-				commonObj[GIRL_XUEZI_R].GetComponent<SkinnedMeshRenderer>().material = m[3];
-				commonObj[GIRL_XUEZI_L].GetComponent<SkinnedMeshRenderer>().material = m[3];
+				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
+				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[3];
+				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[3];
+				commonObj[GIRL_XUEZI_R].GetComponent<SkinnedMeshRenderer>().material = materials[3];
+				commonObj[GIRL_XUEZI_L].GetComponent<SkinnedMeshRenderer>().material = materials[3];
 				
 				
 				foreach(Transform child in girlClothObj[GIRL_A_HEAD].GetComponentInChildren<Transform>()){
-					child.GetComponent<SkinnedMeshRenderer>().material = m[3];
+					child.GetComponent<SkinnedMeshRenderer>().material = materials[3];
 				}
 			}else if(index == 19){	//5
-				// Outfit 19 keeps slot 5, girl_clothes_10, with m[12], _10.
+				// Outfit 19 keeps slot 5, girl_clothes_10, with materials[12], _10.
 				for(int i=0;i<girlCloth1Num;i++){
 					if(i!=5){
 						destory(girlClothObj[i]);
@@ -1234,26 +1234,26 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_SHOE_L]);
 				destory(commonObj[GIRL_KUZI]);
 				
-				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
-				yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
-				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonObj[GIRL_XUEZI_R].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
-				commonObj[GIRL_XUEZI_L].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
-				commonObj[GIRL_QUNZI].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
+				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
+				yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
+				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonObj[GIRL_XUEZI_R].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
+				commonObj[GIRL_XUEZI_L].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
+				commonObj[GIRL_QUNZI].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
 				
 				foreach(Transform child in girlClothObj[5].GetComponentInChildren<Transform>()){
-					child.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
+					child.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
 				}
 			}else{
 				// Every other outfit number, 20 included, lands here and keeps slot 2,
-				// girl_clothes_4, coloured with m[6], _04.
+				// girl_clothes_4, coloured with materials[6], _04.
 				for(int i=0;i<girlCloth1Num;i++){
 					if(i!=2){
 						destory(girlClothObj[i]);
@@ -1273,23 +1273,23 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_KUZI]);
 				destory(commonObj[GIRL_QUNZI]);
 				
-				yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[1];
-				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
-				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonObj[GIRL_XUEZI_R].GetComponent<SkinnedMeshRenderer>().material = m[11];
-				commonObj[GIRL_XUEZI_L].GetComponent<SkinnedMeshRenderer>().material = m[11];
+				yuanjian_A_hair1.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair2.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair3.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				yuanjian_A_hair4.GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_A_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[1];
+				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
+				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonObj[GIRL_XUEZI_R].GetComponent<SkinnedMeshRenderer>().material = materials[11];
+				commonObj[GIRL_XUEZI_L].GetComponent<SkinnedMeshRenderer>().material = materials[11];
 				
 				// Unlike the other kept slots, this walks the full subtree and skips nodes without
 				// a skinned mesh.
 				foreach(Transform child in girlClothObj[2].GetComponentsInChildren<Transform>()){
 					if(child.gameObject.GetComponent<SkinnedMeshRenderer>()!=null){
-						child.gameObject.GetComponent<SkinnedMeshRenderer>().material = m[6];
+						child.gameObject.GetComponent<SkinnedMeshRenderer>().material = materials[6];
 					}
 				}
 			}
@@ -1298,7 +1298,7 @@ public class PeoplePrefab : MonoBehaviour {
 		//=========================================change girl last_female
 		if(sex == 3){	//女
 			// Variant 3 always hides the A hair, head ornament and shorts. Its own hair is the B
-			// hair, coloured with m[2], "girl_B_head".
+			// hair, coloured with materials[2], "girl_B_head".
 			destory(yuanjian_A_hair4);
 			destory(yuanjian_A_hair3);
 			destory(yuanjian_A_hair2);
@@ -1314,7 +1314,7 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(yuanjian_B_body);
 			}
 			
-			// Base outfit on the B model. Its body, shoes and trousers take m[14], and the shared
+			// Base outfit on the B model. Its body, shoes and trousers take materials[14], and the shared
 			// hand, legs and shoes are hidden.
 			if(index == 10){
 				for(int i=0;i<girlCloth1Num;i++){
@@ -1336,13 +1336,13 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_LEG_R]);
 				destory(commonObj[GIRL_HAND]);
 				
-				yuanjian_B_body.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_R];
-				yuanjian_B_shoe_r.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_R];
-				yuanjian_B_shoe_l.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_R];
-				yuanjian_B_kuzi.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_R];
-				yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
+				yuanjian_B_body.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_R];
+				yuanjian_B_shoe_r.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_R];
+				yuanjian_B_shoe_l.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_R];
+				yuanjian_B_kuzi.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_R];
+				yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
 			}else if(index == 11 || index == 12){
 				for(int i=0;i<girlCloth1Num;i++){
 					destory(girlClothObj[i]);
@@ -1361,27 +1361,27 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_XUEZI_L]);
 				
 				if(index == 11){
-					yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-					yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = m[2];
-					commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[2];
-					commonObj[GIRL_DUANKU].GetComponent<SkinnedMeshRenderer>().material = m[4];
-					commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-					commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[11];
-					commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[11];
-					commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
+					yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+					yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = materials[2];
+					commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[2];
+					commonObj[GIRL_DUANKU].GetComponent<SkinnedMeshRenderer>().material = materials[4];
+					commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+					commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[11];
+					commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[11];
+					commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
 				}else{
-					yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = m[7];
-					yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = m[2];
-					commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[2];
-					commonObj[GIRL_DUANKU].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-					commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[7];
-					commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
+					yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = materials[2];
+					commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[2];
+					commonObj[GIRL_DUANKU].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+					commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+					commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
 				}
 			}else if(index == GIRL_XUEZI_L){
 				for(int i=0;i<girlCloth1Num;i++){
@@ -1400,16 +1400,16 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_XUEZI_R]);
 				destory(commonObj[GIRL_XUEZI_L]);
 				
-				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = m[10];
-				yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_QUNZI].GetComponent<SkinnedMeshRenderer>().material = m[10];
-				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[10];
-				commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[10];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
+				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = materials[10];
+				yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_QUNZI].GetComponent<SkinnedMeshRenderer>().material = materials[10];
+				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[10];
+				commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[10];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
 			}else if(index == GIRL_XUEZI_R){
 				for(int i=0;i<girlCloth1Num;i++){
 					if(i!=GIRL_HUDIEJIE1){
@@ -1431,17 +1431,17 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_SHOE_R]);
 				destory(commonObj[GIRL_SHOE_L]);
 				
-				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = m[9];
-				yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
-				commonObj[GIRL_QUNZI].GetComponent<SkinnedMeshRenderer>().material = m[9];
-				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[9];
-				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[9];
+				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = materials[9];
+				yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
+				commonObj[GIRL_QUNZI].GetComponent<SkinnedMeshRenderer>().material = materials[9];
+				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[9];
+				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[9];
 				
 				foreach(Transform child in girlClothObj[GIRL_HUDIEJIE1].GetComponentInChildren<Transform>()){
-					child.GetComponent<SkinnedMeshRenderer>().material = m[9];
+					child.GetComponent<SkinnedMeshRenderer>().material = materials[9];
 				}
 			}else if(index == GIRL_GLOVES){
 				for(int i=0;i<girlCloth1Num;i++){
@@ -1464,17 +1464,17 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_LEG_L]);
 				destory(commonObj[GIRL_LEG_R]);
 				
-				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = m[8];
-				yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
-				commonObj[GIRL_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[8];
-				commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[8];
-				commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[8];
+				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
+				commonObj[GIRL_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[8];
 				
 				foreach(Transform child in girlClothObj[3].GetComponentInChildren<Transform>()){
-					child.GetComponent<SkinnedMeshRenderer>().material = m[8];
+					child.GetComponent<SkinnedMeshRenderer>().material = materials[8];
 				}
 			}else if(index == commonNum){
 				for(int i=0;i<girlCloth1Num;i++){
@@ -1495,14 +1495,14 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_LEG_L]);
 				destory(commonObj[GIRL_LEG_R]);
 				
-				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = m[11];
-				yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
-				commonObj[GIRL_KUZI].GetComponent<SkinnedMeshRenderer>().material = m[8];
-				commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = m[8];
-				commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = m[8];
+				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = materials[11];
+				yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
+				commonObj[GIRL_KUZI].GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				commonObj[GIRL_SHOE_R].GetComponent<SkinnedMeshRenderer>().material = materials[8];
+				commonObj[GIRL_SHOE_L].GetComponent<SkinnedMeshRenderer>().material = materials[8];
 			}else if(index == 17){
 				for(int i=0;i<girlCloth1Num;i++){
 					if(i!=1){
@@ -1526,15 +1526,15 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_SHOE_L]);
 				destory(commonObj[GIRL_KUZI]);
 				
-				yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
-				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[5];
-				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[5];
+				yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
+				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[5];
+				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[5];
 				
 				foreach(Transform child in girlClothObj[1].GetComponentInChildren<Transform>()){
-					child.GetComponent<SkinnedMeshRenderer>().material = m[5];
+					child.GetComponent<SkinnedMeshRenderer>().material = materials[5];
 				}
 			}else if(index == 18){
 				for(int i=0;i<girlCloth1Num;i++){
@@ -1558,17 +1558,17 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_KUZI]);
 				destory(yuanjian_B_hair);
 				
-				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
-				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[3];
-				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[3];
-				commonObj[GIRL_XUEZI_R].GetComponent<SkinnedMeshRenderer>().material = m[3];
-				commonObj[GIRL_XUEZI_L].GetComponent<SkinnedMeshRenderer>().material = m[3];
+				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
+				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[3];
+				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[3];
+				commonObj[GIRL_XUEZI_R].GetComponent<SkinnedMeshRenderer>().material = materials[3];
+				commonObj[GIRL_XUEZI_L].GetComponent<SkinnedMeshRenderer>().material = materials[3];
 				
 				
 				foreach(Transform child in girlClothObj[GIRL_A_HEAD].GetComponentInChildren<Transform>()){
-					child.GetComponent<SkinnedMeshRenderer>().material = m[3];
+					child.GetComponent<SkinnedMeshRenderer>().material = materials[3];
 				}
 			}else if(index == 19){
 				for(int i=0;i<girlCloth1Num;i++){
@@ -1593,18 +1593,18 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_SHOE_L]);
 				destory(commonObj[GIRL_KUZI]);
 				
-				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
-				yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
-				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonObj[GIRL_XUEZI_R].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
-				commonObj[GIRL_XUEZI_L].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
-				commonObj[GIRL_QUNZI].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
+				yuanjian_A_body.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
+				yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
+				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonObj[GIRL_XUEZI_R].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
+				commonObj[GIRL_XUEZI_L].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
+				commonObj[GIRL_QUNZI].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
 				
 				foreach(Transform child in girlClothObj[5].GetComponentInChildren<Transform>()){
-					child.GetComponent<SkinnedMeshRenderer>().material = m[GIRL_SHOE_R];
+					child.GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_SHOE_R];
 				}
 			}else{
 				for(int i=0;i<girlCloth1Num;i++){
@@ -1627,18 +1627,18 @@ public class PeoplePrefab : MonoBehaviour {
 				destory(commonObj[GIRL_KUZI]);
 				destory(commonObj[GIRL_QUNZI]);
 				
-				yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = m[2];
-				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_XUEZI_L];
-				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = m[GIRL_GLOVES];
-				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = m[7];
-				commonObj[GIRL_XUEZI_R].GetComponent<SkinnedMeshRenderer>().material = m[11];
-				commonObj[GIRL_XUEZI_L].GetComponent<SkinnedMeshRenderer>().material = m[11];
+				yuanjian_B_hair.GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_B_HEAD].GetComponent<SkinnedMeshRenderer>().material = materials[2];
+				commonObj[GIRL_HAND].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
+				commonObj[GIRL_GLOVES].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_GLOVES];
+				commonObj[GIRL_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonObj[GIRL_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[7];
+				commonObj[GIRL_XUEZI_R].GetComponent<SkinnedMeshRenderer>().material = materials[11];
+				commonObj[GIRL_XUEZI_L].GetComponent<SkinnedMeshRenderer>().material = materials[11];
 				
 				foreach(Transform child in girlClothObj[2].GetComponentsInChildren<Transform>()){
 					if(child.gameObject.GetComponent<SkinnedMeshRenderer>()!=null){
-						child.gameObject.GetComponent<SkinnedMeshRenderer>().material = m[6];
+						child.gameObject.GetComponent<SkinnedMeshRenderer>().material = materials[6];
 					}
 				}
 			}
@@ -1648,10 +1648,10 @@ public class PeoplePrefab : MonoBehaviour {
 		GameData.getNowGloveIndex();
 		// Retextures the loaded glove material before the scan below replaces slot 15 with a
 		// renderer instance.
-		m[GIRL_GLOVES].mainTexture = Resources.Load("Gaming/Texture/Gloves/ShouTao"+GameData.nowGloveIndex) as Texture;
+		materials[GIRL_GLOVES].mainTexture = Resources.Load("Gaming/Texture/Gloves/ShouTao"+GameData.nowGloveIndex) as Texture;
 		// GetComponentsInChildren skips inactive objects, so parts hidden above get no texture
 		// loaded. Only the parts left visible for this outfit are textured.
-		foreach(Transform child in gril.GetComponentsInChildren<Transform>()){
+		foreach(Transform child in girl.GetComponentsInChildren<Transform>()){
 			if(child.GetComponent<SkinnedMeshRenderer>()!=null){
 				for (int i=0;i<child.GetComponent<SkinnedMeshRenderer>().materials.Length;i++){
 					Material material = child.GetComponent<SkinnedMeshRenderer>().materials[i];
@@ -1671,7 +1671,7 @@ public class PeoplePrefab : MonoBehaviour {
 						// than the loaded asset. A later displayGlove call therefore retextures
 						// this instance. If several renderers carry a glove material, the last one
 						// visited is kept.
-						m[GIRL_GLOVES] = material;
+						materials[GIRL_GLOVES] = material;
 						GameData.getNowGloveIndex();
 						material.mainTexture = Resources.Load("Gaming/Texture/Gloves/ShouTao"+GameData.nowGloveIndex) as Texture;
 					}else{
@@ -1689,7 +1689,7 @@ public class PeoplePrefab : MonoBehaviour {
 	
 	//destory Material
 	public void destoryMaterial(){
-		// Works from this component's own object, not from gril, and reaches only active parts. It
+		// Works from this component's own object, not from girl, and reaches only active parts. It
 		// clears the main texture of each part's material.
 		foreach(Transform child in this.GetComponentsInChildren<Transform>()){
 			if(child.GetComponent<SkinnedMeshRenderer>()!=null){
