@@ -132,7 +132,7 @@ public class Scratcher : MonoBehaviour {
             m = 0;
             b = -endIndexJ;
         } else {
-            k = (float)(endIndexI - startIndexI) / (float)(endIndexJ - startIndexJ);
+            k = (float)(endIndexI - startIndexI) / (endIndexJ - startIndexJ);
             m = -1;
             b = endIndexI - k * endIndexJ;
         }
@@ -194,7 +194,7 @@ public class Scratcher : MonoBehaviour {
         get {
             // Ranges from 0 to 1, e.g. 5000 of 20000 gives 0.25. Before init it is 0/0, which
             // gives NaN.
-            return (float)changeCount / (float)pic_total_count;
+            return (float)changeCount / pic_total_count;
         }
     }
 

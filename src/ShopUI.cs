@@ -649,7 +649,7 @@ public class ShopUI : MonoBehaviour
 	/// </summary>
 	private bool ArrowDrag(float newX, int index)
 	{
-		if (Mathf.Abs((newX - this.startPos) / (float)Screen.width) > 0.0033333332f)
+		if (Mathf.Abs((newX - this.startPos) / Screen.width) > 0.0033333332f)
 		{
 			this.isSlip = true;
 		}
@@ -657,7 +657,7 @@ public class ShopUI : MonoBehaviour
 		// later ones. At either end a short bounce plays instead of a step.
 		if (index == 1)
 		{
-			if ((newX - this.startPos) / (float)Screen.width > 0.01f)
+			if ((newX - this.startPos) / Screen.width > 0.01f)
 			{
 				this.ct_audio.playSound(STATE_AUDIO_NAME.GUI_ARROW);
 				// The reference point is reset so the next step needs a fresh 1% of movement.
@@ -675,7 +675,7 @@ public class ShopUI : MonoBehaviour
 				// isSlip is cleared later, when the slide animation ends.
 				this.bannerButtonPressed[4] = false;
 			}
-			if ((-newX + this.startPos) / (float)Screen.width > 0.01f)
+			if ((-newX + this.startPos) / Screen.width > 0.01f)
 			{
 				this.ct_audio.playSound(STATE_AUDIO_NAME.GUI_ARROW);
 				this.startPos = newX;
@@ -901,25 +901,25 @@ public class ShopUI : MonoBehaviour
 					if (this.checkCanBuyBall(this.buyIndex, this.buyBallCount))
 					{
 						int sellType = BallInfo.ballInfo[this.buyIndex].sellType;
-						int num = BallInfo.ballInfo[this.buyIndex].money;
+						int price = BallInfo.ballInfo[this.buyIndex].money;
 						if (sellType == 0)
 						{
 							// Total cost is amount * unit price. The new balance is saved before
 							// the ball count is increased.
-							if (AchievementName.nowGold - this.buyBallCount * num >= 0)
+							if (AchievementName.nowGold - this.buyBallCount * price >= 0)
 							{
-								this.master.goldChangeDisplay(AchievementName.nowGold, -this.buyBallCount * num);
-								AchievementName.nowGold -= this.buyBallCount * num;
+								this.master.goldChangeDisplay(AchievementName.nowGold, -this.buyBallCount * price);
+								AchievementName.nowGold -= this.buyBallCount * price;
 								FileStorage.setInt("nowGold", AchievementName.nowGold);
 								this.addBallNumber(this.buyIndex, this.buyBallCount);
 							}
 						}
 						else
 						{
-							if (AchievementName.nowMoney - this.buyBallCount * num >= 0)
+							if (AchievementName.nowMoney - this.buyBallCount * price >= 0)
 							{
-								this.master.moneyChangeDisplay(AchievementName.nowMoney, -this.buyBallCount * num);
-								AchievementName.nowMoney -= this.buyBallCount * num;
+								this.master.moneyChangeDisplay(AchievementName.nowMoney, -this.buyBallCount * price);
+								AchievementName.nowMoney -= this.buyBallCount * price;
 								FileStorage.setInt("nowMoney", AchievementName.nowMoney);
 								this.addBallNumber(this.buyIndex, this.buyBallCount);
 							}
@@ -959,16 +959,16 @@ public class ShopUI : MonoBehaviour
 				// nowSex 2 and 3 use 11 to 21. For example, nowSex 3 with card 4 gives 1 * 11 + 4
 				// = 15.
 				int sellType = ClothInfo.clothInfo[this.nowSex / 2 * 11 + this.buyIndex].sellType;
-				int num = ClothInfo.clothInfo[this.nowSex / 2 * 11 + this.buyIndex].money;
+				int price = ClothInfo.clothInfo[this.nowSex / 2 * 11 + this.buyIndex].money;
 				if (sellType == 0)
 				{
 					// At or below the player's level, only the listed price is charged.
 					if (ClothInfo.clothInfo[this.nowSex / 2 * 11 + this.buyIndex].level <= AchievementName.nowLevel)
 					{
-						if (AchievementName.nowGold - num >= 0)
+						if (AchievementName.nowGold - price >= 0)
 						{
-							this.master.goldChangeDisplay(AchievementName.nowGold, -num);
-							AchievementName.nowGold -= num;
+							this.master.goldChangeDisplay(AchievementName.nowGold, -price);
+							AchievementName.nowGold -= price;
 							FileStorage.setInt("nowGold", AchievementName.nowGold);
 							this.ct_ach.lockType("cloth", this.nowSex, this.buyIndex, 0);
 							this.ct_ach.nowLockSet("cloth", this.nowSex, this.buyIndex, 0, false);
@@ -985,10 +985,10 @@ public class ShopUI : MonoBehaviour
 						// Above the player's level, the price in gold plus 20 money per missing
 						// level is needed. For example, level 7 at player level 4 with price 500
 						// needs 500 gold and 60 money. If either is short, nothing is charged.
-						if (AchievementName.nowGold - num >= 0 && AchievementName.nowMoney - (ClothInfo.clothInfo[this.nowSex / 2 * 11 + this.buyIndex].level - AchievementName.nowLevel) * 20 >= 0)
+						if (AchievementName.nowGold - price >= 0 && AchievementName.nowMoney - (ClothInfo.clothInfo[this.nowSex / 2 * 11 + this.buyIndex].level - AchievementName.nowLevel) * 20 >= 0)
 						{
-							this.master.goldChangeDisplay(AchievementName.nowGold, -num);
-							AchievementName.nowGold -= num;
+							this.master.goldChangeDisplay(AchievementName.nowGold, -price);
+							AchievementName.nowGold -= price;
 							FileStorage.setInt("nowGold", AchievementName.nowGold);
 							AchievementName.nowMoney -= (ClothInfo.clothInfo[this.nowSex / 2 * 11 + this.buyIndex].level - AchievementName.nowLevel) * 20;
 							FileStorage.setInt("nowMoney", AchievementName.nowMoney);
@@ -1002,7 +1002,7 @@ public class ShopUI : MonoBehaviour
 						{
 							// A shortage of gold shows message -3, and a shortage of money shows
 							// message -4.
-							if (AchievementName.nowGold - num < 0)
+							if (AchievementName.nowGold - price < 0)
 							{
 								this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDGOLD);
 							}
@@ -1017,10 +1017,10 @@ public class ShopUI : MonoBehaviour
 				{
 					if (ClothInfo.clothInfo[this.nowSex / 2 * 11 + this.buyIndex].level <= AchievementName.nowLevel)
 					{
-						if (AchievementName.nowMoney - num >= 0)
+						if (AchievementName.nowMoney - price >= 0)
 						{
-							this.master.moneyChangeDisplay(AchievementName.nowMoney, -num);
-							AchievementName.nowMoney -= num;
+							this.master.moneyChangeDisplay(AchievementName.nowMoney, -price);
+							AchievementName.nowMoney -= price;
 							FileStorage.setInt("nowMoney", AchievementName.nowMoney);
 							this.ct_ach.lockType("cloth", this.nowSex, this.buyIndex, 0);
 							this.ct_ach.nowLockSet("cloth", this.nowSex, this.buyIndex, 0, false);
@@ -1036,10 +1036,10 @@ public class ShopUI : MonoBehaviour
 					{
 						// A money item above the player's level costs price + 20 per missing level
 						// in one charge. For example, price 30 with 3 levels to go costs 90.
-						if (AchievementName.nowMoney - (ClothInfo.clothInfo[this.nowSex / 2 * 11 + this.buyIndex].level - AchievementName.nowLevel) * 20 - num >= 0)
+						if (AchievementName.nowMoney - (ClothInfo.clothInfo[this.nowSex / 2 * 11 + this.buyIndex].level - AchievementName.nowLevel) * 20 - price >= 0)
 						{
-							this.master.moneyChangeDisplay(AchievementName.nowMoney, -(num + (ClothInfo.clothInfo[this.nowSex / 2 * 11 + this.buyIndex].level - AchievementName.nowLevel) * 20));
-							AchievementName.nowMoney -= num + (ClothInfo.clothInfo[this.nowSex / 2 * 11 + this.buyIndex].level - AchievementName.nowLevel) * 20;
+							this.master.moneyChangeDisplay(AchievementName.nowMoney, -(price + (ClothInfo.clothInfo[this.nowSex / 2 * 11 + this.buyIndex].level - AchievementName.nowLevel) * 20));
+							AchievementName.nowMoney -= price + (ClothInfo.clothInfo[this.nowSex / 2 * 11 + this.buyIndex].level - AchievementName.nowLevel) * 20;
 							FileStorage.setInt("nowMoney", AchievementName.nowMoney);
 							this.ct_ach.lockType("cloth", this.nowSex, this.buyIndex, 0);
 							this.ct_ach.nowLockSet("cloth", this.nowSex, this.buyIndex, 0, false);
@@ -1060,16 +1060,16 @@ public class ShopUI : MonoBehaviour
 			{
 				if (this.n_disState == ShopUI.DisplayState.cue)
 				{
-					int sellType2 = CueInfo.cueProperty[this.buyIndex].sellType;
-					int num2 = CueInfo.cueProperty[this.buyIndex].money;
-					if (sellType2 == 0)
+					int sellType = CueInfo.cueProperty[this.buyIndex].sellType;
+					int price = CueInfo.cueProperty[this.buyIndex].money;
+					if (sellType == 0)
 					{
 						if (CueInfo.cueProperty[this.buyIndex].level <= AchievementName.nowLevel)
 						{
-							if (AchievementName.nowGold - num2 >= 0)
+							if (AchievementName.nowGold - price >= 0)
 							{
-								this.master.goldChangeDisplay(AchievementName.nowGold, -num2);
-								AchievementName.nowGold -= num2;
+								this.master.goldChangeDisplay(AchievementName.nowGold, -price);
+								AchievementName.nowGold -= price;
 								FileStorage.setInt("nowGold", AchievementName.nowGold);
 								// Cue unlock passes buyIndex in both index slots, and cloth passes
 								// the cloth index with 0.
@@ -1085,10 +1085,10 @@ public class ShopUI : MonoBehaviour
 						}
 						else
 						{
-							if (AchievementName.nowGold - num2 >= 0 && AchievementName.nowMoney - (CueInfo.cueProperty[this.buyIndex].level - AchievementName.nowLevel) * 20 >= 0)
+							if (AchievementName.nowGold - price >= 0 && AchievementName.nowMoney - (CueInfo.cueProperty[this.buyIndex].level - AchievementName.nowLevel) * 20 >= 0)
 							{
-								this.master.goldChangeDisplay(AchievementName.nowGold, -num2);
-								AchievementName.nowGold -= num2;
+								this.master.goldChangeDisplay(AchievementName.nowGold, -price);
+								AchievementName.nowGold -= price;
 								FileStorage.setInt("nowGold", AchievementName.nowGold);
 								AchievementName.nowMoney -= (CueInfo.cueProperty[this.buyIndex].level - AchievementName.nowLevel) * 20;
 								FileStorage.setInt("nowMoney", AchievementName.nowMoney);
@@ -1100,7 +1100,7 @@ public class ShopUI : MonoBehaviour
 							}
 							else
 							{
-								if (AchievementName.nowGold - num2 < 0)
+								if (AchievementName.nowGold - price < 0)
 								{
 									this.master.upMessage.GetComponent<UpMessageDisplay>().UI_Click(UpMessageDisplay.ADDGOLD);
 								}
@@ -1115,10 +1115,10 @@ public class ShopUI : MonoBehaviour
 					{
 						if (CueInfo.cueProperty[this.buyIndex].level <= AchievementName.nowLevel)
 						{
-							if (AchievementName.nowMoney - num2 >= 0)
+							if (AchievementName.nowMoney - price >= 0)
 							{
-								this.master.moneyChangeDisplay(AchievementName.nowMoney, -num2);
-								AchievementName.nowMoney -= num2;
+								this.master.moneyChangeDisplay(AchievementName.nowMoney, -price);
+								AchievementName.nowMoney -= price;
 								FileStorage.setInt("nowMoney", AchievementName.nowMoney);
 								this.ct_ach.lockType("cue", this.nowSex, this.buyIndex, this.buyIndex);
 								this.ct_ach.nowLockSet("cue", this.nowSex, this.buyIndex, this.buyIndex, false);
@@ -1132,10 +1132,10 @@ public class ShopUI : MonoBehaviour
 						}
 						else
 						{
-							if (AchievementName.nowMoney - (CueInfo.cueProperty[this.buyIndex].level - AchievementName.nowLevel) * 20 - num2 >= 0)
+							if (AchievementName.nowMoney - (CueInfo.cueProperty[this.buyIndex].level - AchievementName.nowLevel) * 20 - price >= 0)
 							{
-								this.master.moneyChangeDisplay(AchievementName.nowMoney, -(num2 + (CueInfo.cueProperty[this.buyIndex].level - AchievementName.nowLevel) * 20));
-								AchievementName.nowMoney -= num2 + (CueInfo.cueProperty[this.buyIndex].level - AchievementName.nowLevel) * 20;
+								this.master.moneyChangeDisplay(AchievementName.nowMoney, -(price + (CueInfo.cueProperty[this.buyIndex].level - AchievementName.nowLevel) * 20));
+								AchievementName.nowMoney -= price + (CueInfo.cueProperty[this.buyIndex].level - AchievementName.nowLevel) * 20;
 								FileStorage.setInt("nowMoney", AchievementName.nowMoney);
 								this.ct_ach.lockType("cue", this.nowSex, this.buyIndex, this.buyIndex);
 								this.ct_ach.nowLockSet("cue", this.nowSex, this.buyIndex, this.buyIndex, false);
@@ -1154,10 +1154,10 @@ public class ShopUI : MonoBehaviour
 				{
 					if (this.n_disState == ShopUI.DisplayState.glass)
 					{
-						int sellType3 = GloveInfo.gloveInfo[this.buyIndex].sellType;
+						int sellType = GloveInfo.gloveInfo[this.buyIndex].sellType;
 						// Gloves take their price from sellNum, not money.
 						int sellNum = GloveInfo.gloveInfo[this.buyIndex].sellNum;
-						if (sellType3 == 0)
+						if (sellType == 0)
 						{
 							if (GloveInfo.gloveInfo[this.buyIndex].level <= AchievementName.nowLevel)
 							{
@@ -1419,8 +1419,8 @@ public class ShopUI : MonoBehaviour
 			'|'
 		};
 		this.ballDestribeStr = BallInfo.ballInfo[index].des;
-		string[] array = this.ballDestribeStr.Split(splitChar);
-		if (array.Length == 1)
+		string[] lines = this.ballDestribeStr.Split(splitChar);
+		if (lines.Length == 1)
 		{
 			this.commonFunc.wordDisplay(this.ballDestribeStr.ToUpper(), new Vector3(0.4f, 0.69f, 17f), this.buyBallObj, "GuiModel");
 			this.ballDestribeStr = "price : " + BallInfo.ballInfo[index].money;
@@ -1429,9 +1429,9 @@ public class ShopUI : MonoBehaviour
 		}
 		else
 		{
-			for (int j = 0; j < array.Length; j++)
+			for (int j = 0; j < lines.Length; j++)
 			{
-				this.commonFunc.wordDisplay(array[j].ToUpper(), new Vector3(0.4f, 0.69f - (float)j * 0.043f, 17f), this.buyBallObj, "GuiModel");
+				this.commonFunc.wordDisplay(lines[j].ToUpper(), new Vector3(0.4f, 0.69f - j * 0.043f, 17f), this.buyBallObj, "GuiModel");
 			}
 			this.ballDestribeStr = "price : " + BallInfo.ballInfo[index].money;
 			this.commonFunc.wordDisplay(this.ballDestribeStr.ToUpper(), new Vector3(0.4f, 0.6f, 17f), this.buyBallObj, "GuiModel");
@@ -1486,10 +1486,10 @@ public class ShopUI : MonoBehaviour
 	public bool checkCanBuyBall(int index, int number)
 	{
 		int sellType = BallInfo.ballInfo[index].sellType;
-		int num = BallInfo.ballInfo[index].money;
+		int price = BallInfo.ballInfo[index].money;
 		if (sellType == 0)
 		{
-			if (AchievementName.nowGold - number * num >= 0)
+			if (AchievementName.nowGold - number * price >= 0)
 			{
 				return true;
 			}
@@ -1497,7 +1497,7 @@ public class ShopUI : MonoBehaviour
 		}
 		else
 		{
-			if (AchievementName.nowMoney - number * num >= 0)
+			if (AchievementName.nowMoney - number * price >= 0)
 			{
 				return true;
 			}
@@ -1852,7 +1852,7 @@ public class ShopUI : MonoBehaviour
 	/// </summary>
 	public bool inArea(Vector2 position, GameObject mArea, int index)
 	{
-		Vector3 position2 = mArea.transform.position;
+		Vector3 oldPosition = mArea.transform.position;
 		if (this.n_buttonState == ShopUI.ButtonState.buy)
 		{
 			// In the buy state the card background sits under a scaled detail parent, so its local
@@ -1870,7 +1870,7 @@ public class ShopUI : MonoBehaviour
 		}
 		// The original position is put back on every call. Without this, each frame's test would
 		// move the object again and the card would drift across the screen.
-		mArea.transform.position = position2;
+		mArea.transform.position = oldPosition;
 		return result;
 	}
 
@@ -1964,7 +1964,7 @@ public class ShopUI : MonoBehaviour
 			{
 				this.startIndex = 0;
 			}
-			this.cueDetail[i].transform.position = new Vector3((float)(i - this.startIndex) * 0.32f, 0f, 0f);
+			this.cueDetail[i].transform.position = new Vector3((i - this.startIndex) * 0.32f, 0f, 0f);
 		}
 	}
 
@@ -2045,7 +2045,7 @@ public class ShopUI : MonoBehaviour
 			{
 				this.startIndex = 0;
 			}
-			this.ballDetail[i].transform.position = new Vector3((float)(i - this.startIndex) * 0.32f, 0f, 0f);
+			this.ballDetail[i].transform.position = new Vector3((i - this.startIndex) * 0.32f, 0f, 0f);
 		}
 	}
 
@@ -2190,7 +2190,7 @@ public class ShopUI : MonoBehaviour
 			{
 				this.startIndex = 0;
 			}
-			this.clothDetail[i].transform.position = new Vector3((float)(i - this.startIndex) * 0.32f, 0f, 0f);
+			this.clothDetail[i].transform.position = new Vector3((i - this.startIndex) * 0.32f, 0f, 0f);
 		}
 	}
 
@@ -2259,7 +2259,7 @@ public class ShopUI : MonoBehaviour
 			{
 				this.startIndex = 0;
 			}
-			this.gloveDetail[i].transform.position = new Vector3((float)(i - this.startIndex) * 0.32f, 0f, 0f);
+			this.gloveDetail[i].transform.position = new Vector3((i - this.startIndex) * 0.32f, 0f, 0f);
 		}
 	}
 
@@ -2400,9 +2400,9 @@ public class ShopUI : MonoBehaviour
 			}
 			else
 			{
-				Vector3 vector = this.start;
+				Vector3 oldStart = this.start;
 				this.start = this.end;
-				this.end = vector;
+				this.end = oldStart;
 				this.lerpIndex = 1;
 				this.n_shopState = ShopUI.ShopState.lerp;
 				this.startTime = Time.time;
