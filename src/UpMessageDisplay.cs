@@ -7,8 +7,7 @@ using UnityEngine;
 public class UpMessageDisplay : MonoBehaviour
 {
 	/// <summary>
-	/// Click indexes passed to UI_Click. The literals given to buttonBehaviour in Update must match
-	/// these values.
+	/// Click indexes passed to UI_Click.
 	/// </summary>
 	private const int SETTING = -1;
 	private const int ADDEXP = -2;
@@ -400,10 +399,10 @@ public class UpMessageDisplay : MonoBehaviour
 		// settingEndStateInvoke runs.
 		switch(g_state){
 		case State.wait:
-			buttonBehaviour((Vector2)Input.mousePosition, tmpPhase, setting, ref bannerButtonPressed[0], new PressMethod(iconButtonPress), new NormalMethod(iconButtonUnpressed), new ClickMethod(UI_Click), -1);
-			buttonBehaviour((Vector2)Input.mousePosition, tmpPhase, addExp, ref bannerButtonPressed[1], new PressMethod(bannerButtonPress), new NormalMethod(bannerButtonUnpressed), new ClickMethod(UI_Click), -2);
-			buttonBehaviour((Vector2)Input.mousePosition, tmpPhase, addMoney, ref bannerButtonPressed[2], new PressMethod(bannerButtonPress), new NormalMethod(bannerButtonUnpressed), new ClickMethod(UI_Click), -4);
-			buttonBehaviour((Vector2)Input.mousePosition, tmpPhase, addGold, ref bannerButtonPressed[3], new PressMethod(bannerButtonPress), new NormalMethod(bannerButtonUnpressed), new ClickMethod(UI_Click), -3);
+			buttonBehaviour((Vector2)Input.mousePosition, tmpPhase, setting, ref bannerButtonPressed[0], new PressMethod(iconButtonPress), new NormalMethod(iconButtonUnpressed), new ClickMethod(UI_Click), SETTING);
+			buttonBehaviour((Vector2)Input.mousePosition, tmpPhase, addExp, ref bannerButtonPressed[1], new PressMethod(bannerButtonPress), new NormalMethod(bannerButtonUnpressed), new ClickMethod(UI_Click), ADDEXP);
+			buttonBehaviour((Vector2)Input.mousePosition, tmpPhase, addMoney, ref bannerButtonPressed[2], new PressMethod(bannerButtonPress), new NormalMethod(bannerButtonUnpressed), new ClickMethod(UI_Click), ADDMONEY);
+			buttonBehaviour((Vector2)Input.mousePosition, tmpPhase, addGold, ref bannerButtonPressed[3], new PressMethod(bannerButtonPress), new NormalMethod(bannerButtonUnpressed), new ClickMethod(UI_Click), ADDGOLD);
 			break;
 		}
 	}
