@@ -301,12 +301,12 @@ public class CommonFunc : MonoBehaviour
 		return level + 1;
 	}
 	
-	public void skillPointDisplay(ref GameObject skillPointProgress, float lenghth, float height, float minLength, int nowSkill, int allSkill) {
+	public void skillPointDisplay(ref GameObject skillPointProgress, float length, float height, float minLength, int nowSkill, int allSkill) {
 		
 		// This works like the level bar, with the fraction taken directly from nowSkill /
 		// allSkill.
 		float perExp = (float)nowSkill / (float)allSkill;
-		perExp *= lenghth;
+		perExp *= length;
 		if (perExp < minLength) {
 			perExp = minLength;
 		}
@@ -430,8 +430,8 @@ public class CommonFunc : MonoBehaviour
     /// <param name="scale">Scale.</param>
     /// <param name="flag">当多次重复调用此方法时会造成字符堆积，所以需要将之前堆积的字符摧毁  true摧毁之前的字符 false保留</param>
 	public void wordDisplay(string s, Vector3 start, GameObject parent, string name, float xishu, float scale, bool flag) {
-		float vX1 = start.x;
-		int blank = (int)' ';
+		float glyphX = start.x;
+		int blank = ' ';
 		// Glyph files are named by decimal character code, so 'A' loads "Gaming/Texture/Word/65".
 		// Uppercasing lets lowercase text share the same images.
 		s = s.ToUpper();
@@ -454,8 +454,8 @@ public class CommonFunc : MonoBehaviour
 			// the glyph in viewport coordinates.
 			gameObj.transform.localScale = Vector3.zero;
 			gameObj.AddComponent<GUITexture>();
-			gameObj.transform.position = new Vector3(vX1, start.y, start.z);
-			int asc = (int)s[i];
+			gameObj.transform.position = new Vector3(glyphX, start.y, start.z);
+			int asc = s[i];
 			Texture tex = null;
             if (asc != blank)
             {
@@ -472,7 +472,7 @@ public class CommonFunc : MonoBehaviour
 			gameObj.transform.parent = parent.transform;
 			// Reference pixels are converted to a viewport fraction. A 20-pixel glyph with xishu
 			// 0.82 and scale 1 moves the next glyph by 16.4 / 800 = 0.0205.
-			vX1 += (width) / 800f;
+			glyphX += (width) / 800f;
 		}
 	}
 	
@@ -485,15 +485,15 @@ public class CommonFunc : MonoBehaviour
 	/// default and uses a fixed 0.9 size factor.
 	/// </summary>
 	public void wordDisplay(string s, Vector3 start, GameObject parent) {
-		float vX1 = start.x;
-		int blank = (int)' ';
+		float glyphX = start.x;
+		int blank = ' ';
 		for(int i = 0; i < s.Length; i ++) {
 			GameObject gameObj;
 			gameObj = new GameObject();
 			gameObj.transform.localScale = Vector3.zero;
 			gameObj.AddComponent<GUITexture>();
-			gameObj.transform.position = new Vector3(vX1, start.y, start.z);
-			int asc = (int)s[i];
+			gameObj.transform.position = new Vector3(glyphX, start.y, start.z);
+			int asc = s[i];
 			Texture tex = null;
 			if(asc != blank) {
 				tex = Resources.Load("Gaming/Texture/Word/" + asc) as Texture;
@@ -505,7 +505,7 @@ public class CommonFunc : MonoBehaviour
 				gameObj.guiTexture.texture = tex;
 			}
 			gameObj.transform.parent = parent.transform;
-			vX1 += (width) / 800f;
+			glyphX += (width) / 800f;
 		}
 	}
 	
@@ -526,15 +526,15 @@ public class CommonFunc : MonoBehaviour
 				DestroyImmediate(child.gameObject);
 			}			
 		}
-		float vX1 = start.x;
+		float glyphX = start.x;
 		for(int i = 0; i < s.Length; i ++) {
 			GameObject gameObj;
 			gameObj = new GameObject();
 			gameObj.layer = parent.layer;
 			gameObj.transform.localScale = Vector3.zero;
 			gameObj.AddComponent<GUITexture>();
-			gameObj.transform.position = new Vector3(vX1, start.y, start.z);
-			int asc = (int)s[i];
+			gameObj.transform.position = new Vector3(glyphX, start.y, start.z);
+			int asc = s[i];
 			Texture tex = null;
 			// A comma (44) maps to image 10 and a period (46) to image 11. Every other character
 			// is looked up as its character code minus '0'.
@@ -555,7 +555,7 @@ public class CommonFunc : MonoBehaviour
 				gameObj.guiTexture.texture = tex;
 			}
 			gameObj.transform.parent = parent.transform;
-			vX1 += (width) / 800f;
+			glyphX += (width) / 800f;
 		}
 	}
 	
@@ -576,15 +576,15 @@ public class CommonFunc : MonoBehaviour
 				DestroyImmediate(child.gameObject);
 			}			
 		}
-		float vX1 = start.x;
+		float glyphX = start.x;
 		for(int i = 0; i < s.Length; i ++) {
 			GameObject gameObj;
 			gameObj = new GameObject();
 			gameObj.layer = parent.layer;
 			gameObj.transform.localScale = Vector3.zero;
 			gameObj.AddComponent<GUITexture>();
-			gameObj.transform.position = new Vector3(vX1, start.y, start.z);
-			int asc = (int)s[i];
+			gameObj.transform.position = new Vector3(glyphX, start.y, start.z);
+			int asc = s[i];
 			Texture tex = null;
 			// Only the comma has a special image in this set. Digits map to 0-9.
 			if(asc == 44) {
@@ -600,7 +600,7 @@ public class CommonFunc : MonoBehaviour
 				gameObj.guiTexture.texture = tex;
 			}
 			gameObj.transform.parent = parent.transform;
-			vX1 += (width) / 800f;
+			glyphX += (width) / 800f;
 		}
 	}
 	
