@@ -60,8 +60,8 @@ public class AchievementName : MonoBehaviour
     public static int clothCount;
     public static int sexCount;
     public static int cueCount;
-    public static int golves;
-    public static int nowGolves;
+    public static int gloves;
+    public static int nowGloves;
     public static int spendMoney;
     public static int easyChamCount;
     public static int normalChamCount;
@@ -291,7 +291,7 @@ public class AchievementName : MonoBehaviour
         public int index;
         public int count;
     }
-    public static int DOULE_EAGLE_INDEX = 3;
+    public static int DOUBLE_EAGLE_INDEX = 3;
     public const int ONE_COUNT_ACHIEVEMENT = 3;
     public static AchievementName.OneCountAch[] oneCountAchievement = new AchievementName.OneCountAch[ONE_COUNT_ACHIEVEMENT];
     public struct OneCountAch{
@@ -417,8 +417,8 @@ public class AchievementName : MonoBehaviour
         //说的话
         public string des;
     }
-    public static string[] achevementStr = new string[ACHIEVEMENT_ALL];
-    public static string[] achevementMedal = new string[3];
+    public static string[] achievementStr = new string[ACHIEVEMENT_ALL];
+    public static string[] achievementMedal = new string[3];
     public static int[] randomData = new int[9];
     public static int[] randomBaseData = new int[9];
     public static string[] RANDOM_RANDOM_DATA = new string[9];
@@ -522,7 +522,7 @@ public class AchievementName : MonoBehaviour
             standardCountAchievement[i].index = STANDARD_INDEX*3+i;
             birdCountAchievement[i].index = BIRD_INDEX*3+i;
             eagleCountAchievement[i].index = EAGLE_INDEX*3+i;
-            doubleEagleCountAchievement[i].index = DOULE_EAGLE_INDEX*3+i;
+            doubleEagleCountAchievement[i].index = DOUBLE_EAGLE_INDEX*3+i;
             oneCountAchievement[i].index = ONE_COUNT_INDEX*3+i;
             niceShotCountAchievement[i].index = NICE_SHOT_INDEX*3+i;
             effectCountAchievement[i].index = EFFECT_COUNT_INDEX*3+i;
@@ -626,9 +626,9 @@ public class AchievementName : MonoBehaviour
             achievementAll[i].isReach = false;
         }
         // Medal names follow tier order 0, 1, 2.
-        achevementMedal[0] = "copper";
-        achevementMedal[1] = "silver";
-        achevementMedal[2] = "gold";
+        achievementMedal[0] = "copper";
+        achievementMedal[1] = "silver";
+        achievementMedal[2] = "gold";
     }
 
     public struct reward
@@ -769,7 +769,7 @@ public class AchievementName : MonoBehaviour
             return GameData.getCount(getStarCount ,10, 12);
         if (index == EAGLE_INDEX)
             return GameData.getCount(getStarCount ,10, 22);
-        if (index == DOULE_EAGLE_INDEX)
+        if (index == DOUBLE_EAGLE_INDEX)
             return doubleEagleCount;
         if(index == ONE_COUNT_INDEX)
             return oneCount;

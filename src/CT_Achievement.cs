@@ -847,7 +847,7 @@ public class CT_Achievement : MonoBehaviour {
 	public bool checkGloveBuy(int index)
 	{
 		int standard = 1<<index;
-		if((AchievementName.golves&standard)==0){
+		if((AchievementName.gloves&standard)==0){
 			return false;
 		}
 		return true;
@@ -861,7 +861,7 @@ public class CT_Achievement : MonoBehaviour {
 	public bool checkGloveIsUse(int index)
 	{
 		int standard = 1<<index;
-		if((AchievementName.nowGolves&standard)==0){
+		if((AchievementName.nowGloves&standard)==0){
 			return false;
 		}
 		return true;
@@ -935,8 +935,8 @@ public class CT_Achievement : MonoBehaviour {
 	{
 		// Only one glove is worn at a time, while purchases in lockGlove accumulate.
 		int standard = 1<<gloveIndex;
-		AchievementName.nowGolves = standard;
-		FileStorage.setInt("nowGloves", AchievementName.nowGolves);
+		AchievementName.nowGloves = standard;
+		FileStorage.setInt("nowGloves", AchievementName.nowGloves);
 	}
 	
 	/// <summary>
@@ -1010,8 +1010,8 @@ public class CT_Achievement : MonoBehaviour {
 	private void lockGlove(int gloveIndex)
 	{
 		int standard = 1<<gloveIndex;
-		AchievementName.golves |= standard;
-		FileStorage.setInt("gloves", AchievementName.golves);
+		AchievementName.gloves |= standard;
+		FileStorage.setInt("gloves", AchievementName.gloves);
 	}
 	
 	/// <summary>

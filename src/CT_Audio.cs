@@ -293,20 +293,20 @@ public class CT_Audio : MonoBehaviour
     //记录当前环境类型
     //补充环境类型
     //补充环境
-    bool isEnvorment;
+    bool isEnvironment;
     bool isFit1;
     bool isFit2;
     int fitCount;
     int fitIndex1 = 0;
     int fitIndex2 = 0;
-    float startEnvirmentTime;
+    float startEnvironmentTime;
     //播放大类
-    public void playEnviromentVoice()
+    public void playEnvironmentVoice()
     {
         // The big-scene index picks the request type, and the sound and music filters treat these
         // four types the same way. All four cases play the same looping playGamingAudio clip on
         // OBJ_environment.
-        backgoundInterval = 0f;
+        backgroundInterval = 0f;
         backgroundInvokeFlag = true;
 
         if (SceneMessage.sceneBigIndex == 1)
@@ -378,7 +378,7 @@ public class CT_Audio : MonoBehaviour
         playCommon(fit2Index);
     }
 
-    float backgoundInterval;
+    float backgroundInterval;
     float fit1Interval;
     float fit2Interval;
     int fit1Index;
@@ -386,10 +386,10 @@ public class CT_Audio : MonoBehaviour
     float startFit1Time;
     float startFit2Time;
 
-    public void playEnviroment()
+    public void playEnvironment()
     {
 
-        backgoundInterval = 0;
+        backgroundInterval = 0;
 
         fit1Interval = UnityEngine.Random.Range(0f, 4f);
         fit2Interval = UnityEngine.Random.Range(0f, 10f);
@@ -492,7 +492,7 @@ public class CT_Audio : MonoBehaviour
 
         // This is called last so the main loop starts after both layer indices and delays are
         // already chosen.
-        playEnviromentVoice();
+        playEnvironmentVoice();
 
     }
 
@@ -540,7 +540,7 @@ public class CT_Audio : MonoBehaviour
     }
 
     //注销环境1播放
-    public void stopEnviment()
+    public void stopEnvironment()
     {
 
         OBJ_environment.audio.Stop();
@@ -622,7 +622,7 @@ public class CT_Audio : MonoBehaviour
         // Every other scene plays the looping background music instead.
         if (Application.loadedLevel == 2)
         {
-            playEnviroment();
+            playEnvironment();
         }
         else
         {
@@ -1164,7 +1164,7 @@ public class CT_Audio : MonoBehaviour
                     OBJ_cheers.audio.Play();
                     break;
                 case STATE_AUDIO_NAME.CHANGEPLAYER:
-                    // The crowd clip plays at 0.4 volume and setEnviroment stops the channel 1.4 s
+                    // The crowd clip plays at 0.4 volume and setEnvironment stops the channel 1.4 s
                     // later, so only the first 1.4 s is heard. The other cheers cases do not set
                     // volume, so this 0.4 stays on the channel for them.
                     OBJ_cheers.audio.Stop();
@@ -1173,8 +1173,8 @@ public class CT_Audio : MonoBehaviour
                     OBJ_cheers.audio.clip = cheers_hit_1;
                     OBJ_cheers.audio.loop = false;
                     OBJ_cheers.audio.Play();
-                    // setEnviroment is also found by its string name here.
-                    Invoke("setEnviroment", 1.4f);
+                    // setEnvironment is also found by its string name here.
+                    Invoke("setEnvironment", 1.4f);
                     break;
                 case STATE_AUDIO_NAME.GAMEOVER:
                     OBJ_background.audio.clip = gameOver;
@@ -1436,7 +1436,7 @@ public class CT_Audio : MonoBehaviour
 
     }
 
-    void setEnviroment()
+    void setEnvironment()
     {
         OBJ_cheers.audio.Stop();
 

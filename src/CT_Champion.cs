@@ -1110,7 +1110,7 @@ public class CT_Champion : MonoBehaviour
     /// Textures are named "&lt;word&gt;-&lt;difficulty+1&gt;", for example "lotus-2" for a normal
     /// slot.
     /// </summary>
-    public void displayName(GameObject[] obj, int name1, int name2, int diffcultyIndex,float start, bool isDetail){
+    public void displayName(GameObject[] obj, int name1, int name2, int difficultyIndex,float start, bool isDetail){
         float standardWidth = 0;
         float factScale = 0;
         if (isDetail)
@@ -1125,11 +1125,11 @@ public class CT_Champion : MonoBehaviour
         }
         if (name1 != -1 && name2 != 14)
         {
-            obj[0].guiTexture.texture = Resources.Load("Gaming/Texture/ChampionCup/" + championNameStr[name1] + "-" + (diffcultyIndex + 1)) as Texture;
+            obj[0].guiTexture.texture = Resources.Load("Gaming/Texture/ChampionCup/" + championNameStr[name1] + "-" + (difficultyIndex + 1)) as Texture;
             obj[0].guiTexture.pixelInset = new Rect(0, 0, obj[0].guiTexture.texture.width  * GlobalDefine.ScreenScale.x * factScale, obj[0].guiTexture.texture.height * GlobalDefine.ScreenScale.y * factScale);
             obj[0].transform.position = new Vector3(start, obj[0].transform.position.y, obj[0].transform.position.z);
 
-            obj[1].guiTexture.texture = Resources.Load("Gaming/Texture/ChampionCup/" + championNameStr[name2] + "-" + (diffcultyIndex + 1)) as Texture;
+            obj[1].guiTexture.texture = Resources.Load("Gaming/Texture/ChampionCup/" + championNameStr[name2] + "-" + (difficultyIndex + 1)) as Texture;
             obj[1].guiTexture.pixelInset = new Rect(0, 0, obj[1].guiTexture.texture.width  * GlobalDefine.ScreenScale.x * factScale, obj[1].guiTexture.texture.height * GlobalDefine.ScreenScale.y * factScale);
             // Each word starts after the previous word's pixel width divided by 800. A 120-pixel
             // texture advances 0.15 in detail mode and about 0.196 in list mode (120 / 800 / 0.612
@@ -1144,11 +1144,11 @@ public class CT_Champion : MonoBehaviour
         {
             if (name1 == -1 && name2 != 14)
             {
-                obj[0].guiTexture.texture = Resources.Load("Gaming/Texture/ChampionCup/" + championNameStr[name2] + "-" + (diffcultyIndex + 1)) as Texture;
+                obj[0].guiTexture.texture = Resources.Load("Gaming/Texture/ChampionCup/" + championNameStr[name2] + "-" + (difficultyIndex + 1)) as Texture;
             }
             else
             {
-                obj[0].guiTexture.texture = Resources.Load("Gaming/Texture/ChampionCup/" + championNameStr[name1] + "-" + (diffcultyIndex + 1)) as Texture;
+                obj[0].guiTexture.texture = Resources.Load("Gaming/Texture/ChampionCup/" + championNameStr[name1] + "-" + (difficultyIndex + 1)) as Texture;
             }
             obj[0].guiTexture.pixelInset = new Rect(0, 0, obj[0].guiTexture.texture.width * GlobalDefine.ScreenScale.x * factScale, obj[0].guiTexture.texture.height  * GlobalDefine.ScreenScale.y*factScale);
             obj[0].transform.position = new Vector3(start, obj[0].transform.position.y, obj[0].transform.position.z);
@@ -1167,10 +1167,10 @@ public class CT_Champion : MonoBehaviour
     public void costStarDisplay(int costStar, GameObject parent, int i)
     {
         string start = string.Empty + costStar;
-        Vector3 stardStart = new Vector3(0.78f, 0.745f, 14f);
+        Vector3 starStart = new Vector3(0.78f, 0.745f, 14f);
         float startOffset = 0.32f;
         modeMaster.commonUI.numDisplayFunc(start, 
-            stardStart + new Vector3(0f,-i*startOffset,0f),
+            starStart + new Vector3(0f,-i*startOffset,0f),
             parent,0.8f,1.633987f);
     }
 
@@ -1430,7 +1430,7 @@ public class CT_Champion : MonoBehaviour
         int sum = GameData.chamionMessage[index].complete;
         // complete must not be negative here, because new int[] with a negative length throws.
         // displayChampionDetail clamps it, but this method does not.
-        int[] num2 = new int[sum];
+        int[] scores = new int[sum];
         for (int i = 0; i < sum; i++)
         {
             // getNextHole rewrites SceneMessage.sceneBigIndex and sceneSmallIndex for every hole
@@ -1442,14 +1442,14 @@ public class CT_Champion : MonoBehaviour
                 SceneMessage.sceneSmallIndex - 1];
             // Each entry is the score relative to par: 5 strokes on a par-4 hole stores +1, and 3
             // strokes stores -1.
-            num2[i] = desSum - baseSum;
+            scores[i] = desSum - baseSum;
         }
-        return num2;
+        return scores;
     }
     public int[] getAI1AllHoleMessage(int index)
     {
         int sum = GameData.chamionMessage[index].complete;
-        int[] num2 = new int[sum];
+        int[] scores = new int[sum];
         for (int i = 0; i < sum; i++)
         {
             // This moves SceneMessage to hole i, the same side effect as in getOwnAllHoleMessage.
@@ -1457,14 +1457,14 @@ public class CT_Champion : MonoBehaviour
             int desSum = getChampionShipAI1HoleMessage(index, i);
             int baseSum = SceneMessage.sceneStandardBar[SceneMessage.sceneBigIndex - 1,
                 SceneMessage.sceneSmallIndex - 1];
-            num2[i] = desSum - baseSum;
+            scores[i] = desSum - baseSum;
         }
-        return num2;
+        return scores;
     }
     public int[] getAI2AllHoleMessage(int index)
     {
         int sum = GameData.chamionMessage[index].complete;
-        int[] num2 = new int[sum];
+        int[] scores = new int[sum];
         for (int i = 0; i < sum; i++)
         {
             // This moves SceneMessage to hole i, the same side effect as in getOwnAllHoleMessage.
@@ -1472,9 +1472,9 @@ public class CT_Champion : MonoBehaviour
             int desSum = getChampionShipAI2HoleMessage(index, i);
             int baseSum = SceneMessage.sceneStandardBar[SceneMessage.sceneBigIndex - 1,
                 SceneMessage.sceneSmallIndex - 1];
-            num2[i] = desSum - baseSum;
+            scores[i] = desSum - baseSum;
         }
-        return num2;
+        return scores;
     }
 
     /// <summary>
@@ -1483,9 +1483,8 @@ public class CT_Champion : MonoBehaviour
     /// </summary>
     public int[] getAllHoleMessage(int index)
     {
-        int holeSum = 0;
-        int[] num = { 0, 0, 0 };
-        holeSum = GameData.chamionMessage[index].complete;
+        int[] totals = { 0, 0, 0 };
+        int holeSum = GameData.chamionMessage[index].complete;
         for (int i = 0; i < holeSum; i++)
         {
             getNextHole(index, i);
@@ -1494,71 +1493,71 @@ public class CT_Champion : MonoBehaviour
             // All three players share the par of the current hole.
             int baseSum = SceneMessage.sceneStandardBar[SceneMessage.sceneBigIndex - 1,
                 SceneMessage.sceneSmallIndex - 1];
-            num[1] += desSum - baseSum;
+            totals[1] += desSum - baseSum;
 
             desSum = getChampionShipAI2HoleMessage(index, i);
-            num[2] += desSum - baseSum;
+            totals[2] += desSum - baseSum;
 
             desSum = getChampionShipOwnHoleMessage(index, i);
-            num[0] += desSum - baseSum;
+            totals[0] += desSum - baseSum;
         }
-        return num;
+        return totals;
     }
     public int getChampionShipAI1HoleMessage(int index, int holeIndex)
     {
         string tmp = string.Empty;
         tmp = GameData.chamionMessage[index].completeDetail;
-        string[] num = tmp.Split(ChampionshipInfo.splitDetail);
-        return int.Parse(num[holeIndex * 3 + 1]);
+        string[] fields = tmp.Split(ChampionshipInfo.splitDetail);
+        return int.Parse(fields[holeIndex * 3 + 1]);
 
     }
     public int getChampionShipAI2HoleMessage(int index, int holeIndex)
     {
         string tmp = string.Empty;
         tmp = GameData.chamionMessage[index].completeDetail;
-        string[] num = tmp.Split(ChampionshipInfo.splitDetail);
-        return int.Parse(num[holeIndex * 3 + 2]);
+        string[] fields = tmp.Split(ChampionshipInfo.splitDetail);
+        return int.Parse(fields[holeIndex * 3 + 2]);
     }
     public int getChampionShipOwnHoleMessage(int index, int holeIndex)
     {
         string tmp = string.Empty;
         tmp = GameData.chamionMessage[index].completeDetail;
-        string[] num = tmp.Split(ChampionshipInfo.splitDetail);
+        string[] fields = tmp.Split(ChampionshipInfo.splitDetail);
         // Hole results are stored in completeDetail as triples in the order player, first rival,
         // second rival. Hole 2 uses entries 6, 7 and 8, and this method reads the first of each
         // triple.
-        return int.Parse(num[holeIndex * 3]);
+        return int.Parse(fields[holeIndex * 3]);
     }
     public void getNextHole(int index, int holeIndex)
     {
         string tmp = string.Empty;
         tmp = GameData.chamionMessage[index].detail;
-        string[] num = tmp.Split(ChampionshipInfo.splitDetail);
+        string[] fields = tmp.Split(ChampionshipInfo.splitDetail);
         // Hole h of the route is stored zero-based at entries 2h and 2h + 1 of detail.
         // SceneMessage keeps the values one-based, which is why par lookups subtract 1 again.
         // Example: detail "3,1,0,4" with holeIndex 1 sets big index 1 and small index 5.
-        SceneMessage.sceneBigIndex = int.Parse(num[holeIndex * 2]) + 1;
-        SceneMessage.sceneSmallIndex = int.Parse(num[holeIndex * 2 + 1]) + 1;
+        SceneMessage.sceneBigIndex = int.Parse(fields[holeIndex * 2]) + 1;
+        SceneMessage.sceneSmallIndex = int.Parse(fields[holeIndex * 2 + 1]) + 1;
     }
     public void completeChampionShip(int index, int ownHole, int AI1Hole, int AI2Hole)
     {
         string tmp = GameData.chamionMessage[index].completeDetail;
-        string[] num = tmp.Split(ChampionshipInfo.splitDetail);
+        string[] fields = tmp.Split(ChampionshipInfo.splitDetail);
 
         // The results for the hole being finished go into the triple at position complete.
         // completeDetail must therefore already hold at least 3 * (complete + 1) entries, because
         // Split never grows the array.
-        num[GameData.chamionMessage[index].complete * 3] = ownHole + string.Empty;
-        num[GameData.chamionMessage[index].complete * 3 + 1] = AI1Hole + string.Empty;
-        num[GameData.chamionMessage[index].complete * 3 + 2] = AI2Hole + string.Empty;
+        fields[GameData.chamionMessage[index].complete * 3] = ownHole + string.Empty;
+        fields[GameData.chamionMessage[index].complete * 3 + 1] = AI1Hole + string.Empty;
+        fields[GameData.chamionMessage[index].complete * 3 + 2] = AI2Hole + string.Empty;
 
         GameData.chamionMessage[index].completeDetail = string.Empty;
 
-        for (int i = 0; i < num.Length; i++)
+        for (int i = 0; i < fields.Length; i++)
         {
             // The string is rejoined with a literal comma but read back by splitting on
             // ChampionshipInfo.splitDetail, so the comma has to stay one of those separators.
-            GameData.chamionMessage[index].completeDetail += num[i] + ",";
+            GameData.chamionMessage[index].completeDetail += fields[i] + ",";
         }
         // This drops the trailing comma left by the loop. Split always yields at least one entry,
         // so the string is never empty here.
@@ -1603,32 +1602,32 @@ public class CT_Champion : MonoBehaviour
         GameData.championIndex = index;
         championObj[GameData.championIndex].GetComponent<ChampionshipPrefab>().back.animation.Play("bigbutton_banner_pressed");
         GameData.championIndex = index;
-        int num = 0;
+        int holeCount = 0;
         // Hole counts per tier are easy 3, normal 5, and hard and special 7. They are shown as
         // "played/total", for example "2/5".
         if (index >= 0 && index <= 1)
         {
-            num = 3;
+            holeCount = 3;
         }
         else if (index >= 2 && index <= 3)
         {
-            num = 5;
+            holeCount = 5;
         }
         else if (index == 4)
         {
-            num = 7;
+            holeCount = 7;
         }
         else
         {
-            num =  7;
+            holeCount =  7;
         }
         
-        int compleSum = GameData.chamionMessage[index].complete;
-        if (compleSum < 0)
+        int completeSum = GameData.chamionMessage[index].complete;
+        if (completeSum < 0)
         {
-            compleSum = 0;
+            completeSum = 0;
         }
-        string str = compleSum + "/" + num;
+        string str = completeSum + "/" + holeCount;
         modeMaster.commonUI.wordDisplay(str, new Vector3(0.2f, 0.69f, 15f),
             holeParent, "Default", 1f,1f, true);
         // Until the player pays to enter, the panel shows the rewards and the cost. Once entered,

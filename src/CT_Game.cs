@@ -117,7 +117,7 @@ public class CT_Game : MonoBehaviour {
 
 		ct_camera.startGame ();
 
-		ct_audio.playEnviroment ();
+		ct_audio.playEnvironment ();
 	}
 	
 	// Update is called once per frame

@@ -310,12 +310,12 @@ public class CT_Player : MonoBehaviour
  }
  private void succEviPlay()
  {
-  ct_audio.stopEnviment();
+  ct_audio.stopEnvironment();
   ct_audio.playSound(STATE_AUDIO_NAME.WIN);
  }
  private void faildEviPlay()
  {
-  ct_audio.stopEnviment();
+  ct_audio.stopEnvironment();
   ct_audio.playSound(STATE_AUDIO_NAME.FAILD);
  }
  public void Faild()

@@ -89,7 +89,7 @@ public class CommonMaster : MonoBehaviour {
 	}
 	public void peopleInit(){
 		peopleDisplay.displayInit();
-		peopleDisplay.setLatyer("Raycast");
+		peopleDisplay.setLayer("Raycast");
 		people=peopleDisplay.peoplePrefab;
 		people.transform.position=new Vector3(0,0.65f,-0.6f);
 		people.transform.localScale=new Vector3(0.4f,0.4f,0.4f);
@@ -98,7 +98,7 @@ public class CommonMaster : MonoBehaviour {
 		peopleDisplay.displayInit(people);
 		people=peopleDisplay.peoplePrefab;
 		people.GetComponent<PeopleAnimation>().clothAnimationDisplay();
-		peopleDisplay.setLatyer("Raycast");
+		peopleDisplay.setLayer("Raycast");
 		people.GetComponent<PeopleAnimation>().setSex();
 	}
 	public void changeCue(int index){
@@ -120,7 +120,7 @@ public class CommonMaster : MonoBehaviour {
 		peopleDisplay.displayInit(clothIndex,people);
 		people=peopleDisplay.peoplePrefab;
 		people.GetComponent<PeopleAnimation>().clothAnimationDisplay();
-		peopleDisplay.setLatyer("Raycast");
+		peopleDisplay.setLayer("Raycast");
 	}
 	public void getStateInvoke(){
 		if(GameData.shopSkillAchIndex==1)

@@ -113,8 +113,8 @@ public static class FileStorage {
 		// The golfer, the cloth and the glove every player starts with.
 		AchievementName.propertyNowLock = getInt(AchievementName.SEX_CLOTH_CUE_LOCK_COUNT, AchievementName.CLOTH_LOCK_DEFAULT);
 		AchievementName.propertyNowSet = getInt(AchievementName.SEX_CLOTH_CUE_NOW_SET, 1);
-		AchievementName.golves = getInt(AchievementName.GLOVES, 1);
-		AchievementName.nowGolves = getInt(AchievementName.NOW_GLOVES, 1);
+		AchievementName.gloves = getInt(AchievementName.GLOVES, 1);
+		AchievementName.nowGloves = getInt(AchievementName.NOW_GLOVES, 1);
 		for (int i = 0; i < 4; i++) {
 			AchievementName.clothNowSet[i] = getInt(AchievementName.CLOTH_NOW_SET[i], 1);
 			AchievementName.courtLock[i] = getInt(AchievementName.BASE_COURT + i, AchievementName.COURT_LOCK_DEFAULT);

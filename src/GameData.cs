@@ -215,7 +215,7 @@ public static class GameData {
 	}
 
 	public static int getNowGloveIndex() {
-		nowGloveIndex = oneHot(AchievementName.nowGolves, 0);
+		nowGloveIndex = oneHot(AchievementName.nowGloves, 0);
 		if (nowGloveIndex >= GloveInfo.GLOVE_COUNT) nowGloveIndex = 0;
 		return nowGloveIndex;
 	}
@@ -272,6 +272,6 @@ public static class GameData {
 
 	// Cues and gloves bought, the first glove left out.
 	public static int getCueLockCount() {
-		return bitCount(getCount(AchievementName.propertyNowLock, 5, 26)) + bitCount(AchievementName.golves & ~1);
+		return bitCount(getCount(AchievementName.propertyNowLock, 5, 26)) + bitCount(AchievementName.gloves & ~1);
 	}
 }

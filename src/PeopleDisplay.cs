@@ -39,7 +39,7 @@ public class PeopleDisplay : MonoBehaviour {
 		model.displayGlove(GameData.getNowGloveIndex());
 	}
 
-	public void setLatyer(string layer){
+	public void setLayer(string layer){
 		foreach (Transform child in peoplePrefab.GetComponentsInChildren<Transform>()) {
 			child.gameObject.layer = LayerMask.NameToLayer(layer);
 		}
