@@ -363,10 +363,9 @@ public class ChestUI : MonoBehaviour {
 	}
 
 	public void createOtherReward(){
-		int[] tmpHasToken = new int[9];
 		// arrayRandom is expected to give at least eight picture indices. tmpJoint walks them in
 		// order and skips the scratched card, so it only reaches 0..7.
-		tmpHasToken = ct_random.arrayRandom(randomIndex);
+		int[] tmpHasToken = ct_random.arrayRandom(randomIndex);
 		int tmpJoint = 0;
 		for(int i = 0; i < 9; i++){
 			if(i != clickIndex){

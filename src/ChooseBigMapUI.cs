@@ -1016,8 +1016,7 @@ public class ChooseBigMapUI : MonoBehaviour
     /// </summary>
     public void hasStarDisplay(int number, GameObject parent, int i, int lie)
     {
-        string s = string.Empty;
-        s = "," + (number + 1) + "";
+        string s = "," + (number + 1) + "";
         Vector3[] a = new Vector3[2];
         a[0] = new Vector3(0.145f, 0.717f, 3f);
         a[1] = new Vector3(0.139f, 0.717f, 3f);

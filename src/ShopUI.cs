@@ -2430,15 +2430,13 @@ public class ShopUI : MonoBehaviour
 
 	public void levelDisplay(int level, GameObject parent, Vector3 start)
 	{
-		string str = string.Empty;
-		str = string.Empty + level;
+		string str = string.Empty + level;
 		this.commonFunc.numDisplayFunc(str, start + parent.transform.position, parent, 0.85f, 1.8018018f);
 	}
 
 	public void hasBallDisplay(int ballCount, GameObject parent, Vector3[] start)
 	{
-		string str = string.Empty;
-		str = string.Empty + ballCount;
+		string str = string.Empty + ballCount;
 		// Two-digit counts start 0.01 further left than single digits.
 		if (ballCount >= 10)
 		{

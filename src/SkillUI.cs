@@ -507,8 +507,7 @@ public class SkillUI : MonoBehaviour {
 			if(skillCanUpgrade[upgradeSkillIndex]!=2)
 			{
 		
-				int tmp;
-				tmp=getThisSkillCount(upgradeSkillIndex);
+				int tmp=getThisSkillCount(upgradeSkillIndex);
 				
 				if(tmp>3)
 				{
