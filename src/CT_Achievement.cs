@@ -203,8 +203,7 @@ public class CT_Achievement : MonoBehaviour {
 			}
 			if(isfull){
 				int index;
-				int[] rank = new int[3];
-				rank = ct_champion.getAllHoleMessage(GameData.championIndex);
+				int[] rank = ct_champion.getAllHoleMessage(GameData.championIndex);
 				// rank[0] is compared with the other two. A tie for lowest counts as first place
 				// and adds a cup.
 				if(rank[0]<=rank[1] && rank[0]<=rank[2]){
@@ -909,7 +908,7 @@ public class CT_Achievement : MonoBehaviour {
 	private int setSex(int clothNow, int sex)
 	{
 		// Writes 2^sex into the low four bits of propertyNowSet.
-		return GameData.setCount((int)Mathf.Pow(2, (float)sex), clothNow, 4, 0);
+		return GameData.setCount((int)Mathf.Pow(2, sex), clothNow, 4, 0);
 	}
 	
 	/// <summary>

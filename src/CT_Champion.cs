@@ -1505,23 +1505,20 @@ public class CT_Champion : MonoBehaviour
     }
     public int getChampionShipAI1HoleMessage(int index, int holeIndex)
     {
-        string tmp = string.Empty;
-        tmp = GameData.chamionMessage[index].completeDetail;
+        string tmp = GameData.chamionMessage[index].completeDetail;
         string[] fields = tmp.Split(ChampionshipInfo.splitDetail);
         return int.Parse(fields[holeIndex * 3 + 1]);
 
     }
     public int getChampionShipAI2HoleMessage(int index, int holeIndex)
     {
-        string tmp = string.Empty;
-        tmp = GameData.chamionMessage[index].completeDetail;
+        string tmp = GameData.chamionMessage[index].completeDetail;
         string[] fields = tmp.Split(ChampionshipInfo.splitDetail);
         return int.Parse(fields[holeIndex * 3 + 2]);
     }
     public int getChampionShipOwnHoleMessage(int index, int holeIndex)
     {
-        string tmp = string.Empty;
-        tmp = GameData.chamionMessage[index].completeDetail;
+        string tmp = GameData.chamionMessage[index].completeDetail;
         string[] fields = tmp.Split(ChampionshipInfo.splitDetail);
         // Hole results are stored in completeDetail as triples in the order player, first rival,
         // second rival. Hole 2 uses entries 6, 7 and 8, and this method reads the first of each
@@ -1530,8 +1527,7 @@ public class CT_Champion : MonoBehaviour
     }
     public void getNextHole(int index, int holeIndex)
     {
-        string tmp = string.Empty;
-        tmp = GameData.chamionMessage[index].detail;
+        string tmp = GameData.chamionMessage[index].detail;
         string[] fields = tmp.Split(ChampionshipInfo.splitDetail);
         // Hole h of the route is stored zero-based at entries 2h and 2h + 1 of detail.
         // SceneMessage keeps the values one-based, which is why par lookups subtract 1 again.
@@ -1727,8 +1723,7 @@ public class CT_Champion : MonoBehaviour
             rankFirst.SetActiveRecursively(true);
             rankSecond.SetActiveRecursively(true);
             rankThird.SetActiveRecursively(true);
-            int[] holeSum = new int[3];
-            holeSum = getAllHoleMessage(index);
+            int[] holeSum = getAllHoleMessage(index);
             // Name index 42 is "you" in peopleNameStr, the label for the player's row.
             placeMessage[0].nameIndex = 42;
             placeMessage[0].holeSum = holeSum[0];

@@ -286,7 +286,7 @@ public class CommonFunc : MonoBehaviour
 			nowExp -= PowerUp.levelExp[i];
 		}
 		int maxExp = PowerUp.levelExp[level];
-		float perExp = (float)nowExp / (float)maxExp;
+		float perExp = (float)nowExp / maxExp;
 		perExp *= length;
 		// minLength keeps a visible stub even when no progress has been made in the level.
 		if (perExp < minLength) {
@@ -305,7 +305,7 @@ public class CommonFunc : MonoBehaviour
 		
 		// This works like the level bar, with the fraction taken directly from nowSkill /
 		// allSkill.
-		float perExp = (float)nowSkill / (float)allSkill;
+		float perExp = (float)nowSkill / allSkill;
 		perExp *= length;
 		if (perExp < minLength) {
 			perExp = minLength;
@@ -488,8 +488,7 @@ public class CommonFunc : MonoBehaviour
 		float glyphX = start.x;
 		int blank = ' ';
 		for(int i = 0; i < s.Length; i ++) {
-			GameObject gameObj;
-			gameObj = new GameObject();
+			GameObject gameObj = new GameObject();
 			gameObj.transform.localScale = Vector3.zero;
 			gameObj.AddComponent<GUITexture>();
 			gameObj.transform.position = new Vector3(glyphX, start.y, start.z);
@@ -528,8 +527,7 @@ public class CommonFunc : MonoBehaviour
 		}
 		float glyphX = start.x;
 		for(int i = 0; i < s.Length; i ++) {
-			GameObject gameObj;
-			gameObj = new GameObject();
+			GameObject gameObj = new GameObject();
 			gameObj.layer = parent.layer;
 			gameObj.transform.localScale = Vector3.zero;
 			gameObj.AddComponent<GUITexture>();
@@ -578,8 +576,7 @@ public class CommonFunc : MonoBehaviour
 		}
 		float glyphX = start.x;
 		for(int i = 0; i < s.Length; i ++) {
-			GameObject gameObj;
-			gameObj = new GameObject();
+			GameObject gameObj = new GameObject();
 			gameObj.layer = parent.layer;
 			gameObj.transform.localScale = Vector3.zero;
 			gameObj.AddComponent<GUITexture>();

@@ -399,10 +399,10 @@ public class UpMessageDisplay : MonoBehaviour
 		// settingEndStateInvoke runs.
 		switch(g_state){
 		case State.wait:
-			buttonBehaviour((Vector2)Input.mousePosition, tmpPhase, setting, ref bannerButtonPressed[0], new PressMethod(iconButtonPress), new NormalMethod(iconButtonUnpressed), new ClickMethod(UI_Click), SETTING);
-			buttonBehaviour((Vector2)Input.mousePosition, tmpPhase, addExp, ref bannerButtonPressed[1], new PressMethod(bannerButtonPress), new NormalMethod(bannerButtonUnpressed), new ClickMethod(UI_Click), ADDEXP);
-			buttonBehaviour((Vector2)Input.mousePosition, tmpPhase, addMoney, ref bannerButtonPressed[2], new PressMethod(bannerButtonPress), new NormalMethod(bannerButtonUnpressed), new ClickMethod(UI_Click), ADDMONEY);
-			buttonBehaviour((Vector2)Input.mousePosition, tmpPhase, addGold, ref bannerButtonPressed[3], new PressMethod(bannerButtonPress), new NormalMethod(bannerButtonUnpressed), new ClickMethod(UI_Click), ADDGOLD);
+			buttonBehaviour(Input.mousePosition, tmpPhase, setting, ref bannerButtonPressed[0], new PressMethod(iconButtonPress), new NormalMethod(iconButtonUnpressed), new ClickMethod(UI_Click), SETTING);
+			buttonBehaviour(Input.mousePosition, tmpPhase, addExp, ref bannerButtonPressed[1], new PressMethod(bannerButtonPress), new NormalMethod(bannerButtonUnpressed), new ClickMethod(UI_Click), ADDEXP);
+			buttonBehaviour(Input.mousePosition, tmpPhase, addMoney, ref bannerButtonPressed[2], new PressMethod(bannerButtonPress), new NormalMethod(bannerButtonUnpressed), new ClickMethod(UI_Click), ADDMONEY);
+			buttonBehaviour(Input.mousePosition, tmpPhase, addGold, ref bannerButtonPressed[3], new PressMethod(bannerButtonPress), new NormalMethod(bannerButtonUnpressed), new ClickMethod(UI_Click), ADDGOLD);
 			break;
 		}
 	}
