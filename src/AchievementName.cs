@@ -243,9 +243,9 @@ public class AchievementName : MonoBehaviour
     public static int[] clothNowSet = new int[4];
 
     //球场的解锁状态
-    public static string[] courtLockStr = new string[4];
+    public static string[] courtLockStr = new string[SCENE_BIG_NUM];
     public static int COURT_LOCK_DEFAULT = 7;
-    public static int[] courtLock = new int[4];
+    public static int[] courtLock = new int[SCENE_BIG_NUM];
 
 
     public static string HIT_BALL_TYPE = "hitBallType";
@@ -1091,7 +1091,7 @@ public class AchievementName : MonoBehaviour
         randomBaseData[7] =15 ;
         randomBaseData[8] =8 ;
 
-        for (int i= 0; i < 4; i++) {
+        for (int i= 0; i < SCENE_BIG_NUM; i++) {
             // Save keys "map0" to "map3".
             VERSION[i] = "map"+i;
         }
@@ -1101,13 +1101,13 @@ public class AchievementName : MonoBehaviour
     public static int[] bestBarInt = new int[12];
 
     
-    public static string[] VERSION = new string[4];
-    public static int[] versionCount = new int[4];
+    public static string[] VERSION = new string[SCENE_BIG_NUM];
+    public static int[] versionCount = new int[SCENE_BIG_NUM];
     public static string[] LOCK_ALL = new string[4];
     public static int[] lockAll = new int[4];
     static void setCourt()
     {
-        for (int i = 0; i < 4; i++) {
+        for (int i = 0; i < SCENE_BIG_NUM; i++) {
             courtLockStr[i] = BASE_COURT +i;
         }
     }

@@ -38,9 +38,9 @@ public class RandomMessage : MonoBehaviour {
 		randomMessage[7].baseData = 5;
 		randomMessage[8].baseData = 2;
 
-		// Needs AchievementName.randomData to have at least nine elements, or this throws
-		// IndexOutOfRangeException. The bound is a literal 9 and should stay equal to RANDOM_NUM.
-		for (int i = 0; i < 9; i++){
+		// Needs AchievementName.randomData to have at least RANDOM_NUM elements, or this throws
+		// IndexOutOfRangeException.
+		for (int i = 0; i < RANDOM_NUM; i++){
 			randomMessage[i].randomData = AchievementName.randomData[i];
 		}
 
