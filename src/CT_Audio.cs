@@ -343,17 +343,17 @@ public class CT_Audio : MonoBehaviour
             return;
         }
 
-        if (fit1Index == 0)
+        if (fit1Index == WATER_AUDIO)
         {
             playSound(STATE_AUDIO_NAME.WATER_FLOW);
             return;
         }
-        if (fit1Index == 1)
+        if (fit1Index == BIRD_AUDIO)
         {
             playSound(STATE_AUDIO_NAME.BIRD);
             return;
         }
-        if (fit1Index == 2)
+        if (fit1Index == WIND_HILL_AUDIO)
         {
             playSound(STATE_AUDIO_NAME.WIND_HILL);
             return;
@@ -438,7 +438,7 @@ public class CT_Audio : MonoBehaviour
         // coin flip.
         if (GameData.isWater)
         {
-            fit1Index = 0;
+            fit1Index = WATER_AUDIO;
             fit1Interval = UnityEngine.Random.Range(6f, 14f);
 
             if (SceneMessage.sceneBigIndex == 1)
@@ -449,7 +449,7 @@ public class CT_Audio : MonoBehaviour
             }
             else if (SceneMessage.sceneBigIndex == 2)
             {
-                fit2Index = 3;
+                fit2Index = WIND_AFRICA_AUDIO;
             }
             else if (SceneMessage.sceneBigIndex == 3)
             {
@@ -457,7 +457,7 @@ public class CT_Audio : MonoBehaviour
             }
             else
             {
-                fit2Index = 1;
+                fit2Index = BIRD_AUDIO;
             }
         }
         else
@@ -465,12 +465,12 @@ public class CT_Audio : MonoBehaviour
             if (SceneMessage.sceneBigIndex == 1)
             {
                 //鸟叫
-                fit1Index = 1;
-                fit2Index = 2;
+                fit1Index = BIRD_AUDIO;
+                fit2Index = WIND_HILL_AUDIO;
             }
             else if (SceneMessage.sceneBigIndex == 2)
             {
-                fit2Index = 3;
+                fit2Index = WIND_AFRICA_AUDIO;
                 // -1 means no first layer. playCommon returns at once for it, so only layer 2
                 // sounds in this scene.
                 fit1Index = -1;
@@ -478,13 +478,13 @@ public class CT_Audio : MonoBehaviour
             else if (SceneMessage.sceneBigIndex == 3)
             {
                 //鸟叫
-                fit1Index = 1;
-                fit2Index = 2;
+                fit1Index = BIRD_AUDIO;
+                fit2Index = WIND_HILL_AUDIO;
             }
             else
             {
                 fit1Index = -1;
-                fit2Index = 1;
+                fit2Index = BIRD_AUDIO;
 
             }
         }
@@ -498,15 +498,15 @@ public class CT_Audio : MonoBehaviour
 
     void playFitEn(int index)
     {
-        if (index == 0)
+        if (index == WATER_AUDIO)
         {
             playSound(STATE_AUDIO_NAME.WATER_FLOW);
         }
-        else if (index == 1)
+        else if (index == BIRD_AUDIO)
         {
             playSound(STATE_AUDIO_NAME.BIRD);
         }
-        else if (index == 2)
+        else if (index == WIND_HILL_AUDIO)
         {
             playSound(STATE_AUDIO_NAME.WIND_HILL);
         }
@@ -520,22 +520,22 @@ public class CT_Audio : MonoBehaviour
     int getNextTime(int index)
     {
 
-        if (index == 0)
+        if (index == WATER_AUDIO)
         {
-            return 3;
+            return WATER_FLOW;
         }
-        else if (index == 1)
+        else if (index == BIRD_AUDIO)
         {
             //鸟叫
-            return 3;
+            return BIRD;
         }
-        else if (index == 2)
+        else if (index == WIND_HILL_AUDIO)
         {
-            return 6;
+            return WIND_HILL;
         }
         else
         {
-            return 3;
+            return WIND_AFRICA;
         }
     }
 
@@ -821,7 +821,7 @@ public class CT_Audio : MonoBehaviour
                 // when its own index matches, so a layer plays only on the channel that was given
                 // that index.
                 case STATE_AUDIO_NAME.WATER_FLOW:
-                    if (fit1Index == 0)
+                    if (fit1Index == WATER_AUDIO)
                     {
                         //水流
                         OBJ_FIT_environment.audio.volume = 0.4f;
@@ -831,7 +831,7 @@ public class CT_Audio : MonoBehaviour
                         OBJ_FIT_environment.audio.loop = false;
                         OBJ_FIT_environment.audio.Play();
                     }
-                    if (fit2Index == 0)
+                    if (fit2Index == WATER_AUDIO)
                     {
                         //水流
                         OBJ_FIT2_environment.audio.volume = 0.4f;
@@ -842,7 +842,7 @@ public class CT_Audio : MonoBehaviour
 
                     break;
                 case STATE_AUDIO_NAME.BIRD:
-                    if (fit1Index == 1)
+                    if (fit1Index == BIRD_AUDIO)
                     {
                         //鸟
                         OBJ_FIT_environment.audio.volume = 1f;
@@ -852,7 +852,7 @@ public class CT_Audio : MonoBehaviour
 
                     }
 
-                    if (fit2Index == 1)
+                    if (fit2Index == BIRD_AUDIO)
                     {
                         //鸟
                         OBJ_FIT2_environment.audio.volume = 1f;
@@ -864,7 +864,7 @@ public class CT_Audio : MonoBehaviour
                     break;
                 case STATE_AUDIO_NAME.WIND_HILL:
 
-                    if (fit1Index == 2)
+                    if (fit1Index == WIND_HILL_AUDIO)
                     {
                         //风
                         OBJ_FIT_environment.audio.volume = 1f;
@@ -874,7 +874,7 @@ public class CT_Audio : MonoBehaviour
 
                     }
 
-                    if (fit2Index == 2)
+                    if (fit2Index == WIND_HILL_AUDIO)
                     {
                         //风
                         OBJ_FIT2_environment.audio.volume = 1f;
@@ -885,7 +885,7 @@ public class CT_Audio : MonoBehaviour
 
                     break;
                 case STATE_AUDIO_NAME.WIND_AF:
-                    if (fit1Index == 3)
+                    if (fit1Index == WIND_AFRICA_AUDIO)
                     {
                         //风
                         OBJ_FIT_environment.audio.volume = 1f;
@@ -895,7 +895,7 @@ public class CT_Audio : MonoBehaviour
 
                     }
 
-                    if (fit2Index == 3)
+                    if (fit2Index == WIND_AFRICA_AUDIO)
                     {
                         //风
                         OBJ_FIT2_environment.audio.volume = 1f;
