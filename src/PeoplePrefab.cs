@@ -437,8 +437,8 @@ public class PeoplePrefab : MonoBehaviour {
 				commonBoyObj[BOY_A_HAIR].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
 				commonBoyObj[BOY_LEG_R].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
 				commonBoyObj[BOY_LEG_L].GetComponent<SkinnedMeshRenderer>().material = materials[GIRL_XUEZI_L];
-				// materials[18] is "boyA_HuanZhuang_YiFu_03". Outfits 2 and 3 use materials[19] and materials[20], the _04
-				// and _09 entries.
+				// materials[18] is "boyA_HuanZhuang_YiFu_03". Outfits 2 and 3 use materials[19] and
+				// materials[20], the _04 and _09 entries.
 				commonBoyObj[BOY_DUANKU].GetComponent<SkinnedMeshRenderer>().material = materials[18];
 				commonBoyObj[BOY_BODY].GetComponent<SkinnedMeshRenderer>().material = materials[18];
 				commonBoyObj[BOY_BOZI].GetComponent<SkinnedMeshRenderer>().material = materials[commonNum];
@@ -927,7 +927,8 @@ public class PeoplePrefab : MonoBehaviour {
 			// Female outfit numbers are shifted down by one. A caller value of 11 selects the base
 			// outfit at 10, and 21 lands in the final else.
 			index--;
-			// Base outfit: A hair and head take materials[1], clothes take materials[13], gloves take materials[15].
+			// Base outfit: A hair and head take materials[1], clothes take materials[13], gloves
+			// take materials[15].
 			if(index == 10){
 				for(int i=0;i<girlCloth1Num;i++){
 					destory(girlClothObj[i]);
